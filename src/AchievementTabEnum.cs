@@ -1,0 +1,8 @@
+/// <summary>
+/// Tabs for the achievement view. Values are implicit, starting at 0.
+/// </summary>
+public enum AchievementTabEnum
+{
+    all,
+    notHad
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Empty member data type.
+/// </summary>
+public class ArmyMemberVo 
+{
+	public ArmyMemberVo()
+	{
+	}
+}

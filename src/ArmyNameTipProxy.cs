@@ -1,0 +1,8 @@
+using protocol;
+
+/// <summary>
+/// Opens and caches the ArmyNameTipView.
+/// </summary>
+public class ArmyNameTipProxy : UIProxy<ArmyNameTipView> 
+{
+}

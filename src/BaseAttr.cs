@@ -1,0 +1,7 @@
+/// <summary>
+/// An empty type with only a default constructor.
+/// </summary>
+public class BaseAttr {
+	public BaseAttr () {
+	}
+}

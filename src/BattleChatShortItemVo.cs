@@ -1,0 +1,12 @@
+/// <summary>
+/// Data for one quick phrase button.
+/// </summary>
+public class BattleChatShortItemVo
+{
+	public string labContent;
+	
+	public BattleChatShortItemVo(string labContent)
+	{
+		this.labContent = labContent;
+	}
+}

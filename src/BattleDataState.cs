@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Actions on a battle data entry.
+/// </summary>
+public enum BattleDataState
+{
+    addFriend,
+    report,
+    thumbUp,
+}

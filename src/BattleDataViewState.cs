@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Modes of the battle data view.
+/// </summary>
+public enum BattleDataViewState
+{
+    record,
+    normal,
+    observer
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Modes of the reward model.
+/// </summary>
+public enum BattleRewardModelState 
+{
+    normal,
+    rank
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Claim states of a dice reward.
+/// </summary>
+public enum ChessboardDiceGetItemState
+{
+    go,
+    canGet,
+    geted
+}

@@ -1,0 +1,27 @@
+/// <summary>
+/// Display data for one dice task, built from the config row and the server progress for the same
+/// id.
+/// </summary>
+public class ChessboardDiceGetItemVo
+{
+	public string labCount;
+	public string labTitle;
+	public ChessboardDiceGetItemState currentState;
+	public int gainType;
+	public int id;
+	public ChessboardDiceGetItemVo(int id)
+	{
+		ChessboardDiceBaseVo chessboardDiceBaseVo = BaseData.ChessboardDiceBaseMap[id];
+		// This can be null before the info response arrives, which makes the lines using it throw.
+		protocol.CommonChessboardDiceInfo commonChessboardDiceInfo = Proxy.chessboardDiceProxy.getCommonChessboardDiceInfo(id);
+		this.id = id;
+		this.gainType = chessboardDiceBaseVo.GainType;
+		// Gain type 1 shows the intro text as it is; other types format the current progress count
+		// into it.
+		this.labTitle = ((chessboardDiceBaseVo.GainType == 1) ? chessboardDiceBaseVo.Intro : string.Format(chessboardDiceBaseVo.Intro, commonChessboardDiceInfo.GainNum));
+		this.labCount = chessboardDiceBaseVo.DiceNum.ToString();
+		// Below the target count it is can; at or above the target it is canGet until taken, then
+		// have.
+		this.currentState = ((commonChessboardDiceInfo.GainNum < chessboardDiceBaseVo.GainParameter) ? ChessboardDiceGetItemState.can : ((!commonChessboardDiceInfo.IsTake) ? ChessboardDiceGetItemState.canGet : ChessboardDiceGetItemState.have));
+	}
+}

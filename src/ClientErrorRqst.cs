@@ -1,0 +1,14 @@
+/// <summary>
+/// Reports a client error code with an error type number.
+/// </summary>
+public class ClientErrorRqst : BaseRqst
+{
+	public ClientErrorRqst(string code, int errorType) : base(protocol.MSG.ClientError)
+	{
+		request = new protocol.Request();
+		protocol.ClientErrorRequest clientErrorRequest = new protocol.ClientErrorRequest();
+		clientErrorRequest.code = code;
+		clientErrorRequest.errorType = errorType;
+		request.clientErrorRequest = clientErrorRequest;
+	}
+}

@@ -1,0 +1,117 @@
+using System;
+using UnityEngine;
+using CodeStage.AntiCheat.ObscuredTypes;
+
+public static class Constant
+{
+    //服务器游戏逻辑ip,发布版本前改为正式正式服务器的ip
+    public static string GameServerIp = "192.168.62.208";
+
+    //游戏版本
+    public static string Version = "1.0.102.1";
+
+    public static string VersioRes = "1.0.0.0";
+
+    //测试外网日志
+    public static string logUrlWW = "http://203.0.113.10:7203";
+
+    //测试内网日志
+    public static string logUrlNW = "http://192.168.62.208:7203";
+    //外网，微端服务器
+    public static string wdGameServerWW = "http://203.0.113.10:7203/login_wd/?";
+
+    //内网，微端服务器	
+    public static string wdGameServerNW = "http://192.168.62.208:7203/login_wd/?";
+    //渠道标记
+    public static string Channel = "1";
+
+    public static string LogVersion = "1.0.102.2";
+
+    /// <summary>
+    /// Port used together with GameServerIp.
+    /// </summary>
+    public static int GameServerPort = 7301;
+
+    //服务器战斗逻辑ip,发布版本前改为正式正式服务器的ip
+    public static string BattleServerIp = "192.168.62.208";
+
+    //服务器战斗逻辑端口号
+    public static int BattleServerPort = 7001;
+
+    //逻辑中使用数字取LayerMask的对应的位数
+    //地板 ---1
+    public static int FloorBit = 1;
+
+    //hero base 2
+    public static int HeroBit = 2;
+
+    //子弹 4
+    public static int BulletBit = 4;
+
+    //道具 8
+    public static int PropBit = 8;
+
+    //感应区
+    public static int SensorBit = 16; //底层和英雄碰撞
+
+    //对象之间的碰撞 32
+    public static int HitObjBit = 32;
+
+    //射击判定碰撞器 64 无
+    public static int JudianBit = 64;
+
+    //车基
+    public static int CarHome = 128;
+
+    //技能对象碰撞
+    public static int HitSkillObjBit = 256;
+
+    //非技能对象
+    public static int HitNormalObjBit = 512;
+
+    /// <summary>
+    /// Each layer value is a distinct power of two, so they can be OR-ed into one mask; a new layer
+    /// takes the next power, 2048.
+    /// </summary>
+    public static int GroundSensorBit = 1024;
+    public static string[] junbeiRes = { "tower_junbei", "tower_junbei2", "tower_junbei3", "tower_junbei4" };
+    /// <summary>
+    /// Obscured types keep these balance values encoded in memory while reading as plain floats and
+    /// ints.
+    /// </summary>
+    public static ObscuredFloat[] junbeiBuff = { 1.25f, 0.75f, 1.2f, 0.8f, 1.2f };
+    public static ObscuredFloat junbeiBuff2 = 0.1f;
+    public static ObscuredFloat towerDefBuff = 0.35f;
+    public static ObscuredInt uiresAbdNum = 13;
+    public static long NWAbdLoadTime = 0;
+
+
+    public static bool NWOpenPrintAwakeBuffLog = false;
+
+
+
+
+    //外部输入
+
+    public static bool bNoRunAi = false;            //不运行ai
+    /// <summary>
+    /// Multiplies movement speed; 1 leaves it unchanged.
+    /// </summary>
+    public static int nSpeedRate = 1;               //移动速度倍率
+    public static bool bNoAutoRecoveryHP = false;   //不自动恢复hp
+    /// <summary>
+    /// None means no override of the hero chosen for this battle.
+    /// </summary>
+    public static HERO_ID useHeroIdInnerBattle = HERO_ID.None;     //自己使用的英雄
+    public static int useSkinIdInnerBattle = 0;     //自己使用皮肤
+    public static HERO_ID otherUseHeroIdInnerBattle = HERO_ID.None; //别人使用英雄
+    public static int otherUseSkinIdInnerBattle = 0;//别人使用皮肤
+    public static bool bLoadAssetBundleIneditor = false;//编辑器下是否加载资源包
+
+
+    public static string strBattleMap = string.Empty;//设置战斗地图的名字，为空按默认配置走
+    public static bool bNoPopView = false;          //不进行浮窗展示
+    public static bool bNoShowForceTip = false;//屏蔽强占悬浮框
+    public static bool bUseTest = false;//使用TestUiScene代替LoadScene
+    public static int competitionVer = 2;
+}

@@ -1,0 +1,7 @@
+using protocol;
+
+public class HeroAttriProxy : UIProxy<HeroAttriView> {
+    public HeroAttriProxy() 
+	{
+	}
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A single action run through execute.
+/// </summary>
+public interface ICommand {
+	void execute();
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Draw progress, from init to drawed.
+/// </summary>
+public enum LuckRareState 
+{
+    init,
+    start,
+    drawed
+}

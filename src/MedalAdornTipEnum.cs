@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Modes of the medal tip.
+/// </summary>
+public enum MedalAdornTipEnum 
+{
+    page,
+    adorn
+}

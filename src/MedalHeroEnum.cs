@@ -1,0 +1,8 @@
+/// <summary>
+/// Medal hero sub-views.
+/// </summary>
+public enum MedalHeroEnum
+{
+    adorn,
+    recommend,
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using protocol;
+using sdata;
+
+/// <summary>
+/// Empty item data class.
+/// </summary>
+public class MedalPageItemVo
+{
+}

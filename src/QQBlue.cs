@@ -1,0 +1,8 @@
+/// <summary>
+/// The two membership kinds.
+/// </summary>
+public enum QQBlue 
+{
+    QQBlueVip,
+    QQGameCenter
+}

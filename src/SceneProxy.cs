@@ -1,0 +1,13 @@
+using protocol;
+
+/// <summary>
+/// Holds no state or behaviour of its own.
+/// </summary>
+public class SceneProxy
+{
+    public SceneProxy() 
+    {
+    }
+
+    
+}

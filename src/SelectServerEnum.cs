@@ -1,0 +1,9 @@
+/// <summary>
+/// Server list status. Values are explicit, from 0 to 2.
+/// </summary>
+public enum SelectServerEnum
+{
+    tend = 0,
+    normal = 1,
+    fire = 2,
+}

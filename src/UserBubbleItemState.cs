@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// States of a bubble item.
+/// </summary>
+public enum UserBubbleItemState 
+{
+    locked,
+    unlock,
+    adorned
+}

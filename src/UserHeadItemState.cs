@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// States of a head item.
+/// </summary>
+public enum UserHeadItemState 
+{
+    locked,
+    unlock,
+    adorned
+}

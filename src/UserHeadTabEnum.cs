@@ -1,0 +1,9 @@
+/// <summary>
+/// Head picker tabs.
+/// </summary>
+public enum UserHeadTabEnum
+{
+    normal,
+    hero,
+    skin
+}

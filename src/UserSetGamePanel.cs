@@ -1,0 +1,4 @@
+  ///<summary>
+  ///设置面板
+  ///</summary>
+public class UserSetGamePanel:BaseSetPanel{}
