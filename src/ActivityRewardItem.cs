@@ -1,7 +1,5 @@
 using UnityEngine;
-using Welrovo.Util;
 using System.Collections.Generic;
-using Welrovo.Game;
 using protocol;
 
 /// <summary>

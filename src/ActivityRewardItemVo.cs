@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using protocol;
-using Welrovo.Util;
 using UnityEngine;
 
 /// <summary>

@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using System.Collections;
-using Welrovo.Util;
 using protocol;
-using Welrovo.Game;
 
 /// <summary>
 /// Slot state from the server; isOpen 0 means the slot is still locked.

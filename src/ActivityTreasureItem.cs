@@ -1,7 +1,5 @@
 using UnityEngine;
-using Welrovo.Util;
 using protocol;
-using Welrovo.Game;
 using System.Linq;
 
 /// <summary>

@@ -1,5 +1,3 @@
-using Logic;
-using GameUtil;
 using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Spine.Unity;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using protocol;
-using game.main;
 using System;
 using CodeStage.AntiCheat.ObscuredTypes;
 using System.Collections.Generic;

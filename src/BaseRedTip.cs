@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Security.Cryptography;
-using LuaInterface;
 using ProtoBuf;
 using protocol;
 

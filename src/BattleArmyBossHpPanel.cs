@@ -1,6 +1,5 @@
 using UnityEngine;
 using protocol;
-using Protocol;
 using ProtoBuf;
 
 /// <summary>

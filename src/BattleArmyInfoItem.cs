@@ -1,5 +1,4 @@
 using System;
-using SimpleJson;
 using UnityEngine;
 
 public class BattleArmyInfoItem : BaseSkillItem

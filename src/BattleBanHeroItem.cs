@@ -1,6 +1,5 @@
 using System;
 using protocol;
-using SimpleJson;
 using UnityEngine;
 
 public class BattleBanHeroItem : BaseHeroItem

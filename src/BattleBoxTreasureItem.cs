@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using protocol;
-using VelvitroFramework;
 
 /// <summary>
 /// Renders one slot in one of three states: locked, empty, or holding a box with a countdown.

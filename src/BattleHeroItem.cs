@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using messager;
 
 /// <summary>
 /// Name plate over one hero: health, reload and debuff bars, buff icons and name, positioned each

@@ -1,5 +1,4 @@
 using UnityEngine;
-using messager;
 
 public class BattleHoldItem : BaseItemRender
 {

@@ -1,4 +1,3 @@
-using UICommons;
 
 using UnityEngine;
 public class BattleRankRewardItem : BaseRewardItem

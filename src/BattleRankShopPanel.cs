@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using protocol;
 using UnityEngine;
-using sound;
-using UICommons;
-using GameUtil;
 
 public class BattleRankShopPanel : MonoBehaviour
 {

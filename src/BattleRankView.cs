@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using protocol;
-using UICommons;
 using UnityEngine;
-using Common;
 
 /// <summary>
 /// Ranked-season screen: rank progress, season stats, two milestone rewards and the season shop

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using protocol;
-using UICommons;
 using UnityEngine;
 
 public class BattleRewardActionPanel : MonoBehaviour

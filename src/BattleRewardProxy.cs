@@ -1,5 +1,4 @@
 using protocol;
-using UICommons;
 using UnityEngine;
 
 /// <summary>

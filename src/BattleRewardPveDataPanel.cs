@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using protocol;
-using sound;
-using UICommons;
 
 using UnityEngine;
 

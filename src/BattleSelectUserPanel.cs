@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using TableTool;
 
 /// <summary>
 /// Pre-match teammate panel with countdown, confirm button and, in competition modes, paid

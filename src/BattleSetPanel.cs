@@ -1,5 +1,4 @@
 using UnityEngine;
-using TableTool;
 
 /// <summary>
 /// In-battle settings panel; closes after confirm and refreshes the battle UI after a successful

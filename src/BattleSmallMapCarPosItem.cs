@@ -1,5 +1,4 @@
 using UnityEngine;
-using Dortabex;
 
 /// <summary>
 /// Minimap marker for a cart position; hidden when a HideCarMiniPos event names its transform.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Dortabex;
 
 /// <summary>
 /// Minimap rectangle sized from a 2D box collider.

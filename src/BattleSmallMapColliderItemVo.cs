@@ -1,5 +1,4 @@
 using UnityEngine;
-using Dortabex;
 
 public class BattleSmallMapColliderItemVo : BattleSmallMapBaseItemVo
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Dortabex;
 
 /// <summary>
 /// Marker whose convery child is turned on by CsmOpen and never turned off here except by

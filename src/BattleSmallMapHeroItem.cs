@@ -2,7 +2,6 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using protocol;
 using System;
 using UnityEngine;
-using Dortabex;
 
 /// <summary>
 /// Minimap dot for a hero, repositioned every frame from the hero's world position.

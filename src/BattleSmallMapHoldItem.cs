@@ -1,5 +1,4 @@
 using UnityEngine;
-using Dortabex;
 
 /// <summary>
 /// Capture point marker redrawn when a JudianDetail event for its id arrives.

@@ -1,7 +1,6 @@
 using protocol;
 using System;
 using UnityEngine;
-using Dortabex;
 
 /// <summary>
 /// Capture point data; sprite and colour depend on battle type, id and state.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Dortabex;
 
 /// <summary>
 /// Marker shown only while the task state is 3.

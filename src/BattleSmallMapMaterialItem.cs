@@ -1,6 +1,5 @@
 using protocol;
 using UnityEngine;
-using Dortabex;
 
 /// <summary>
 /// Supply point marker with a countdown driven by game time and a flag for an army icon.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Dortabex;
 
 /// <summary>
 /// NPC marker whose visibility follows task state and explicit show and hide events by NPC type.

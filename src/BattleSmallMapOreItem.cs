@@ -1,5 +1,4 @@
 using UnityEngine;
-using Dortabex;
 
 /// <summary>
 /// Ore marker; moving ore types follow their transform, and damage flashes a tip.

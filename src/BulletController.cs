@@ -1,5 +1,4 @@
 using UnityEngine;
-using HLBData;
 
 /// <summary>
 /// Straight bullet. It uses a circle shape when a CircleCollider2D is present, and otherwise a line

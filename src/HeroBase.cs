@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
-using CodeStage.AntiCheat.Storage;
 using protocol;
 
 public class HeroBase : MonoBehaviour

@@ -1,10 +1,7 @@
 using System;
 using CodeStage.AntiCheat.ObscuredTypes;
-using DG.Tweening;
-using LITJson;
 using UnityEngine;
 using UnityEngine.Networking;
-using WebSocketSharp;
 
 public partial class HeroController : HeroBase , IPhysicsEvent
 {

@@ -1,10 +1,7 @@
 using UnityEngine;
 using System;
-using AppDarkNight.Game;
 using protocol;
 using CodeStage.AntiCheat.ObscuredTypes;
-using CodeStage.AntiCheat.Examples;
-using Uif;
 
 public partial class HeroController : HeroBase, IPhysicsEvent
 {

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System;
 using CodeStage.AntiCheat.ObscuredTypes;
-using com.calc.battle;
 using Spine;
-using AssemblyCSharp;
 using Spine.Unity;
 
 public partial class HeroController : HeroBase, IPhysicsEvent 

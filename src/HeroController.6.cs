@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameUtil;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 public partial class HeroController:HeroBase ,IPhysicsEvent{

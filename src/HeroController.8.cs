@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Spine.Unity;
-using ExitGames.Client.Photon;
 
 //所有英雄继承对象，作用：处理英雄碰撞和触发事件
 public partial class HeroController : HeroBase, IPhysicsEvent

@@ -1,6 +1,4 @@
 using CodeStage.AntiCheat.ObscuredTypes;
-using DragonBones;
-using ExitGames.Client.Photon;
 using ProtoBuf;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using protocol;
-using AppDarkNight.Game;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 public class HeroFactory

@@ -1,7 +1,5 @@
 using protocol;
 using System;
-
-using UICommons;
 using UnityEngine;
 
 /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using protocol;
 using UnityEngine;
-using LuaInterface;
 
 /// <summary>
 /// 怀瑾握瑜

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using protocol;
 using UnityEngine;
-using LuaInterface;
 
 /// <summary>
 /// 星际探秘

@@ -1,7 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using velvitro.gluffygame.data;
-using velvitro.gluffygame.system;
 using UnityEngine;
 
 /// <summary>

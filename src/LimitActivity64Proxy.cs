@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using velvitro.gluffygame.data;
-using velvitro.gluffygame.system;
 
 
 /// <summary>

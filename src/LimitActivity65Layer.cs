@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using StageInstanceVoProtocol;
 using System.Collections.Generic;
 using protocol;
 

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using velvitro.gluffygame.data;
-using velvitro.gluffygame.system;
 
 /// <summary>
 /// Proxy for the type-43 event. Its feature key, task id range and lowest drop id come from base

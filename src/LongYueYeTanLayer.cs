@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using StageInstanceVoProtocol;
 using protocol;
 
 public class LongYueYeTanLayer : LimitActivityHorizenScroll

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using StageInstanceVoProtocol;
 using protocol;
 using System;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Model;
 using System.Collections;
 using System.Collections.Generic;
 

@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using protocol;
-using Net.Msg;
-using TNetSdk;
 using System;
 
 public class LuckWheelV2Proxy : UIProxy<LuckWheelV2View>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using protocol;
-using sdata;
 
 /// <summary>
 /// Pairs a medal id with its base data and a held count; count defaults to 1.

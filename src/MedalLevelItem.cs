@@ -1,6 +1,5 @@
 using UnityEngine;
 using protocol;
-using sdata;
 
 /// <summary>
 /// Level tab in the medal shop; a click asks the shop view to switch to this level.

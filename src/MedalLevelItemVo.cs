@@ -1,6 +1,5 @@
 using UnityEngine;
 using protocol;
-using sdata;
 
 public class MedalLevelItemVo : BaseTabItemVo
 {

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using protocol;
-using sdata;
 
 /// <summary>
 /// Lists the medals that can go into the selected slot, or all medals when no slot is selected,

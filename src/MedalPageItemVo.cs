@@ -1,6 +1,5 @@
 using UnityEngine;
 using protocol;
-using sdata;
 
 /// <summary>
 /// Empty item data class.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using protocol;
-using sdata;
 
 /// <summary>
 /// One page in the page picker; a click binds that page to the adorn hero and closes the picker.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using protocol;
-using sdata;
 
 /// <summary>
 /// Captures the page name at construction; getMedalPageVo must return a page for this index.

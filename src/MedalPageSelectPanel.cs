@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using protocol;
-using sdata;
 
 /// <summary>
 /// Lists the page indices passed to show and lets the player pick one to bind.

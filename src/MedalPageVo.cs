@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using protocol;
-using sdata;
 
 /// <summary>
 /// Client view of one medal page: name, two skill slots, active skills, and its slot contents.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using protocol;
-using sdata;
 
 /// <summary>
 /// Handles medal server responses: updates the models, then redraws only the panels currently

@@ -1,6 +1,5 @@
 using UnityEngine;
 using protocol;
-using sdata;
 
 /// <summary>
 /// Display data for a recommended hero, taken from the skin id; skinId must be in SkinIdBaseMap.

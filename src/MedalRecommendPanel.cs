@@ -1,5 +1,4 @@
 using LitJson;
-using Phantom;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataAccess;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>

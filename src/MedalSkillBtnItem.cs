@@ -1,4 +1,3 @@
-using Phantom;
 using UnityEngine;
 
 public class MedalSkillBtnItemVo

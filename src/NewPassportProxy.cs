@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using gameEvent;
 using protocol;
 using UnityEngine;
 

@@ -1,7 +1,3 @@
-using com.u3d.bases.consts;
-using com.u3d.bases.debug;
-using lib;
-using proto;
 using protocol;
 using System;
 using System.Collections.Generic;

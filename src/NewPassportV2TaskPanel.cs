@@ -1,4 +1,3 @@
-using com.game.Public.Message;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using protocol;
-using VelvitroCorn.VelvitroGame.Event;
 using UnityEngine;
 /// <summary>
 /// Holds the daily one-time offer state from the server and owns the view; listeners are added once

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using VelvitroCorn.VelvitroGame.Event;
 using protocol;
 
 /// <summary>

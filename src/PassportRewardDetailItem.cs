@@ -1,4 +1,3 @@
-using VelvitroCorn.VelvitroGame.Event;
 using UnityEngine;
 
 public class PassportRewardDetailItem : BaseItemRender

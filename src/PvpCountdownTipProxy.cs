@@ -1,7 +1,4 @@
-using com.mivoza.common.message;
-using Common.Util;
 using protocol;
-using protocol.Codec;
 
 /// <summary>
 /// Proxy for the pre-final countdown tip; it keeps the latest final-round notice and decides

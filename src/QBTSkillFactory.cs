@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
-using Vectrosity;
 
 //枪爆特彩虹
 public class QBTSkillFactory

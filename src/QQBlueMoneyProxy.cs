@@ -1,4 +1,3 @@
-using GameData;
 using protocol;
 using System.Collections.Generic;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameData;
 using System;
 using System.Diagnostics;
 using Debug = UnityEngine.Debug;

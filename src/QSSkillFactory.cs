@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
-using Vectrosity;
 
 //青衫skill
 class QSSkillFactory

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Security.Cryptography;
-using LuaInterface;
 
 /// <summary>
 /// Low-diamond prompt. It holds the text to display and opens the external payment page.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using KSFramework;
 using LitJson;
 using System.IO;
 using System.Text;

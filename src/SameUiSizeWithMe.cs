@@ -1,5 +1,4 @@
 using UnityEngine;
-using Unity.Linq;
 
 /// <summary>
 /// Copies this widget's size onto target on each enable.

@@ -1,4 +1,3 @@
-using AssetBundles;
 using protocol;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Unity.Linq;
 
 /// <summary>
 /// Reports the active child nearest the panel centre while dragging and once more when the drag

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Unity.Linq;
 
 /// <summary>
 /// Snaps the scroll view to index steps of scrollDistance and reports each index change.

@@ -1,7 +1,5 @@
 using UnityEngine;
 using Spine.Unity;
-using Holoville.HOTween;
-using Logic;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>

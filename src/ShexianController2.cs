@@ -1,6 +1,4 @@
 using UnityEngine;
-using Holoville.HOTween;
-using Logic;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>

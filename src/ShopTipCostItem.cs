@@ -1,5 +1,4 @@
 using UnityEngine;
-using Velvitro;
 
 //折扣卫商物资 vo
 public class ShopTipCostItemVo : BaseCostItemVo

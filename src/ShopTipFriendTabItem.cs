@@ -1,5 +1,4 @@
 using UnityEngine;
-using Velvitro;
 public enum ShopTipFriendTabEnum
 {
     friend,

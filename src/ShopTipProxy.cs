@@ -1,5 +1,4 @@
 using UnityEngine;
-using Velvitro;
 
 /// <summary>
 /// Keeps the selection state shared by the shop panels and handles the server replies for hero buy,

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Velvitro;
 using protocol;
 //vo
 public class SignInItemVo{

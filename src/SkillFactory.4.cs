@@ -3,7 +3,6 @@ using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
 using System.Collections.Generic;
 using Spine.Unity;
-using Melvavio;
 
 partial class SkillFactory
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GameLogic;
-using ProtoMsg;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 

@@ -1,8 +1,6 @@
 using System;
-using Entitas;
 using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
-using DG.Tweening;
 
 /// <summary>
 /// 技能buff工厂

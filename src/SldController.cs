@@ -1,7 +1,6 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using System.Collections.Generic;
-using Message;
 
 /// <summary>
 /// Bomb bullet: touching ground, an enemy hero, tower or ore starts a short fuse, then everything

@@ -1,4 +1,3 @@
-using Selvono;
 using UnityEngine;
 using protocol;
 

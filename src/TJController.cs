@@ -1,6 +1,5 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
-using Message;
 
 /// <summary>
 /// Area zone: enemy heroes inside get buff 10021, and enemy towers and ores take durative damage

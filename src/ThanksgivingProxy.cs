@@ -1,6 +1,5 @@
 using protocol;
 using System.Collections.Generic;
-using VelvitroFramework;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
-using RalvaVia.Data;
 
 /// <summary>
 /// Dragon orb: it slows to a stop over its lifetime, marks whatever it hits, and spawns a returning

@@ -1,4 +1,3 @@
-using Holoville.HOTween;
 using protocol;
 using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SmartCoroutine;
 
 /// <summary>
 /// Draws the four-axis playstyle chart as a mesh around this transform.

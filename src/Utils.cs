@@ -5,7 +5,6 @@ using System;
 using System.Reflection;
 using protocol;
 using System.ComponentModel;
-using Protocol;
 using ProtoBuf;
 using System.Globalization;
 

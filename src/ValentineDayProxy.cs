@@ -1,5 +1,4 @@
 using UnityEngine;
-using Velvitro.Component.MVP;
 using System.Collections.Generic;
 using protocol;
 
