@@ -3,20 +3,6 @@ using System.Linq;
 using protocol;
 using System;
 
-public enum ArmyShowType {
-    Surver = 1,
-    Good = 2,
-    Task = 3,
-    Shop = 4,
-    Boss = 5
-}
-
-public enum ArmyNewTabEnum {
-    news,
-    menber,
-    setting
-}
-
 public class ArmyNewProxy : UIProxy<ArmyNewView> {
 
     public ArmyNewTabEnum selectedTab;

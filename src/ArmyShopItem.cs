@@ -67,7 +67,7 @@ public class ArmyShopItem : BaseItemRender {
 		
 		if (vo.isHeroType) {
 			// A hero or skin the player already owns shows the owned mark instead of the buttons.
-			if (vo.armyHeroItemVo.currentState == ArmyHeroItemVo.HERO_STATE.HAVE)
+			if (vo.armyHeroItemVo.currentState == HeroItemState.heroHad)
 			{
 				itemBtn.SetActive(false);
 				itemBuyedBtn.SetActive(false);

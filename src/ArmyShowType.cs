@@ -7,5 +7,7 @@ public enum ArmyShowType
 {
     Normal = 0,
     Good = 1,
-    Shop = 2
+    Shop = 2,
+    BattleScreen = 3,
+    Chat = 4
 }

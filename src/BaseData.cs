@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-public class BaseData
+public partial class BaseData
 {
 	/// <summary>
 	/// Filled by the PassportLvBaseVo readMap in init and then split by ChangeSeason into the two

@@ -112,12 +112,12 @@ public class BattleDataDetailItem : BattleDataItem
 		
 		// Each pair below is mutually exclusive: the list membership picks the button or its done
 		// marker, and neither shows for the player's own row or outside the matching state.
-		btnAddFriend.SetActive(battleDataState==BattleDataState.normal 
+		btnAddFriend.SetActive(battleDataState==BattleDataState.addFriend 
 		                       && 
 		                       !Proxy.battleDataProxy.addedFriendList.Contains(battleDataDetailItemVo.uid) 
 		                       && 
 		                       !battleDataDetailItemVo.isSelf);
-		btnAddedFriend.SetActive(battleDataState==BattleDataState.normal 
+		btnAddedFriend.SetActive(battleDataState==BattleDataState.addFriend 
 		                        && 
 		                        Proxy.battleDataProxy.addedFriendList.Contains(battleDataDetailItemVo.uid) 
 		                        && 

@@ -380,7 +380,7 @@ public partial class BattleDataView : UIBaseView
     private void aiBattleLike()
     {
         bool bIsCreatTeam = Proxy.battlePrepareProxy.isCreatTeam;
-        if (!bIsCreatTeam && Proxy.battleDataProxy.currentViewState != BattleDataView.ViewState.MyBattleDataView)
+        if (!bIsCreatTeam && Proxy.battleDataProxy.currentViewState != BattleDataViewState.record)
         {
             BattleRecordVo battleRecordVo = Model.battleRecordVo;
             if (battleRecordVo != null && battleRecordVo.battleRecord != null)

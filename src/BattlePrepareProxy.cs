@@ -19,11 +19,8 @@ public enum COMPETITIONV2STEP // COMPETITIONV2_COMPLETION_V2_2020_02_26 超凡�
     FinalResult,
 }
 
-public class TimestampFromTo // COMPETITIONV2_COMPLETION_V2_2020_03_19 超凡试炼 - 时间戳起止帮助类
+public partial class TimestampFromTo // COMPETITIONV2_COMPLETION_V2_2020_03_19 超凡试炼 - 时间戳起止帮助类
 {
-    public int Day;
-    public long TimeFrom;
-    public long TimeTo;
 }
 
 public class BattlePrepareCompetitionV2Gift // COMPETITIONV2_COMPLETION_V2_2020_03_23 超凡试炼 - 礼包排名帮助类

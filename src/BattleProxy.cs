@@ -2,15 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using protocol;
-public enum BattleKeyEnum
-{
-    QQkey = 1,
-    JJkey,
-    Mousefs,
-    Jump,
-    Tserts
-}
-
 public class HeroChangeItem
 {
     public string uid;
@@ -36,7 +27,7 @@ public class BattleProxy : UIProxy<BattleView>
     /// </summary>
     public bool isAbuse = false;
 
-    public BattleKeyEnum selectedKeyEnum = BattleKeyEnum.Jump;
+    public BattleKeyEnum selectedKeyEnum = BattleKeyEnum.jump;
 
     public BattleChatTabEnum selectedChatTab = BattleChatTabEnum.all;
 

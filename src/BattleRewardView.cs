@@ -249,11 +249,11 @@ public class BattleRewardView
 
     void redrawState()
     {
-        // Both PROTECT and SPECIAL_TASK use the protect layout, and the enum name is passed to
+        // Both PROTECT and SPECIAL_TASK use the pve layout, and the enum name is passed to
         // UIState as the state key.
         this.currentViewState = Model.battleVo.battleType == BATTLE_TYPE.PROTECT || Model.battleVo.battleType == BATTLE_TYPE.SPECIAL_TASK
-            ? BattleRewardViewState.protect
-            : BattleRewardViewState.normal;
+            ? BattleRewardViewState.pve
+            : BattleRewardViewState.pvp;
         this.uiState.ChangeToState(currentViewState.ToString());
     }
 

@@ -41,7 +41,7 @@ public class BattleSelectBuyPanel : UnityEngine.MonoBehaviour
 			"labTip",
 		}, string.Empty);
 		costGrid.init(costList, typeof(BaseCostItem));
-        UnityEngine.UIEventListener.Get(btnBuy).onClick = onClickBuy;
+        UIEventListener.Get(btnBuy).onClick = onClickBuy;
     }
 
     void onClickBuy(UnityEngine.GameObject go)

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using protocol;
 
 /// <summary>
 /// Shows the selected hero's model and pet, name, two skills, battle mode and map labels, and skin

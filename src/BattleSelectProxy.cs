@@ -131,7 +131,7 @@ public class BattleSelectProxy : UIProxy<BattleSelectView> {
 				// falling back to the base skin when the skin is 0, then starts skin selection;
 				// later SEL_SKIN updates skip this.
 				if ( currentStatus != BATTLE_STATUS.SEL_SKIN ) {
-					if ( battleSelectEnum == BattleSelectEnum.normal ) {
+					if ( battleSelectEnum == BattleSelectEnum.begin ) {
 						BattleUserVo battleUserVo = Model.battleVo.getBattleUserVo(Model.userVo.uid);
 						this.selectedSkinId = battleUserVo.battleData.skinId;
                         selectedHeroId = battleUserVo.battleData.heroId;

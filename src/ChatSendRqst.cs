@@ -3,7 +3,7 @@
 /// </summary>
 public class ChatSendRqst : BaseRqst
 {
-	public ChatSendRqst(protocol.CHAT_Type chatType, string text, string privateUid, protocol.HORN_Type hornType, bool isSendToAll, protocol.ChatTeamApply teamApply) : base(protocol.MSG.ChatSend)
+	public ChatSendRqst(protocol.CHAT_Type chatType, string text, string privateUid = "", protocol.HORN_Type hornType = protocol.HORN_Type.NORMAL, bool isSendToAll = false, protocol.ChatTeamApply teamApply = null) : base(protocol.MSG.ChatSend)
 	{
 		request = new protocol.Request();
 		protocol.ChatSendRequest chatSendRequest = new protocol.ChatSendRequest();

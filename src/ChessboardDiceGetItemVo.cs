@@ -20,8 +20,8 @@ public class ChessboardDiceGetItemVo
 		// into it.
 		this.labTitle = ((chessboardDiceBaseVo.GainType == 1) ? chessboardDiceBaseVo.Intro : string.Format(chessboardDiceBaseVo.Intro, commonChessboardDiceInfo.GainNum));
 		this.labCount = chessboardDiceBaseVo.DiceNum.ToString();
-		// Below the target count it is can; at or above the target it is canGet until taken, then
-		// have.
-		this.currentState = ((commonChessboardDiceInfo.GainNum < chessboardDiceBaseVo.GainParameter) ? ChessboardDiceGetItemState.can : ((!commonChessboardDiceInfo.IsTake) ? ChessboardDiceGetItemState.canGet : ChessboardDiceGetItemState.have));
+		// Below the target count it is go; at or above the target it is canGet until taken, then
+		// geted.
+		this.currentState = ((commonChessboardDiceInfo.GainNum < chessboardDiceBaseVo.GainParameter) ? ChessboardDiceGetItemState.go : ((!commonChessboardDiceInfo.IsTake) ? ChessboardDiceGetItemState.canGet : ChessboardDiceGetItemState.geted));
 	}
 }

@@ -4,8 +4,18 @@ using CodeStage.AntiCheat.ObscuredTypes;
 
 public static class Constant
 {
+    //the damage rules' buff types and sub-buff ids (BUFF_TYPE, SUB_BUFF_TYPE)
+    public class BUFF_TYPE : global::BUFF_TYPE { }
+    public class SUB_BUFF_TYPE : global::SUB_BUFF_TYPE { }
+
+    /// <summary>
+    /// The one address setting: environment variable GAME_SERVER_HOST, host:port of the sign-in and
+    /// log web service (default 127.0.0.1:7203); its host is also the default game and battle ip.
+    /// </summary>
+    static string ServerHost = Environment.GetEnvironmentVariable("GAME_SERVER_HOST") ?? "127.0.0.1:7203";
+
     //服务器游戏逻辑ip,发布版本前改为正式正式服务器的ip
-    public static string GameServerIp = "192.168.62.208";
+    public static string GameServerIp = ServerHost.Split(':')[0];
 
     //游戏版本
     public static string Version = "1.0.102.1";
@@ -13,12 +23,12 @@ public static class Constant
     public static string VersioRes = "1.0.0.0";
 
     //测试外网日志
-    public static string logUrlWW = "http://203.0.113.10:7203";
+    public static string logUrlWW = "http://" + ServerHost;
 
     //测试内网日志
     public static string logUrlNW = "http://192.168.62.208:7203";
     //外网，微端服务器
-    public static string wdGameServerWW = "http://203.0.113.10:7203/login_wd/?";
+    public static string wdGameServerWW = "http://" + ServerHost + "/login_wd/?";
 
     //内网，微端服务器	
     public static string wdGameServerNW = "http://192.168.62.208:7203/login_wd/?";
@@ -33,7 +43,7 @@ public static class Constant
     public static int GameServerPort = 7301;
 
     //服务器战斗逻辑ip,发布版本前改为正式正式服务器的ip
-    public static string BattleServerIp = "192.168.62.208";
+    public static string BattleServerIp = ServerHost.Split(':')[0];
 
     //服务器战斗逻辑端口号
     public static int BattleServerPort = 7001;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System;
 using UnityEngine;
+using Spine.Unity;
 using protocol;
 using CodeStage.AntiCheat.ObscuredTypes;
 using System.Collections.Generic;

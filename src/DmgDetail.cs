@@ -8,6 +8,28 @@ using protocol;
 /// </summary>
 public class DmgDetail {
 
+    /// <summary>
+    /// Types as BattleDamageItemVo shows them: 1 hit, 2 crit, 3 heal (+), 4 skill hit (purple -),
+    /// 5 miss, 6 immune, 7 the text of ShowStr, 8 hp added, 9 shield added.
+    /// </summary>
+    public static class EDetailType {
+        public const int DefensorNormal = 1;
+        public const int DefensorCrit = 2;
+        public const int AttacherCure = 3;
+        public const int DefensorCure = 4;
+        public const int DefensorMiss = 5;
+        public const int DefensorImmunity = 6;
+        public const int AttacherWarn = 7;
+        public const int DefensorAddHp = 8;
+        public const int DefensorAddMp = 9;
+    }
+
+    public static class DmgType {
+        public const int CURE = EDetailType.AttacherCure;
+        public const int SKILL = EDetailType.DefensorCure;
+        public const int TipMove = EDetailType.AttacherWarn;
+    }
+
     private string dmgUid;
     private string bDmgUid;
     private int type;

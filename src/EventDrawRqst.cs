@@ -3,7 +3,7 @@
 /// </summary>
 public class EventDrawRqst : BaseRqst
 {
-	public EventDrawRqst(protocol.FEATURE_TIME_KEY featureTimeKey, bool multi, int pos, int dropType) : base(protocol.MSG.EventDraw)
+	public EventDrawRqst(protocol.FEATURE_TIME_KEY featureTimeKey, bool multi = false, int pos = 0, int dropType = 0) : base(protocol.MSG.EventDraw)
 	{
 		request = new protocol.Request();
 		protocol.EventDrawRequest eventDrawRequest = new protocol.EventDrawRequest();

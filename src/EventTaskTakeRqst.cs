@@ -3,7 +3,7 @@
 /// </summary>
 public class EventTaskTakeRqst : BaseRqst
 {
-	public EventTaskTakeRqst(protocol.FEATURE_TIME_KEY featureTimeKey, int taskId, int SelectGiftId) : base(protocol.MSG.EventTaskTake)
+	public EventTaskTakeRqst(protocol.FEATURE_TIME_KEY featureTimeKey, int taskId, int SelectGiftId = 0) : base(protocol.MSG.EventTaskTake)
 	{
 		request = new protocol.Request();
 		protocol.EventTaskTakeRequest eventTaskTakeRequest = new protocol.EventTaskTakeRequest();

@@ -4,6 +4,7 @@ using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using protocol;
 using UnityEngine;
+using Spine.Unity;
 using Random = UnityEngine.Random;
 
 [RequireComponent(typeof(SkeletonAnimation), typeof(Rigidbody2D))]

@@ -1,10 +1,17 @@
 using System;
 using UnityEngine;
+using Spine.Unity;
 using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 public class Hero : HeroBase, IPhysicsEvent
 {
+    //李白: three step slots, lit (NORMAL) or dark
+    public enum LIBAISKILLSTEP { NUM = 3 }
+    public enum LIBAISKILLSTATE { NORMAL = 0 }
+    //hero table kinds (HeroType): the casters are the crowd-control kind 4
+    public enum TYPE { MAGE = HeroType.CONTROL }
+
     public int Id;
     public GameObject stateObj;
     public NpcAi aiNpc;
@@ -396,7 +403,7 @@ public class Hero : HeroBase, IPhysicsEvent
         {
             if (body.MGameObject.CompareTag("Ground"))
             {
-                ContactDir dir = collideWithGroundDirDic.ContainsKey(body.Id) ? collideWithGroundDirDic[body.Id] : ContactDir.NONE;
+                int dir = collideWithGroundDirDic.ContainsKey(body.Id) ? collideWithGroundDirDic[body.Id] : ContactDir.NONE;
                 switch (dir)
                 {
                     case ContactDir.DOWN:

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using Spine.Unity;
 using CodeStage.AntiCheat.ObscuredTypes;
 using protocol;
 
@@ -1611,7 +1612,7 @@ public class HeroBase : MonoBehaviour
         {
             foreach (BaseShape shapeItem in mBody.Shapes)
             {
-                if (shapeItem.MShapeType == BaseShape.shapeType.rect)
+                if (shapeItem.MShapeType == ShapeType.Rect)
                 {
                     RectShape r = shapeItem as RectShape;
                     Gizmos.color = Color.red;

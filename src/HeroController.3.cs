@@ -214,15 +214,15 @@ public partial class HeroController : HeroBase, IPhysicsEvent
         }
 
         // BingDi61 keeps regenerating even at 0 energy. BingDi81 and BingDi86 never tick here.
-        if (diannengVal > 0 || heroId == (int)HeroId.BingDi61)
+        if (diannengVal > 0 || heroId == (int)global::HeroId.BingDi61)
         {
-            if (heroId != (int)HeroId.BingDi81 && heroId != (int)HeroId.BingDi86)
+            if (heroId != (int)global::HeroId.BingDi81 && heroId != (int)global::HeroId.BingDi86)
             {
                 diannengSubTime += deltTime;
                 if (diannengSubTime >= 1f)
                 {
                     diannengSubTime = 0;
-                    if (heroId == (int)HeroId.BingDi61)
+                    if (heroId == (int)global::HeroId.BingDi61)
                     {
                         if (weaponState == 1)
                         {
@@ -235,11 +235,11 @@ public partial class HeroController : HeroBase, IPhysicsEvent
                             diannengVal = Mathf.Min(diannengVal + 5, 100);
                         }
                     }
-                    else if (heroId == (int)HeroId.BingDi67)
+                    else if (heroId == (int)global::HeroId.BingDi67)
                     {
                         //八極琅琊无效
                     }
-                    else if (heroId == (int)HeroId.BingDi11)
+                    else if (heroId == (int)global::HeroId.BingDi11)
                     {
                         // BingDi11 loses the table's effect value per second, and never drops
                         // below 0.
@@ -498,7 +498,7 @@ public partial class HeroController : HeroBase, IPhysicsEvent
             }
         }
         //限时07，越远伤害越低
-        if (atkCtrl.Owner != null && heroId == (int)HeroId.LiuXueBiao76)
+        if (atkCtrl.Owner != null && heroId == (int)global::HeroId.LiuXueBiao76)
         {
             float distance = Vector2.Distance(getRPosition(), atkCtrl.Owner.getRPosition());
             // Attackers more than 5 units away add the table reduction.
@@ -556,7 +556,7 @@ public partial class HeroController : HeroBase, IPhysicsEvent
             subDamagePer += (getBuffManager().getBuffEffect((int)BuffType.B_10044)*100);
         }
         //雨濛连瑶-皮肤47降伤
-        if (heroId == (int)HeroId.LianYao47)
+        if (heroId == (int)global::HeroId.LianYao47)
         { 
             if(buffManager.isExistAllControlBuff())
             {

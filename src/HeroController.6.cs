@@ -455,7 +455,7 @@ public partial class HeroController:HeroBase ,IPhysicsEvent{
 		}
 	}
 
-	public void setSecondSkillLoadingTime(ObscuredFloat time,CallFunc callFunc = null){
+	public void setSecondSkillLoadingTime(ObscuredFloat time,GameUtil.CallFunc callFunc = null){
 		//第一技能设置为重置戒指状态
 		getSkillManager().resetSkillTime(false,1);
 		//设置二段技等待时间

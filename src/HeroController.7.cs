@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using Spine.Unity;
 using LitJson;
 using CodeStage.AntiCheat.ObscuredTypes;
 

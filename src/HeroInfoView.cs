@@ -157,7 +157,7 @@ public class HeroInfoView : ModuleBaseView
                 Proxy.textTipProxy.addText("活动未开启!");
             }
         }
-        else if (Proxy.heroInfoProxy.selectedSkinId == Model.userVo.getBaseSkinId((int)HERO_ID.HERO_71))
+        else if (Proxy.heroInfoProxy.selectedSkinId == Model.userVo.getBaseSkinId((int)HERO_ID.WOLVESDOCTOR))
         {
             if (Model.featureVo.isFeatureOpen(protocol.FEATURE_TIME_KEY.SEEK_MEDICAL_ADVICE))
             {

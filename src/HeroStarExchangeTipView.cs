@@ -38,9 +38,9 @@ public class HeroStarExchangeTipView: UIBaseView
             return;
         }
 
-        // NORMAL sends a single upgrade step and any other switch value sends the quick request.
+        // One sends a single upgrade step and any other switch value sends the quick request.
         // Both take the hero and universal-material flag from heroStarTipProxy.
-        if (Proxy.heroStarExchangeTipProxy.showSwitch == HeroStarExchangeTipProxy.SHOW_SWITCH.NORMAL)
+        if (Proxy.heroStarExchangeTipProxy.showSwitch == HeroStarQuickTip.One)
         {
             new HeroUpgradeStarRqst(Proxy.heroStarTipProxy.heroId,Proxy.heroStarTipProxy.isUseUniversal).send();
         }
@@ -59,8 +59,8 @@ public class HeroStarExchangeTipView: UIBaseView
 
     private void redraw()
     {
-        // NORMAL shows diamNum in the prompt; otherwise it shows diamNumQuick and starNum.
-        if(Proxy.heroStarExchangeTipProxy.showSwitch == HeroStarExchangeTipProxy.SHOW_SWITCH.NORMAL)
+        // One shows diamNum in the prompt; otherwise it shows diamNumQuick and starNum.
+        if(Proxy.heroStarExchangeTipProxy.showSwitch == HeroStarQuickTip.One)
         {
             redrawTitle();
         }

@@ -318,6 +318,17 @@ public class IndexSceneView : ModuleBaseView
         }
 
 
+        // The menu buttons are the children of these grids, whose UISelector calls OnSelected
+        // with the button clicked.
+        foreach (string btnGrid in new string[] { "normalBtnGrid", "activityBtnGrid", "indexSceneWelfarePanel/welfareGrid" })
+        {
+            GameObject grid = transform.Find(btnGrid).gameObject;
+            if (grid.GetComponent<UISelector>() == null)
+            {
+                grid.AddComponent<UISelector>();
+            }
+        }
+
         // event
         UIEventListener.Get(gameObject).onClick = onClickItem;
         UIEventListener.Get(friend).onClick = onClickFriend;

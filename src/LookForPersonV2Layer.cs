@@ -193,21 +193,21 @@ public class LookForPersonV2Layer : UIBaseView
      */
     void updateRemainTime()
     {
-        long timestamp = Model.Proxy.timeProxy.getTimestampNow();
+        long timestamp = Proxy.timeProxy.getTimestampNow();
 
         // Walks backwards because expired keys are removed inside the loop. A forward walk would
         // skip the entry after each removal.
-        for (int i = Model.Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr.Count - 1; i >= 0; i--)     //GameTimerManager回调问题，增加协议验证
+        for (int i = Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr.Count - 1; i >= 0; i--)     //GameTimerManager回调问题，增加协议验证
         {
-            protocol.CommonFeatureTime commonFeatureTime = Model.featureVo.getCommonFeatureTime(Model.Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr[i]);
+            protocol.CommonFeatureTime commonFeatureTime = Model.featureVo.getCommonFeatureTime(Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr[i]);
 
             if (commonFeatureTime.endTime <= timestamp)
             {
-                Model.Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr.RemoveAt(i);
+                Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr.RemoveAt(i);
 
                 // With no open events left, the screen closes itself. The return skips the label
                 // update, which would use a key that has just expired.
-                if (Model.Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr.Count == 0)
+                if (Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr.Count == 0)
                 {
                     handlerHideEvent(null);
 
@@ -217,7 +217,7 @@ public class LookForPersonV2Layer : UIBaseView
                 {
                     // The view falls back to the first event still open and rebuilds the tabs,
                     // which also reloads that event's data.
-                    CurSelctFeatureTimeKey = Model.Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr[0];
+                    CurSelctFeatureTimeKey = Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr[0];
                     updateLeftExchangeTab();
                 }
             }
@@ -229,7 +229,7 @@ public class LookForPersonV2Layer : UIBaseView
         // has time data.
         if (commonFeatureTime2 != null)
         {
-            Txt_remainTime.text = Model.Proxy.timeProxy.getTimeRemain(commonFeatureTime2.endTime - timestamp) + "后结束";
+            Txt_remainTime.text = Proxy.timeProxy.getTimeRemain(commonFeatureTime2.endTime - timestamp) + "后结束";
         }
     }
 
@@ -277,13 +277,13 @@ public class LookForPersonV2Layer : UIBaseView
         {
             case protocol.FEATURE_TIME_KEY.SEARCH_NOTICE:   //小婵
                 {
-                    if (Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic.ContainsKey(CurSelctFeatureTimeKey))
+                    if (Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic.ContainsKey(CurSelctFeatureTimeKey))
                     {
                         for (int i = 5001; i <= 5003; i++)
                         {
                             // Integer division turns raw progress into whole completions. For
                             // example, conNum 7 with ConNum 3 shows "2/" followed by Limit.
-                            Txt_taskArr[i - 5001].text = Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].TaskList[i].conNum / BaseData.EventTaskBaseMap[i].ConNum + "/" + BaseData.EventTaskBaseMap[i].Limit;
+                            Txt_taskArr[i - 5001].text = Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].TaskList[i].conNum / BaseData.EventTaskBaseMap[i].ConNum + "/" + BaseData.EventTaskBaseMap[i].Limit;
                         }
                     }
 
@@ -295,7 +295,7 @@ public class LookForPersonV2Layer : UIBaseView
                     {
                         // Unlike the branch above, this one does not check that the event's data
                         // exists before indexing into it.
-                        Txt_taskArr[i - 36001].text = Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].TaskList[i].conNum / BaseData.EventTaskBaseMap[i].ConNum + "/" + BaseData.EventTaskBaseMap[i].Limit;
+                        Txt_taskArr[i - 36001].text = Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].TaskList[i].conNum / BaseData.EventTaskBaseMap[i].ConNum + "/" + BaseData.EventTaskBaseMap[i].Limit;
                     }
 
                     break;
@@ -310,15 +310,15 @@ public class LookForPersonV2Layer : UIBaseView
     {
         if (!isBigCirte)
         {
-            if (addValue < Model.Proxy.lookForPersonV2Proxy.baseAddNum)
+            if (addValue < Proxy.lookForPersonV2Proxy.baseAddNum)
             {
                 hpGrid.addData(new LookForPersonHpItemVo(addValue, 1));
             }
-            else if (addValue == Model.Proxy.lookForPersonV2Proxy.baseAddNum)
+            else if (addValue == Proxy.lookForPersonV2Proxy.baseAddNum)
             {
                 hpGrid.addData(new LookForPersonHpItemVo(addValue, 2));
             }
-            else if (addValue > Model.Proxy.lookForPersonV2Proxy.baseAddNum)
+            else if (addValue > Proxy.lookForPersonV2Proxy.baseAddNum)
             {
                 hpGrid.addData(new LookForPersonHpItemVo(addValue, 3));
             }
@@ -344,16 +344,16 @@ public class LookForPersonV2Layer : UIBaseView
 
         if (Txt_start2.activeInHierarchy)
         {
-            protocol.CommonItem cost = Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].DrawNeedItem;
+            protocol.CommonItem cost = Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].DrawNeedItem;
 
             // Passing true lets costItemEnough handle the shortfall itself. The click then does
             // nothing further.
-            if (!Model.Proxy.userProxy.costItemEnough(cost.ItemType, cost.ItemId, cost.ItemNum, true))
+            if (!Proxy.userProxy.costItemEnough(cost.ItemType, cost.ItemId, cost.ItemNum, true))
             {
                 return;
             }
 
-            EventTypeBaseVo tmpEventTypeBaseVo = BaseData.EventTypeBaseMap[Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].EventTypeId];
+            EventTypeBaseVo tmpEventTypeBaseVo = BaseData.EventTypeBaseMap[Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].EventTypeId];
 
             // Every draw button is disabled before sending, so no second request goes out while
             // the first is pending.
@@ -361,7 +361,7 @@ public class LookForPersonV2Layer : UIBaseView
             updateDrawBtnStatus(Btn_draw2, 1);
             updateDrawBtnStatus(Btn_drawTen1, 1);
             updateDrawBtnStatus(Btn_drawTen2, 1);
-            new Model.EventDrawRqst(CurSelctFeatureTimeKey, false, 0, tmpEventTypeBaseVo.DropType).send();
+            new EventDrawRqst(CurSelctFeatureTimeKey, false, 0, tmpEventTypeBaseVo.DropType).send();
         }
         else
         {
@@ -382,20 +382,20 @@ public class LookForPersonV2Layer : UIBaseView
 
         if (Txt_start2.activeInHierarchy)
         {
-            protocol.CommonItem cost = Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[1].DrawNeedItem;
+            protocol.CommonItem cost = Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[1].DrawNeedItem;
 
-            if (!Model.Proxy.userProxy.costItemEnough(cost.ItemType, cost.ItemId, cost.ItemNum, true))
+            if (!Proxy.userProxy.costItemEnough(cost.ItemType, cost.ItemId, cost.ItemNum, true))
             {
                 return;
             }
 
-            EventTypeBaseVo tmpEventTypeBaseVo = BaseData.EventTypeBaseMap[Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[1].EventTypeId];
+            EventTypeBaseVo tmpEventTypeBaseVo = BaseData.EventTypeBaseMap[Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[1].EventTypeId];
 
             updateDrawBtnStatus(Btn_draw2, 1);
             updateDrawBtnStatus(Btn_draw1, 1);
             updateDrawBtnStatus(Btn_drawTen1, 1);
             updateDrawBtnStatus(Btn_drawTen2, 1);
-            new Model.EventDrawRqst(CurSelctFeatureTimeKey, false, 0, tmpEventTypeBaseVo.DropType).send();
+            new EventDrawRqst(CurSelctFeatureTimeKey, false, 0, tmpEventTypeBaseVo.DropType).send();
         }
         else
         {
@@ -412,30 +412,30 @@ public class LookForPersonV2Layer : UIBaseView
     /// </summary>
     void handlerDrawTenEvent1(GameObject obj)
     {
-        protocol.CommonItem cost = Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].DrawNeedItem;
+        protocol.CommonItem cost = Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].DrawNeedItem;
 
-        if (!Model.Proxy.userProxy.costItemEnough(cost.ItemType, cost.ItemId, cost.ItemNum * 10, true))
+        if (!Proxy.userProxy.costItemEnough(cost.ItemType, cost.ItemId, cost.ItemNum * 10, true))
         {
             return;
         }
 
-        EventTypeBaseVo tmpEventTypeBaseVo = BaseData.EventTypeBaseMap[Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].EventTypeId];
+        EventTypeBaseVo tmpEventTypeBaseVo = BaseData.EventTypeBaseMap[Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].EventTypeId];
 
-        new Model.EventDrawRqst(CurSelctFeatureTimeKey, true, 0, tmpEventTypeBaseVo.DropType).send();
+        new EventDrawRqst(CurSelctFeatureTimeKey, true, 0, tmpEventTypeBaseVo.DropType).send();
     }
 
     void handlerDrawTenEvent2(GameObject obj)
     {
-        protocol.CommonItem cost = Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[1].DrawNeedItem;
+        protocol.CommonItem cost = Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[1].DrawNeedItem;
 
-        if (!Model.Proxy.userProxy.costItemEnough(cost.ItemType, cost.ItemId, cost.ItemNum * 10, true))
+        if (!Proxy.userProxy.costItemEnough(cost.ItemType, cost.ItemId, cost.ItemNum * 10, true))
         {
             return;
         }
 
-        EventTypeBaseVo tmpEventTypeBaseVo = BaseData.EventTypeBaseMap[Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[1].EventTypeId];
+        EventTypeBaseVo tmpEventTypeBaseVo = BaseData.EventTypeBaseMap[Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[1].EventTypeId];
 
-        new Model.EventDrawRqst(CurSelctFeatureTimeKey, true, 0, tmpEventTypeBaseVo.DropType).send();
+        new EventDrawRqst(CurSelctFeatureTimeKey, true, 0, tmpEventTypeBaseVo.DropType).send();
     }
 
     void handlerAddDrawProp1(GameObject obj)
@@ -445,8 +445,8 @@ public class LookForPersonV2Layer : UIBaseView
             return;
         }
 
-        protocol.CommonItem cost = Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].DrawNeedItem;
-        Model.Proxy.exchangeTipProxy.show(cost.ItemId);
+        protocol.CommonItem cost = Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].DrawNeedItem;
+        Proxy.exchangeTipProxy.show(cost.ItemId);
     }
 
     void handlerAddDrawProp2(GameObject obj)
@@ -456,8 +456,8 @@ public class LookForPersonV2Layer : UIBaseView
             return;
         }
 
-        protocol.CommonItem cost = Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[1].DrawNeedItem;
-        Model.Proxy.exchangeTipProxy.show(cost.ItemId);
+        protocol.CommonItem cost = Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[1].DrawNeedItem;
+        Proxy.exchangeTipProxy.show(cost.ItemId);
     }
 
     /// <summary>
@@ -471,10 +471,10 @@ public class LookForPersonV2Layer : UIBaseView
         UILabel Txt_drawNeedPropNum1 = Utils.FindChildByType<UILabel>(Img_drawIcon1.transform, "Txt_drawNeedPropNum1");
         UILabel Txt_drawNeedPropNum2 = Utils.FindChildByType<UILabel>(Img_drawIcon2.transform, "Txt_drawNeedPropNum2");
 
-        Img_drawIcon1.spriteName = Model.Proxy.userProxy.getItemIcon(Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].DrawNeedItem);
-        Img_drawIcon2.spriteName = Model.Proxy.userProxy.getItemIcon(Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[1].DrawNeedItem);
-        Txt_drawNeedPropNum1.text = Model.userVo.getItemValue(Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].DrawNeedItem) + "/" + Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].DrawNeedItem.ItemNum;
-        Txt_drawNeedPropNum2.text = Model.userVo.getItemValue(Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[1].DrawNeedItem) + "/" + Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[1].DrawNeedItem.ItemNum;
+        Img_drawIcon1.spriteName = Proxy.userProxy.getItemIcon(Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].DrawNeedItem);
+        Img_drawIcon2.spriteName = Proxy.userProxy.getItemIcon(Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[1].DrawNeedItem);
+        Txt_drawNeedPropNum1.text = Model.userVo.getItemValue(Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].DrawNeedItem) + "/" + Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].DrawNeedItem.ItemNum;
+        Txt_drawNeedPropNum2.text = Model.userVo.getItemValue(Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[1].DrawNeedItem) + "/" + Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[1].DrawNeedItem.ItemNum;
     }
 
     /**
@@ -553,7 +553,7 @@ public class LookForPersonV2Layer : UIBaseView
         updateDrawBtnStatus(Btn_drawTen1, 0);
         updateDrawBtnStatus(Btn_drawTen2, 0);
         updateLeftExchangePanel();
-        Model.Proxy.rewardTipProxy.show();
+        Proxy.rewardTipProxy.show();
         bDrawRunning = false;
     }
 
@@ -615,7 +615,7 @@ public class LookForPersonV2Layer : UIBaseView
     /// </summary>
     void updateTurnItemRewardItem(bool bFirstEnter = false, int drawId = 0)
     {
-        List<DropBaseVo> dropBaseList = Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[_curSelectDrawBtnIndex].DropBaseArr;
+        List<DropBaseVo> dropBaseList = Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[_curSelectDrawBtnIndex].DropBaseArr;
         dropBaseList = Utils.RandomSortList<DropBaseVo>(dropBaseList);
 
         // If no entry is special, specialValuePos stays 0 and cell 0 is swapped instead. If
@@ -796,18 +796,18 @@ public class LookForPersonV2Layer : UIBaseView
         Btn_exchangeOtherHero2.gameObject.SetActive(false);
         Btn_exchangeOtherHero2.isEnabled = true;
 
-        for (int i = 0; i < Model.Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr.Count; i++)
+        for (int i = 0; i < Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr.Count; i++)
         {
             if (i == 0)
             {
                 UILabel Txt_exchangeOtherHero1 = Utils.FindChildByType<UILabel>(Btn_exchangeOtherHero1.transform, "Txt_exchangeOtherHero");
-                Txt_exchangeOtherHero1.text = (Model.Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr[i] == protocol.FEATURE_TIME_KEY.SEARCH_NOTICE) ? "小婵" : "毁灭之拳";
+                Txt_exchangeOtherHero1.text = (Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr[i] == protocol.FEATURE_TIME_KEY.SEARCH_NOTICE) ? "小婵" : "毁灭之拳";
                 Btn_exchangeOtherHero1.gameObject.SetActive(true);
             }
             else
             {
                 UILabel Txt_exchangeOtherHero2 = Utils.FindChildByType<UILabel>(Btn_exchangeOtherHero2.transform, "Txt_exchangeOtherHero");
-                Txt_exchangeOtherHero2.text = (Model.Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr[i] == protocol.FEATURE_TIME_KEY.SEARCH_NOTICE) ? "小婵" : "毁灭之拳";
+                Txt_exchangeOtherHero2.text = (Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr[i] == protocol.FEATURE_TIME_KEY.SEARCH_NOTICE) ? "小婵" : "毁灭之拳";
                 Btn_exchangeOtherHero2.gameObject.SetActive(true);
             }
         }
@@ -838,7 +838,7 @@ public class LookForPersonV2Layer : UIBaseView
         UILabel Txt_heroName = Utils.FindChildByType<UILabel>(this.transform, "Txt_heroName");
 
         UISprite Img_skill1 = Utils.FindChildByType<UISprite>(this.transform, "Img_skill1");
-        Img_skill1.spriteName = Model.Proxy.userProxy.getSkillIcon((CurSelctFeatureTimeKey == protocol.FEATURE_TIME_KEY.SEARCH_NOTICE) ? 105 : 153);
+        Img_skill1.spriteName = Proxy.userProxy.getSkillIcon((CurSelctFeatureTimeKey == protocol.FEATURE_TIME_KEY.SEARCH_NOTICE) ? 105 : 153);
         // Assigning onHover, rather than adding to it, replaces the earlier handler, so repeated
         // refreshes do not stack hovers.
         UIEventListener.Get(Img_skill1.gameObject).onHover = delegate (GameObject go, bool state)
@@ -854,7 +854,7 @@ public class LookForPersonV2Layer : UIBaseView
         };
 
         UISprite Img_skill2 = Utils.FindChildByType<UISprite>(this.transform, "Img_skill2");
-        Img_skill2.spriteName = Model.Proxy.userProxy.getSkillIcon((CurSelctFeatureTimeKey == protocol.FEATURE_TIME_KEY.SEARCH_NOTICE) ? 106 : 154);
+        Img_skill2.spriteName = Proxy.userProxy.getSkillIcon((CurSelctFeatureTimeKey == protocol.FEATURE_TIME_KEY.SEARCH_NOTICE) ? 106 : 154);
         UIEventListener.Get(Img_skill2.gameObject).onHover = delegate (GameObject go, bool state)
         {
             if (state)
@@ -890,10 +890,10 @@ public class LookForPersonV2Layer : UIBaseView
                 {
                     // The 1.0f forces float division. Integer division would make the bar 0 until
                     // full.
-                    Img_loadingBar.fillAmount = (1.0f * Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].SpecialValue) / Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].TotalValue;
-                    Txt_hadGetNum.text = Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].SpecialValue + "/" + Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].TotalValue;
+                    Img_loadingBar.fillAmount = (1.0f * Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].SpecialValue) / Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].TotalValue;
+                    Txt_hadGetNum.text = Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].SpecialValue + "/" + Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].TotalValue;
                     // At the maximum, the count is replaced by the full text.
-                    if (Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].SpecialValue == Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].TotalValue)
+                    if (Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].SpecialValue == Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].TotalValue)
                     {
                         Txt_hadGetNum.text = "已满";
                     }
@@ -903,8 +903,8 @@ public class LookForPersonV2Layer : UIBaseView
                     if (LeftExchangePanelStatus == 0)
                     {
                         Txt_infoBg.SetActive(true);
-                        Img_heroIcon.spriteName = Model.Proxy.heroProxy.getSkinShowIcon(143);
-                        Txt_heroName.text = Model.Proxy.userProxy.getItemName(protocol.ITEM_TYPE.HERO, 53);
+                        Img_heroIcon.spriteName = Proxy.heroProxy.getSkinShowIcon(143);
+                        Txt_heroName.text = Proxy.userProxy.getItemName(protocol.ITEM_TYPE.HERO, 53);
 
                         if (Model.userVo.isSkinBuy(143))
                         {
@@ -918,8 +918,8 @@ public class LookForPersonV2Layer : UIBaseView
                     else
                     {
                         Img_skinClip.SetActive(false);
-                        Img_heroIcon.spriteName = Model.Proxy.heroProxy.getSkinShowIcon(145);
-                        Txt_heroName.text = Model.Proxy.userProxy.getItemName(protocol.ITEM_TYPE.SKIN, 145);                                 //婵美
+                        Img_heroIcon.spriteName = Proxy.heroProxy.getSkinShowIcon(145);
+                        Txt_heroName.text = Proxy.userProxy.getItemName(protocol.ITEM_TYPE.SKIN, 145);                                 //婵美
 
                         if (Model.userVo.isSkinBuy(145))
                         {
@@ -928,16 +928,16 @@ public class LookForPersonV2Layer : UIBaseView
                         else
                         {
                             UISprite Btn_exchangeSkinSpr = Utils.FindChildByType<UISprite>(Img_skinClip.transform, "Btn_exchangeSkinSpr");
-                            Btn_exchangeSkinSpr.spriteName = Model.Proxy.userProxy.getItemIcon(Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].ExchangeNeedItem);
+                            Btn_exchangeSkinSpr.spriteName = Proxy.userProxy.getItemIcon(Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].ExchangeNeedItem);
 
-                            Img_skinClip.GetComponent<UISprite>().spriteName = Model.Proxy.userProxy.getItemIcon(Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].ExchangeNeedItem);
+                            Img_skinClip.GetComponent<UISprite>().spriteName = Proxy.userProxy.getItemIcon(Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].ExchangeNeedItem);
                             Img_skinClip.SetActive(true);
 
                             UILabel Txt_skinClipNum = Utils.FindChildByType<UILabel>(Img_skinClip.transform, "Txt_skinClipNum");
-                            Txt_skinClipNum.text = Model.userVo.getItemValue(Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].ExchangeNeedItem).ToString();
+                            Txt_skinClipNum.text = Model.userVo.getItemValue(Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].ExchangeNeedItem).ToString();
 
                             UILabel Txt_exchangeSkinNeedNum = Utils.FindChildByType<UILabel>(Img_skinClip.transform, "Txt_exchangeSkinNeedNum");
-                            Txt_exchangeSkinNeedNum.text = Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].ExchangeNeedItem.ItemNum + "兑换";
+                            Txt_exchangeSkinNeedNum.text = Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].ExchangeNeedItem.ItemNum + "兑换";
                         }
 
                         Txt_changeSkin.text = "兑换英雄";
@@ -955,8 +955,8 @@ public class LookForPersonV2Layer : UIBaseView
                     if (LeftExchangePanelStatus == 0)
                     {
                         Img_skinClip.SetActive(false);
-                        Img_heroIcon.spriteName = Model.Proxy.heroProxy.getSkinShowIcon(220);
-                        Txt_heroName.text = Model.Proxy.userProxy.getItemName(protocol.ITEM_TYPE.SKIN, 220);
+                        Img_heroIcon.spriteName = Proxy.heroProxy.getSkinShowIcon(220);
+                        Txt_heroName.text = Proxy.userProxy.getItemName(protocol.ITEM_TYPE.SKIN, 220);
 
                         if (Model.userVo.isSkinBuy(220))
                         {
@@ -965,16 +965,16 @@ public class LookForPersonV2Layer : UIBaseView
                         else
                         {
                             UISprite Btn_exchangeSkinSpr = Utils.FindChildByType<UISprite>(Img_skinClip.transform, "Btn_exchangeSkinSpr");
-                            Btn_exchangeSkinSpr.spriteName = Model.Proxy.userProxy.getItemIcon(Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].ExchangeNeedItem);
+                            Btn_exchangeSkinSpr.spriteName = Proxy.userProxy.getItemIcon(Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].ExchangeNeedItem);
 
-                            Img_skinClip.GetComponent<UISprite>().spriteName = Model.Proxy.userProxy.getItemIcon(Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].ExchangeNeedItem);
+                            Img_skinClip.GetComponent<UISprite>().spriteName = Proxy.userProxy.getItemIcon(Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].ExchangeNeedItem);
                             Img_skinClip.SetActive(true);
 
                             UILabel Txt_skinClipNum = Utils.FindChildByType<UILabel>(Img_skinClip.transform, "Txt_skinClipNum");
-                            Txt_skinClipNum.text = Model.userVo.getItemValue(Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].ExchangeNeedItem).ToString();
+                            Txt_skinClipNum.text = Model.userVo.getItemValue(Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].ExchangeNeedItem).ToString();
 
                             UILabel Txt_exchangeSkinNeedNum = Utils.FindChildByType<UILabel>(Img_skinClip.transform, "Txt_exchangeSkinNeedNum");
-                            Txt_exchangeSkinNeedNum.text = Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].ExchangeNeedItem.ItemNum + "兑换";
+                            Txt_exchangeSkinNeedNum.text = Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].ExchangeNeedItem.ItemNum + "兑换";
                         }
                     }
 
@@ -985,19 +985,19 @@ public class LookForPersonV2Layer : UIBaseView
 
     void handlerProbilityRuleEvent(GameObject obj)
     {
-        Model.Proxy.commonDesTipProxy.TitleStr = "概率公示";
-        Model.Proxy.commonDesTipProxy.CommonDesTipArr = new List<string>();
+        Proxy.commonDesTipProxy.TitleStr = "概率公示";
+        Proxy.commonDesTipProxy.CommonDesTipArr = new List<string>();
 
         // Lists each track's cost item name followed by that track's probability lines, in track
         // order.
-        for (int i = 0; i < Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr.Count; i++)
+        for (int i = 0; i < Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr.Count; i++)
         {
-            Model.Proxy.commonDesTipProxy.CommonDesTipArr.Add(Model.Proxy.userProxy.getItemName(Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[i].DrawNeedItem));
-            Model.Proxy.commonDesTipProxy.CommonDesTipArr.AddRange(Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[i].ProbabilityArr);
+            Proxy.commonDesTipProxy.CommonDesTipArr.Add(Proxy.userProxy.getItemName(Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[i].DrawNeedItem));
+            Proxy.commonDesTipProxy.CommonDesTipArr.AddRange(Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[i].ProbabilityArr);
         }
             
 
-        Model.Proxy.commonDesTipProxy.show();
+        Proxy.commonDesTipProxy.show();
     }
 
     /// <summary>
@@ -1016,14 +1016,14 @@ public class LookForPersonV2Layer : UIBaseView
             Btn_exchangeOtherHero1.isEnabled = false;
             Btn_exchangeOtherHero2.isEnabled = true;
 
-            CurSelctFeatureTimeKey = Model.Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr[0];
+            CurSelctFeatureTimeKey = Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr[0];
         }
         else
         {
             Btn_exchangeOtherHero2.isEnabled = false;
             Btn_exchangeOtherHero1.isEnabled = true;
 
-            CurSelctFeatureTimeKey = Model.Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr[1];
+            CurSelctFeatureTimeKey = Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr[1];
         }
 
         // Resets to the hero page, because this event's panel has nothing to draw for status 1.
@@ -1058,12 +1058,12 @@ public class LookForPersonV2Layer : UIBaseView
     /// </summary>
     void handlerExchangeSkin(GameObject obj)
     {
-        protocol.CommonItem cost = Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].ExchangeNeedItem;
+        protocol.CommonItem cost = Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].ExchangeNeedItem;
 
-        if(!Model.Proxy.userProxy.costItemEnough(cost.ItemType, cost.ItemId, cost.ItemNum, true))
+        if(!Proxy.userProxy.costItemEnough(cost.ItemType, cost.ItemId, cost.ItemNum, true))
             return;
         
-        new Model.EventTaskTakeRqst(CurSelctFeatureTimeKey, Model.Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].ExchangeHeroOrSkinTaskId, 0).send();
+        new EventTaskTakeRqst(CurSelctFeatureTimeKey, Proxy.lookForPersonV2Proxy.SeriesLimitActivityBaseDataDic[CurSelctFeatureTimeKey].LimitActivityBaseDataArr[0].ExchangeHeroOrSkinTaskId, 0).send();
     }
 
     public void showSkillDetailItem(int skillID, float positionX)
@@ -1088,8 +1088,8 @@ public class LookForPersonV2Layer : UIBaseView
             return;
         }
 
-        Model.Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr.Clear();
-        Model.Proxy.lookForPersonV2Proxy.hide();
+        Proxy.lookForPersonV2Proxy.HadOpenFeatureTimeKeyArr.Clear();
+        Proxy.lookForPersonV2Proxy.hide();
 
         Destroy(this.gameObject);
     }

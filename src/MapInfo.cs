@@ -34,7 +34,7 @@ public class MapInfo : MonoBehaviour
     }
 }
 
-public class JumpInfo
+public partial class JumpInfo
 {
     public int cId;
     public int nId;

@@ -24,7 +24,7 @@ public class MedalSkillBtnItemVo
             int skill = medalPageVo.getSkill(skillIndex);
             // A slot holding a known skill id shows as adorned; otherwise it opens once the total
             // level reaches the unlock level, e.g. 60 opens slot 1 but not slot 2.
-            this.currentState = BaseData.MedalProBaseMap.ContainsKey(skill) ? MedalSkillBtnItemState.adorned : (allAdornLevel >= this.unlockLevel ? MedalSkillBtnItemState.unadorned : MedalSkillBtnItemState.locked);
+            this.currentState = BaseData.MedalProBaseMap.ContainsKey(skill) ? MedalSkillBtnItemState.adorn : (allAdornLevel >= this.unlockLevel ? MedalSkillBtnItemState.unlock : MedalSkillBtnItemState.locked);
             this.icon = Proxy.medalProxy.getMedalSkillIcon(skill);
         }
         this.level = string.Format("level_{0}", this.unlockLevel);
@@ -38,7 +38,7 @@ public class MedalSkillBtnItemVo
         this.skillIndex = skillIndex;
         int skillId = (skillIndex == 1) ? medalRecommendPageVo.skill : medalRecommendPageVo.skill2;
         this.unlockLevel = 0;
-        this.currentState = BaseData.MedalProBaseMap.ContainsKey(skillId) ? MedalSkillBtnItemState.adorned : MedalSkillBtnItemState.unadorned;
+        this.currentState = BaseData.MedalProBaseMap.ContainsKey(skillId) ? MedalSkillBtnItemState.adorn : MedalSkillBtnItemState.unlock;
         this.icon = Proxy.medalProxy.getMedalSkillIcon(skillId);
         this.level = string.Empty;
         this.selected = false;

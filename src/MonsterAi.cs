@@ -7,45 +7,20 @@ using System.Collections.Generic;
 /// needed (1 right, -1 left), and up &gt; 0 marks a jump upward. down, link and dj mark a walk-off
 /// drop, floors that touch, and a down-jump through the floor.
 /// </summary>
-public class JumpInfo
+public partial class JumpInfo
 {
-    public int dir;
-    public float x;
     public float y;
-    public float x2;
     public float y2;
 
-    public int up;
-    public bool down;
-    public bool link;
-
-    public float tx;
     public float ty;
-    public float tx2;
     public float ty2;
-    public bool dj;
 }
 
-public class TargetFloorInfo
+public partial class TargetFloorInfo
 {
     public int floorId;
     public bool isLeft;
 }
-
-/// <summary>
-/// The sub-goal the peace logic is pursuing. thinkUpdate sets it; actionUpdate advances it at a
-/// faster rate.
-/// </summary>
-public enum AiIntent
-{
-	Default,
-	UpFloor,
-    DownFloor,
-    UpJump,
-    OnJump,
-	DownJump
-}
-
 
 public class MonsterAi : MonoBehaviour
 {

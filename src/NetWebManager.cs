@@ -219,13 +219,3 @@ public class NetWebManager : MonoBehaviour {
     }
 }
 
-public class BundleInfo {
-    public string Name;
-    public string ServerPath;
-    public string Version;
-
-    public string LocalPath;
-
-    public BundleInfo() {
-    }
-}

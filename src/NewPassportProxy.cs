@@ -17,13 +17,6 @@ public enum Grade
     perfect,
 }
 
-public enum PassportUpFriendTabEnum
-{
-    friend,
-    friendRequest,
-    search,
-}
-
 /// <summary>
 /// Holds the passport state received from the server and redraws whichever passport panels are open
 /// when a reply arrives.

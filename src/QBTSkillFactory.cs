@@ -35,8 +35,8 @@ public class QBTSkillFactory
         mBody.GravitySacel = 0;
         mBody.IsStatic = false;
         mBody.Pos = new Vector2(owner.getRPosition().x, owner.getRPosition().y);
-        var shapeInfo = new Box2DExt.ShapeInfo();
-        shapeInfo.type = Box2DExt.ShapeType.Rect;
+        var shapeInfo = new ShapeInfo();
+        shapeInfo.type = ShapeType.Rect;
         shapeInfo.isTrigger = true;
         shapeInfo.width = 6.2f;
         shapeInfo.height = 1.2f;
@@ -253,8 +253,8 @@ public class QBTSkillFactory
                         mBody.GravitySacel = 0;
                         mBody.IsStatic = false;
                         mBody.Pos = new Vector2(worldPos.x, worldPos.y);
-                        var shapeInfo = new Box2DExt.ShapeInfo();
-                        shapeInfo.type = Box2DExt.ShapeType.Circle;
+                        var shapeInfo = new ShapeInfo();
+                        shapeInfo.type = ShapeType.Circle;
                         shapeInfo.isTrigger = true;
                         shapeInfo.radius = 0.4f;
                         shapeInfo.categoryBit = Constant.SensorBit;

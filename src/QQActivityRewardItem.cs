@@ -149,7 +149,7 @@ public class QQActivityRewardItem:BaseItemRender
 			// The title depends only on vo, not on the argument. In QQBlueRoom, non-level rows use
 			// Id as the switchLabel key. In QQGameCenter they use fixed keys: 6 for daily and 5
 			// for everything else. Any other qqBlue value gives an empty title.
-			if(Proxy.qqBlueProxy.qqBlue == QQBlue.QQBlueRoom)//蓝钻服务器
+			if(Proxy.qqBlueProxy.qqBlue == QQBlue.QQBlueVip)//蓝钻服务器
 			{
 				if(vo.commonQqAwardCondition.Type == EXCLUSIVE_AWARD_TYPE.None)
 				{

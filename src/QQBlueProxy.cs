@@ -109,7 +109,7 @@ public class QQBlueProxy:UIProxy<QQBlueView>
 		// A fresh list always opens on tab 1.
 		selectedId = 1;
 		
-		if(qqBlue == QQBlue.QQBlueRoom)
+		if(qqBlue == QQBlue.QQBlueVip)
 		{
 			BlueSwitch = true;
 			

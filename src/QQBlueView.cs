@@ -103,7 +103,7 @@ public class QQBlueView : UIBaseView
 	{
 		// Only QQBlueRoom shows the three purchase buttons; every other value gets the hall
 		// layout.
-		if(qqBlue == QQBlue.QQBlueRoom)
+		if(qqBlue == QQBlue.QQBlueVip)
 		{
 			 BlueLabel.text =  "蓝钻特权";
 			 

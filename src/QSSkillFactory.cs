@@ -97,8 +97,8 @@ class QSSkillFactory
         atkBody.EventDispter = atkObjCtrl;
         atkBody.IsStatic = false;
         atkBody.Pos = toHero.getRPosition();
-        var shapeInfo = new Box2DExt.ShapeInfo();
-        shapeInfo.type = Box2DExt.ShapeType.Circle;
+        var shapeInfo = new ShapeInfo();
+        shapeInfo.type = ShapeType.Circle;
         shapeInfo.isTrigger = true;
         shapeInfo.radius = 0.2f;
         shapeInfo.categoryBit = Constant.BulletBit;
@@ -260,8 +260,8 @@ class QSSkillFactory
         mBody.GravitySacel = 0;
         mBody.IsStatic = false;
         mBody.Pos = toHero.MBody.Pos;
-        var shapeInfo = new Box2DExt.ShapeInfo();
-        shapeInfo.type = Box2DExt.ShapeType.Rect;
+        var shapeInfo = new ShapeInfo();
+        shapeInfo.type = ShapeType.Rect;
         shapeInfo.isTrigger = true;
         // Box size scales the hero's body by a percentage: 150 on a 1x2 body gives a 1.5x3 box.
         shapeInfo.width = BaseData.SubBuffBaseMap[131][113108].Effect / 100f * toHero.bodyW;

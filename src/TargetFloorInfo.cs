@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Plain data holder with no behaviour of its own.
 /// </summary>
-public class TargetFloorInfo : MonoBehaviour {
+public partial class TargetFloorInfo : MonoBehaviour {
     public int cId;
     public int cStep;
     public int TeamId;

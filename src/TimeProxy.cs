@@ -5,7 +5,7 @@ using System;
 /// Holds a pair of timestamps in seconds, as produced by TimeProxy.getTimestamp, together with a
 /// day index.
 /// </summary>
-public class TimestampFromTo
+public partial class TimestampFromTo
 {
     public long TimeFrom;            //活动开始时间
     public long TimeTo;                //活动结束时间

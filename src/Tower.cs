@@ -933,7 +933,7 @@ public class Tower : MonoBehaviour, IPhysicsEvent {
                     }
                 }
             }
-            else if ((HeroId)atkCtrl.Owner.HeroId == HeroId.WOLVES_DOC && owner) {
+            else if ((int)atkCtrl.Owner.HeroId == HeroId.WOLVES_DOC && owner) {
                 owner.WolvesDocSkillTargetTower = this;
             }
             subBlood = towerAttr.subHp(dmgMult);

@@ -174,8 +174,8 @@ public class UserDataPanel : MonoBehaviour {
 
     private void redrawState()
     {
-        // Another user's profile uses the stranger state, whose buttons differ.
-        UserDataState userDataState = Proxy.userProxy.uid.Equals(Model.userVo.uid) ? UserDataState.normal : UserDataState.stranger;
+        // Another user's profile uses the other state, whose buttons differ.
+        UserDataState userDataState = Proxy.userProxy.uid.Equals(Model.userVo.uid) ? UserDataState.self : UserDataState.other;
         uiState.ChangeToState(userDataState.ToString());
         btn.Reposition();
     }

@@ -18,11 +18,11 @@ public class UserDefeatEffectPanel : MonoBehaviour {
 	
 	//tab
 	
-	public BaseComponent.DataGroup defeatEffectTabGrid;
+	public DataGroup defeatEffectTabGrid;
 	public List<UserDefeatEffectTabItemVo> userDefeatEffectTabItemArr = new List<UserDefeatEffectTabItemVo>();
 	
 	//按钮
-	public BaseComponent.DataGroup TB_DefeatEffect;
+	public DataGroup TB_DefeatEffect;
 	public UIScrollView ScrollV_DefeatEffect;
 	public UILabel labName;
 	public UILabel labDesc;

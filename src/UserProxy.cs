@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using protocol;
 
 public class UserProxy : UIProxy<UserView> {
-    public UserDefeatEffectTabEnum selectUserDefeatEffectType = UserDefeatEffectTabEnum.Default;
+    public UserDefeatEffectTabEnum selectUserDefeatEffectType = UserDefeatEffectTabEnum.Exclusive;
 
     //用户战斗泡泡，用户设置：selectedPerformance
     public int selectedPerformance;

@@ -116,6 +116,19 @@ public class Utils
         }
     }
 
+    /// <summary>
+    /// The same bindings, for callers that name the container's type.
+    /// </summary>
+    public static void addUIItemComponent<T>(T cantainer, string[] itemNames, string path = "") where T : UnityEngine.MonoBehaviour
+    {
+        addUIItemComponent((UnityEngine.MonoBehaviour)cantainer, itemNames, path);
+    }
+
+    public static void setUiItemWithSameName<T>(T cantainer, string[] itemNames, string path = "") where T : UnityEngine.MonoBehaviour
+    {
+        setUiItemWithSameName((UnityEngine.MonoBehaviour)cantainer, itemNames, path);
+    }
+
     /**
 	 * @brief 替换材质
 	 */

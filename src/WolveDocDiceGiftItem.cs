@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using protocol;
 
 /// <summary>
 /// Row data for one dice gift pack, built from the task's gift config.

@@ -1,2 +1,1 @@
 // Replaces NGUI: the attribute NGUI puts on its own types.
-public class DoNotObfuscateNGUI : System.Attribute { }

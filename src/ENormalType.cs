@@ -1,0 +1,7 @@
+/// <summary>
+/// DmgDetail type of a normal hit.
+/// </summary>
+public enum ENormalType
+{
+    NORMAL = DmgDetail.EDetailType.DefensorNormal
+}

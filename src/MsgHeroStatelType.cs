@@ -1,0 +1,7 @@
+/// <summary>
+/// DmgDetail types of hero state messages: the text is shown to the player.
+/// </summary>
+public static class MsgHeroStatelType
+{
+    public const int heroStateXpMessage = DmgDetail.EDetailType.AttacherWarn;
+}

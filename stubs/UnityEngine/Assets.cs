@@ -1,0 +1,120 @@
+// Stands in for the Unity engine: assets as blank placeholders. Resources.Load and AssetBundle loads give a placeholder
+// named after the asset (a GameObject, or a blank Sprite/Texture/AudioClip/... of the type asked for); inside a
+// placeholder GameObject, AddComponent fills the new component's null public GameObject/Component fields with blank
+// children named after the field (what the prefab's references held), before its Awake.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    internal static class Placeholders
+    {
+        // the asset named after the last part of a path, of the type asked for
+        internal static Object MakeAsset(string path, Type type)
+        {
+            string name = Path.GetFileNameWithoutExtension(path ?? "");
+            if (type == null || type == typeof(Object) || type == typeof(GameObject))
+                return GameObject.MakePlaceholder(name, true);
+            if (typeof(Component).IsAssignableFrom(type))
+                return GameObject.MakePlaceholder(name, true).GetComponent(type);
+            if (!typeof(Object).IsAssignableFrom(type) || type.IsAbstract) return null;
+            var o = (Object)Activator.CreateInstance(type, true);
+            o.name = name;
+            return o;
+        }
+
+        [ThreadStatic] static List<Type> t_Filling;
+
+        // a component added inside a placeholder: its null public references get blank children named after the field;
+        // null public strings, arrays, lists and [Serializable] objects become empty ones, as a prefab holds them;
+        // a blank Animator gets a controller with one blank clip, a blank SpriteRenderer a blank sprite
+        internal static void Fill(Component c)
+        {
+            Type type = c.GetType();
+            if (c is Animator animator)
+                animator.runtimeAnimatorController = new RuntimeAnimatorController { animationClips = new[] { new AnimationClip { name = c.name } } };
+            if (c is SpriteRenderer spriteRenderer)
+                spriteRenderer.sprite = new Sprite { name = c.name };
+            if (Object.IsStubType(type)) return;
+            t_Filling ??= new List<Type>();
+            if (t_Filling.Contains(type) || t_Filling.Count > 4) return;
+            t_Filling.Add(type);
+            try
+            {
+                foreach (FieldInfo f in Object.InstanceFields(type))
+                {
+                    if (!f.IsPublic || f.IsInitOnly || f.IsNotSerialized || f.IsDefined(typeof(HideInInspector), true) || f.GetValue(c) != null) continue;
+                    Type ft = f.FieldType;
+                    if (ft == typeof(string)) f.SetValue(c, "");
+                    else if (ft.IsArray && ft.GetArrayRank() == 1) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
+                    else if (!typeof(Object).IsAssignableFrom(ft) && ft.IsClass && ft.IsSerializable && ft.GetConstructor(Type.EmptyTypes) != null && !typeof(Delegate).IsAssignableFrom(ft))
+                        f.SetValue(c, Activator.CreateInstance(ft));
+                    else if (ft == typeof(GameObject)) f.SetValue(c, c.transform.Find(f.Name).gameObject);
+                    else if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && !t_Filling.Contains(ft))
+                        f.SetValue(c, c.transform.Find(f.Name).gameObject.GetComponent(ft));
+                }
+            }
+            finally { t_Filling.Remove(type); }
+        }
+    }
+
+    public static class Resources
+    {
+        static readonly Dictionary<(string, Type), Object> s_Loaded = new Dictionary<(string, Type), Object>();
+
+        public static Object Load(string path) => Load(path, typeof(Object));
+        public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
+        static Object Load(string path, Type type)
+        {
+            if (!s_Loaded.TryGetValue((path, type), out Object o) || o == null)
+                s_Loaded[(path, type)] = o = Placeholders.MakeAsset(path, type);
+            return o;
+        }
+        public static void UnloadAsset(Object assetToUnload) { }
+        public static AsyncOperation UnloadUnusedAssets()
+        {
+            var op = new AsyncOperation();
+            op.Complete();
+            return op;
+        }
+    }
+
+    public class AssetBundleRequest : AsyncOperation
+    {
+        internal Object m_Asset;
+        public Object asset => m_Asset;
+    }
+
+    public class AssetBundle : Object
+    {
+        readonly Dictionary<(string, Type), Object> m_Assets = new Dictionary<(string, Type), Object>();
+
+        internal AssetBundle() { }
+        internal static AssetBundle Named(string name) => new AssetBundle { name = name };
+
+        public Object LoadAsset(string name) => LoadAsset(name, typeof(Object));
+        public T LoadAsset<T>(string name) where T : Object => (T)LoadAsset(name, typeof(T));
+        Object LoadAsset(string name, Type type)
+        {
+            if (!m_Assets.TryGetValue((name, type), out Object o) || o == null)
+                m_Assets[(name, type)] = o = Placeholders.MakeAsset(name, type);
+            return o;
+        }
+        public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object
+        {
+            var r = new AssetBundleRequest { m_Asset = LoadAsset(name, typeof(T)) };
+            r.Complete();
+            return r;
+        }
+        public void Unload(bool unloadAllLoadedObjects)
+        {
+            if (unloadAllLoadedObjects)
+                foreach (Object o in m_Assets.Values) if (o) EngineLoop.DestroyNow(o);
+            m_Assets.Clear();
+            m_Destroyed = true;
+        }
+    }
+}
