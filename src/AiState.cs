@@ -22,4 +22,6 @@ public enum AiState
 
     SearchOre = 5,//寻找图阿坦晶矿
     AttackOre = 6,//击打图阿坦晶矿
+
+    Bianshen = 7,//变身
 }

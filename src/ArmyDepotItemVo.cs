@@ -31,7 +31,7 @@ public class ArmyDepotItemVo
 		this.rewardItemVo = new RewardItemVo((ITEM_TYPE)armyWarehouseBaseVo.ItemType, armyWarehouseBaseVo.ItemId, armyWarehouseBaseVo.ItemNum);
 		// The retrieve cost is a token amount, shown as item id 18. ArmyDepotPanel checks the same
 		// id.
-		this.baseCostItemVo = new BaseCostItemVo(ITEM_TYPE.ITEM, 18, (long)armyWarehouseBaseVo.NeedJunling);
+		this.baseCostItemVo = new BaseCostItemVo(ITEM_TYPE.ITEM, 18, (int)armyWarehouseBaseVo.NeedJunling);
 		this.selected = (Proxy.armyDepotProxy.selectedId == commonWarehouseItem.id);
 	}
 }

@@ -43,7 +43,7 @@ public class ArmyDepotListItem : BaseItemRender
 		ArmyWarehouseBaseVo armyWarehouseBaseVo = this.armyDepotListItemVo.armyWarehouseBaseVo;
 		// The diamond cost is checked on the client before sending; the response is handled in
 		// ArmyDepotProxy.onArmyWarehouseDonate.
-		if (!Proxy.userProxy.costItemEnough(ITEM_TYPE.DIAM, (long)armyWarehouseBaseVo.Cost, true))
+		if (!Proxy.userProxy.costItemEnough(ITEM_TYPE.DIAM, (int)armyWarehouseBaseVo.Cost, true))
 		{
 			return;
 		}

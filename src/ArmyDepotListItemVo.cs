@@ -33,6 +33,6 @@ public class ArmyDepotListItemVo
 		{
 			this.rewardItemVo = new RewardItemVo((ITEM_TYPE)armyWarehouseBaseVo.ItemType, armyWarehouseBaseVo.ItemId, armyWarehouseBaseVo.ItemNum);
 		}
-		this.baseCostItemVo = new BaseCostItemVo(ITEM_TYPE.DIAM, (long)armyWarehouseBaseVo.Cost);
+		this.baseCostItemVo = new BaseCostItemVo(ITEM_TYPE.DIAM, (int)armyWarehouseBaseVo.Cost);
 	}
 }

@@ -76,7 +76,7 @@ public class ArmyDepotPanel : MonoBehaviour
 			Proxy.textTipProxy.addText("周贡献不足！");
 			return;
 		}
-		if (!Proxy.userProxy.costItemEnough(ITEM_TYPE.ITEM, 18, (long)armyWarehouseBaseVo.NeedJunling, true))
+		if (!Proxy.userProxy.costItemEnough(ITEM_TYPE.ITEM, 18, (int)armyWarehouseBaseVo.NeedJunling, true))
 		{
 			return;
 		}

@@ -3,6 +3,22 @@ using System.Linq;
 using protocol;
 using System;
 
+#if REPEATED_COPY // second copies of ArmyShowType and ArmyNewTabEnum; the ones in their own files are built
+public enum ArmyShowType {
+    Surver = 1,
+    Good = 2,
+    Task = 3,
+    Shop = 4,
+    Boss = 5
+}
+
+public enum ArmyNewTabEnum {
+    news,
+    menber,
+    setting
+}
+#endif
+
 public class ArmyNewProxy : UIProxy<ArmyNewView> {
 
     public ArmyNewTabEnum selectedTab;

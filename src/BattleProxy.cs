@@ -2,6 +2,17 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using protocol;
+#if REPEATED_COPY // a second copy of BattleKeyEnum; the one in its own file is built
+public enum BattleKeyEnum
+{
+    QQkey = 1,
+    JJkey,
+    Mousefs,
+    Jump,
+    Tserts
+}
+#endif
+
 public class HeroChangeItem
 {
     public string uid;

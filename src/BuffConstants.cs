@@ -200,9 +200,9 @@ public class BuffConstants
         MedalSkill = 2
     }
 
-    //勋章技能 (HeroSkill.tryUseMedalSkill ids)
+    //勋章技能 (HeroSkill.tryUseMedalSkill ids; 2 the medal's speed-up buff)
     public enum StarMedal
     {
-        GOLD = 3
+        GOLD = 2
     }
 }

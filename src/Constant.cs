@@ -7,6 +7,28 @@ public static class Constant
     //the damage rules' buff types and sub-buff ids (BUFF_TYPE, SUB_BUFF_TYPE)
     public class BUFF_TYPE : global::BUFF_TYPE { }
     public class SUB_BUFF_TYPE : global::SUB_BUFF_TYPE { }
+    //medal skills HeroSkill.tryUseMedalSkill rolls on a hit: 3 gives the crit value
+    public enum SKILL_TRIGGER_TYPE { ATK_CRIT = 3 }
+
+    //battle object tags, skins and effect names the skills check
+    public const string Tag_Hero = "Hero";
+    public const string Tag_Tower = "Tower";
+    public const string Tag_Ore = "Ore";
+    public const string Tag_Ground = "Ground";
+    public const int SKIN_YX_93 = 93;
+    public const int SKIN_YX_124 = 124;
+    public const int SKIN_YX_157 = 157;
+    public const string Skin_BaoZha2 = "baozha2";
+    public const string Skin_BaoZha_MaiChongSkill = "baozha_maichong";
+    public const string Skin_BaoZha_MaiChongSkill_37 = "baozha_maichong_37";
+    public const string Skin_BaoZha_MaiChongSkill_238 = "baozha_maichong_238";
+    public const string Skin_bullet_MaiChongSkills = "bullet_maichong";
+    public const string Skin_bullet_MaiChongSkills_37 = "bullet_maichong_37";
+    public const string Skin_bullet_MaiChongSkills_238 = "bullet_maichong_238";
+    //tower ids of a team's second lane (outer 5, inner 3)
+    public const int TOWER_CAMP_FIVE = 5;
+    public const int TOWER_CAMP_THREE = 3;
+    public const float PI_DIV_180 = Mathf.PI / 180;
 
     /// <summary>
     /// The one address setting: environment variable GAME_SERVER_HOST, host:port of the sign-in and

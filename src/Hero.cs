@@ -8,7 +8,7 @@ public class Hero : HeroBase, IPhysicsEvent
 {
     //李白: three step slots, lit (NORMAL) or dark
     public enum LIBAISKILLSTEP { NUM = 3 }
-    public enum LIBAISKILLSTATE { NORMAL = 0 }
+    public enum LIBAISKILLSTATE { NORMAL = 0, DARK = 1 }
     //hero table kinds (HeroType): the casters are the crowd-control kind 4
     public enum TYPE { MAGE = HeroType.CONTROL }
 

@@ -6,6 +6,7 @@ using protocol;
 
 public class HeroBase : MonoBehaviour
 {
+    public const float DEG2RAD = Mathf.Deg2Rad;
     public string currentAnimation = string.Empty;
     protected ObscuredString uid = string.Empty;
     public ObscuredString RUid = string.Empty;

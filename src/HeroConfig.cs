@@ -8,6 +8,12 @@ using System.Collections.Generic;
 /// </summary>
 public static class HeroConfig
 {
+    //skin ids the skills check by name (HERO_SKIN_n_ID is skin n)
+    public const int HERO_SKIN_51_ID = 51;
+    public const int HERO_SKIN_77_ID = 77;
+    public const int HERO_SKIN_144_ID = 144;
+    public const int HERO_SKIN_168_ID = 168;
+    public const int HERO_SKIN_225_ID = 225;
 
     /// <summary>
     /// Maps a bullet id to the name of its bullet asset. Several ids share one asset; for example,

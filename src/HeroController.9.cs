@@ -390,7 +390,7 @@ public partial class HeroController : HeroBase, IPhysicsEvent
 			return;
 		}
 		this.buffManager.addBuff(CommonSkillFactory.createCommonSubBloodPerBuff(new BuffParam(113302, (float)BaseData.SubBuffBaseMap[133][113302].Effect / 100f, (float)BaseData.SubBuffBaseMap[133][113302].Time), this, attackHero));
-		this.buffManager.addBuff(CommonSkillFactory.createCommonSubRecoveryHpBuff(new BuffParam(113305, (float)BaseData.SubBuffBaseMap[133][113305].Effect / 100f, (float)BaseData.SubBuffBaseMap[133][113305].Time), this, attackHero));
+		this.buffManager.addBuff(CommonSkillFactory.createCommonSubRecoveryHpBuff(new BuffParam(113305, (float)BaseData.SubBuffBaseMap[133][113305].Effect / 100f, (float)BaseData.SubBuffBaseMap[133][113305].Time), this, attackHero, 1));
 		string effectName = "Effect_infect_SHDS146";
 		if (attackHero.SkinId == 148)
 		{

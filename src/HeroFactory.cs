@@ -62,7 +62,7 @@ public class HeroFactory
         hc.RankId = hid >= 10 ? 30 : 15;
         hc.ArmySkill1 = 1000;
         hc.ArmySkill2 = 1001;
-        hc.initData(heroBaseVo);
+        hc.initData(heroBaseVo, null);
         hc.init();
         return obj;
     }

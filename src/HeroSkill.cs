@@ -880,7 +880,7 @@ public class HeroSkill : MonoBehaviour
 		return false;
 	}
 
-	public void resetSkillTime(bool flag, int id = 1)
+	public void resetSkillTime(bool flag = false, int id = 1)
 	{
 		if (flag)
 		{

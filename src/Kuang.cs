@@ -118,7 +118,7 @@ public class Kuang : MonoBehaviour,IPhysicsEvent {
             if (null != monster) {
                 monster = null;
             }
-            monster = SingtonMgr.gameManager.createNpcMonster(37, 8);
+            monster = SingtonMgr.gameManager.createNpcMonster(37, 8, false);
             monster.transform.position = this.transform.position;
             monster.updateBodyPos();
             monster.shouKuang = true;

@@ -271,7 +271,7 @@ public class LxbBulletController: AttackController, IPhysicsEvent
 		else if(otherBody.MGameObject.CompareTag(Constant.Tag_Ore))
 		{
 			// In escape battles, camp B's bullets pass through ores without effect.
-			if(SingtonMgr.gameManager.BattleType == protocol.BATTLE_TYPE.ESCAPE && (TEAM_TYPE)owner.TeamId == TEAM_TYPE.CAMP_B)
+			if(SingtonMgr.gameManager.BattleType == protocol.BATTLE_TYPE.ESCAPE && owner.TeamId == (int)TEAM_ID.TEAM_B)
 			{
 				return;
 			}

@@ -170,7 +170,7 @@ public class MaichongController: AttackController, IPhysicsEvent
 		}
 		else if(otherBody.MGameObject.CompareTag(Constant.Tag_Ore))
 		{
-			if(SingtonMgr.gameManager.BattleType == protocol.BATTLE_TYPE.ESCAPE && (TEAM_TYPE)owner.TeamId == TEAM_TYPE.CAMP_B)
+			if(SingtonMgr.gameManager.BattleType == protocol.BATTLE_TYPE.ESCAPE && owner.TeamId == (int)TEAM_ID.TEAM_B)
 			{
 				return;
 			}

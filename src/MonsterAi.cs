@@ -22,6 +22,22 @@ public partial class TargetFloorInfo
     public bool isLeft;
 }
 
+#if REPEATED_COPY // a second copy of AiIntent; the one in AiIntent.cs is built
+/// <summary>
+/// The sub-goal the peace logic is pursuing. thinkUpdate sets it; actionUpdate advances it at a
+/// faster rate.
+/// </summary>
+public enum AiIntent
+{
+	Default,
+	UpFloor,
+    DownFloor,
+    UpJump,
+    OnJump,
+	DownJump
+}
+#endif
+
 public class MonsterAi : MonoBehaviour
 {
     /// <summary>

@@ -219,3 +219,8 @@ public class NetWebManager : MonoBehaviour {
     }
 }
 
+
+public partial class BundleInfo {
+    public BundleInfo() {
+    }
+}

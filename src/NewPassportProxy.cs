@@ -17,6 +17,15 @@ public enum Grade
     perfect,
 }
 
+#if REPEATED_COPY // a second copy of PassportUpFriendTabEnum; the one in its own file is built
+public enum PassportUpFriendTabEnum
+{
+    friend,
+    friendRequest,
+    search,
+}
+#endif
+
 /// <summary>
 /// Holds the passport state received from the server and redraws whichever passport panels are open
 /// when a reply arrives.

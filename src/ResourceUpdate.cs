@@ -318,7 +318,7 @@ public class ResourceUpdate : MonoBehaviour
 }
 
 
-public class BundleInfo
+public partial class BundleInfo
 {
     public string LocalPath;
     public string ServerPath; //不是绝对路径 是去掉BundleURL

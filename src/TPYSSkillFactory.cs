@@ -304,7 +304,7 @@ public class TPYSSkillFactory
 						}
 					}
 					return;
-				}, false);
+				});
 				
 				objCtrl.endFunc = new ObjectController.DEndFunc(delegate()
 				                                                {
@@ -381,7 +381,7 @@ public class TPYSSkillFactory
 								Debug.LogWarning("actCtrl.PerDamage  " + actCtrl.PerDamage);
 								BuffBase buff = SkillFactory.createBuff(new BuffParam(10007, 
                                            1.0f,
-                                           1.0f + objCtrl.continueTime * ((float)BaseData.SubBuffBaseMap[129][112902].Effect / 100.0f), null), 
+                                           1.0f + objCtrl.continueTime * ((float)BaseData.SubBuffBaseMap[129][112902].Effect / 100.0f), 0, null), 
                                hb, hc_);
 								hb.buffManager.addBuff(buff);
 							}

@@ -36,7 +36,7 @@ public class ThankgivingExchangePanel : MonoBehaviour
 
         for (int i = 0; i < giftIdArr.Length; i++)
         {
-            List<GiftBaseVo> giftBaseVoArr = BaseData.GiftBaseMap[int.Parse(giftIdArr[i])];
+            List<GiftBaseVo> giftBaseVoArr = (List<GiftBaseVo>)BaseData.GiftBaseMap[int.Parse(giftIdArr[i])];
             
             foreach (GiftBaseVo giftBaseVo in giftBaseVoArr)
             {

@@ -241,7 +241,7 @@ public class ThirdDragonPrinceFlyBackBulletController : AttackController, IPhysi
         {
             // In escape mode the defending team cannot destroy crystals, so its bullet passes
             // through them.
-            if (SingtonMgr.gameManager.BattleType == BATTLE_TYPE.ESCAPE && owner.TeamId == TEAM_ID.TEAM_B)
+            if (SingtonMgr.gameManager.BattleType == BATTLE_TYPE.ESCAPE && owner.TeamId == (int)TEAM_ID.TEAM_B)
             {//逃跑模式保卫方无法摧毁水晶
                 return;
             }

@@ -307,7 +307,7 @@ public class ThirdDragonPrinceSkillFactory
 		{
 			owner.MBody.Pos = new Vector2(mPos.x + (float)owner.FaceDir, mPos.y + 2f);
 		}
-		owner.SetAnimation($"rifleshoot2_{shootCnt + 1}");
+		owner.SetAnimation($"rifleshoot2_{shootCnt + 1}", false);
 		owner.skeletonAnimation.timeScale = 0.8f;
 		// Below the 118505 strike count the skill cooldown is reset for another strike; at or
 		// above it all strike data is reset.

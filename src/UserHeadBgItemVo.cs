@@ -12,7 +12,7 @@ public class UserHeadBgItemVo : BaseUserItemVo {
 	
 	public BaseCostItemVo baseCostItemVo;
 	
-	public UserHeadBgItemVo (int headBoxId) : base(string.Empty, 1, headBoxId) {
+	public UserHeadBgItemVo (int headBoxId) : base(string.Empty, 1, headBoxId, 0) {
 		this.icon = string.Empty;
 		
 		this.selected = (headBoxId == Proxy.userProxy.selectedHeadBg);

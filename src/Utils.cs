@@ -549,7 +549,7 @@ public class Utils
                 string[] giftIdArr = eventTaskBaseVo.GiftId.Split(',');
                 for (int j = 0; j < giftIdArr.Length; j++)
                 {
-                    List<GiftBaseVo> giftBaseVoList = BaseData.GiftBaseMap[int.Parse(giftIdArr[j])];
+                    List<GiftBaseVo> giftBaseVoList = (List<GiftBaseVo>)BaseData.GiftBaseMap[int.Parse(giftIdArr[j])];
                     // Shares are normalised per PrType inside one gift, using the same
                     // round-up-to-0.01% rule as the drop list.
                     Dictionary<int, float> prDic = new Dictionary<int, float>();
@@ -581,7 +581,7 @@ public class Utils
     public static List<string> getGiftProbabilityStrArrByGiftId(int giftId)
     {
         List<string> list = new List<string>();
-        List<GiftBaseVo> giftBaseVoList = BaseData.GiftBaseMap[giftId];
+        List<GiftBaseVo> giftBaseVoList = (List<GiftBaseVo>)BaseData.GiftBaseMap[giftId];
         Dictionary<int, float> prDic = new Dictionary<int, float>();
         foreach (GiftBaseVo item in giftBaseVoList)
         {

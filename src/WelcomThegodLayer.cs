@@ -204,7 +204,7 @@ public class WelcomThegodLayer : UIBaseView {
 		}
 
         // Only single draws carry the critical flag; ten-draw gains are shown as one plain entry.
-        addGrid.addData(bMult ? new LimitActivityCommonAddItemVo(addValue) : new LimitActivityCommonAddItemVo(addValue, addValue > addValueBase));
+        addGrid.addData(bMult ? new LimitActivityCommonAddItemVo(addValue, false) : new LimitActivityCommonAddItemVo(addValue, addValue > addValueBase));
 		redrawGoodFeel ();
 	}
 	
@@ -215,7 +215,7 @@ public class WelcomThegodLayer : UIBaseView {
 		for (int i = 0; i < count; i++) {
 			yield return new WaitForSeconds (0.2f);
 			int realAddValue = i < critCount ? 3 : 1;
-			addGrid.addData (new LimitActivityCommonAddItemVo (realAddValue));
+			addGrid.addData (new LimitActivityCommonAddItemVo (realAddValue, i < critCount));
 		}
 	}
 	

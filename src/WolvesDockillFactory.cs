@@ -486,7 +486,7 @@ public class WolvesDockillFactory
             {
                 if (toHero.UseSkillStep == 1)
                 {
-                    toHero.getSkillManager().resetSkillTime();
+                    toHero.getSkillManager().resetSkillTime(true);
                     toHero.UseSkillStep = 0;
                 }
             });
@@ -791,7 +791,7 @@ public class WolvesDockillFactory
             {
                 if (toHero.UseSkillStep == 2)
                 {
-                    toHero.getSkillManager().resetSkillTime();
+                    toHero.getSkillManager().resetSkillTime(true);
                     toHero.UseSkillStep = 0;
                 }
             });

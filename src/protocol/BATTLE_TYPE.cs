@@ -79,7 +79,13 @@ namespace protocol
         /// neither may be renumbered.
         /// </summary>
         [global::ProtoBuf.ProtoEnum(Name = @"COMPETITION_V2", Value = 21)]
-        COMPETITION_V2 = 21
+        COMPETITION_V2 = 21,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"NONE", Value = 0)]
+        NONE = 0,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"FIGHT", Value = 0)]
+        FIGHT = 0
     }
 }
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006

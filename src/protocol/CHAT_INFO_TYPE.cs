@@ -28,7 +28,19 @@ namespace protocol
         ARMY_REQUEST = 4,
             
         [global::ProtoBuf.ProtoEnum(Name = @"TEAM_APPLY", Value = 5)]
-        TEAM_APPLY = 5
+        TEAM_APPLY = 5,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"TEXT", Value = 0)]
+        TEXT = 0,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"USER", Value = 0)]
+        USER = 0,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"PLAYER", Value = 0)]
+        PLAYER = 0,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"COMMON", Value = 0)]
+        COMMON = 0
     }
 }
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006

@@ -16,7 +16,16 @@ namespace protocol
         TAKE = 1,
             
         [global::ProtoBuf.ProtoEnum(Name = @"CAN_TAKE", Value = 2)]
-        CAN_TAKE = 2
+        CAN_TAKE = 2,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"INVALID", Value = 3)]
+        INVALID = 3,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"CANNOT_TAKE", Value = 4)]
+        CANNOT_TAKE = 4,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"FORBIDDEN", Value = 5)]
+        FORBIDDEN = 5
     }
 }
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006

@@ -20,7 +20,13 @@ namespace protocol
         DAILY = 2,
             
         [global::ProtoBuf.ProtoEnum(Name = @"LEVEL", Value = 3)]
-        LEVEL = 3
+        LEVEL = 3,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"None", Value = 0)]
+        None = 0,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"EMPTY", Value = 0)]
+        EMPTY = 0
     }
 }
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006

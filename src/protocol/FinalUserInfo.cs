@@ -58,6 +58,14 @@ namespace protocol
         this._headImage = value;
       }
     }
+    private bool _ready = default(bool);
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"ready", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(default(bool))]
+    public bool ready
+    {
+      get { return _ready; }
+      set { _ready = value; }
+    }
     
     /// <summary>
     /// Keeps unknown fields read from the peer.

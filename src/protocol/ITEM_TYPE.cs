@@ -116,7 +116,43 @@ namespace protocol
         /// here.
         /// </summary>
         [global::ProtoBuf.ProtoEnum(Name = @"HERO_CHIP", Value = 41)]
-        HERO_CHIP = 41
+        HERO_CHIP = 41,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"SKIN_TEST_DAY", Value = 42)]
+        SKIN_TEST_DAY = 42,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"HONOR", Value = 43)]
+        HONOR = 43,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"HERO_FRAGMENT", Value = 44)]
+        HERO_FRAGMENT = 44,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"SKINS", Value = 45)]
+        SKINS = 45,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"DECORATION", Value = 46)]
+        DECORATION = 46,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"CHAT_FRAME_SKIN", Value = 47)]
+        CHAT_FRAME_SKIN = 47,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"SKILL", Value = 48)]
+        SKILL = 48,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"HERO_DECORATION", Value = 49)]
+        HERO_DECORATION = 49,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"GOOD", Value = 50)]
+        GOOD = 50,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"GRAIN", Value = 51)]
+        GRAIN = 51,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"CRYSTAL", Value = 52)]
+        CRYSTAL = 52,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"DIAMOND", Value = 53)]
+        DIAMOND = 53
     }
 }
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006

@@ -30,7 +30,9 @@ namespace protocol
         [ProtoEnum(Name = "COIN_RED", Value = 0)]
         COIN_RED = 0,
         [ProtoEnum(Name = "GOLD_RED", Value = 1)]
-        GOLD_RED = 1
+        GOLD_RED = 1,
+        [ProtoEnum(Name = "COIN_RED_BAG", Value = 0)]
+        COIN_RED_BAG = 0
     }
 
     /// <summary>
@@ -44,7 +46,9 @@ namespace protocol
         [ProtoEnum(Name = "FROM_PLUNDER", Value = 1)]
         FROM_PLUNDER = 1,
         [ProtoEnum(Name = "FROM_DEVOTE_RANK", Value = 2)]
-        FROM_DEVOTE_RANK = 2
+        FROM_DEVOTE_RANK = 2,
+        [ProtoEnum(Name = "FROM_DONATE", Value = 0)]
+        FROM_DONATE = 0
     }
 
     /// <summary>

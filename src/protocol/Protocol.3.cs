@@ -232,7 +232,10 @@ namespace protocol
       NORMAL__ = 0,
             
       [global::ProtoBuf.ProtoEnum(Name=@"DIY", Value=1)]
-      DIY = 1
+      DIY = 1,
+            
+      [global::ProtoBuf.ProtoEnum(Name=@"BLUE", Value=2)]
+      BLUE = 2
     }
   
 }

@@ -1,5 +1,105 @@
-// Stand-in for Unity's player: builds the start scene and runs frames until Application.Quit.
+// Stand-in for Unity's player: builds the start scene (one GameObject holding NetWebManager and Main, as the
+// scene held it), runs the engine stand-in's frame loop in real time until Application.Quit, and stands in for
+// mouse and keyboard with commands read from standard input:
+//   click <path>        sends OnClick to the object, as NGUI's UICamera does
+//   type <path> <text>  sets the UIInput's value
+//   key <KeyCode>       presses and releases a key
+//   wait <seconds>      runs frames before the next command
+//   dump [path]         prints the active objects under a path with their labels' text and sprites' names
+//   quit
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Threading;
+using UnityEngine;
+
 public static class Program
 {
-    public static void Main(string[] args) { }
+    public static void Main(string[] args)
+    {
+        EngineLoop.RealTime = true;
+        var commands = new BlockingCollection<string>();
+        new Thread(() =>
+        {
+            string line;
+            while ((line = Console.ReadLine()) != null) commands.Add(line);
+        }) { IsBackground = true }.Start();
+
+        StartScene();
+        double waitUntil = 0;
+        while (!Application.isQuitRequested)
+        {
+            EngineLoop.Step();
+            if (Time.realtimeSinceStartup < waitUntil || !commands.TryTake(out string command)) continue;
+            waitUntil = Run(command.Trim(), Time.realtimeSinceStartup);
+        }
+    }
+
+    /// <summary>The start scene: NetWebManager sits beside Main, which reads it in Awake.</summary>
+    public static GameObject StartScene()
+    {
+        var root = new GameObject("Main");
+        root.SetActive(false);
+        root.AddComponent<NetWebManager>();
+        root.AddComponent<Main>();
+        root.SetActive(true);
+        return root;
+    }
+
+    /// <summary>Runs one command; returns the time before which the next command waits.</summary>
+    public static double Run(string command, double now)
+    {
+        string[] parts = command.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+        if (parts.Length == 0) return now;
+        GameObject target = parts.Length > 1 ? Resolve(parts[1]) : null;
+        switch (parts[0])
+        {
+            case "click" when target != null:
+                target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+                break;
+            case "type" when target != null && target.GetComponent<UIInput>() != null:
+                target.GetComponent<UIInput>().value = parts.Length > 2 ? parts[2] : "";
+                break;
+            case "key" when parts.Length > 1 && Enum.TryParse(parts[1], out KeyCode key):
+                Input.SetKey(key, true);
+                EngineLoop.Step();
+                Input.SetKey(key, false);
+                break;
+            case "wait" when parts.Length > 1 && double.TryParse(parts[1], out double seconds):
+                return now + seconds;
+            case "dump":
+                if (parts.Length > 1 && target == null) goto default;
+                GameObject[] roots = target != null ? new[] { target } : UnityEngine.SceneManagement.SceneManager
+                    .GetActiveScene().GetRootGameObjects().Append(GameObject.Find("Main")).Distinct().ToArray();
+                foreach (GameObject go in roots) Dump(go.transform, "");
+                break;
+            case "quit":
+                Application.Quit();
+                break;
+            default:
+                Console.WriteLine("? " + command);
+                break;
+        }
+        return now;
+    }
+
+    /// <summary>A path from a root object; below the root, Transform.Find (which makes a placeholder's blank child).</summary>
+    static GameObject Resolve(string path)
+    {
+        string[] split = path.Split('/', 2);
+        GameObject root = GameObject.Find(split[0]);
+        Transform found = root == null || split.Length == 1 ? root?.transform : root.transform.Find(split[1]);
+        return found != null ? found.gameObject : null;
+    }
+
+    static void Dump(Transform t, string indent)
+    {
+        if (!t.gameObject.activeSelf) return;
+        // GetComponents adds nothing, also on a placeholder
+        UILabel label = t.GetComponents<UILabel>().FirstOrDefault();
+        UISprite sprite = t.GetComponents<UISprite>().FirstOrDefault();
+        Console.WriteLine(indent + t.name + (label != null ? " \"" + label.text + "\"" : "") +
+                          (sprite != null ? " [" + sprite.spriteName + "]" : ""));
+        for (int i = 0; i < t.childCount; i++) Dump(t.GetChild(i), indent + "  ");
+    }
 }

@@ -23,7 +23,7 @@ namespace UnityEngine
         static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
         static readonly List<(Object obj, float time)> s_Destroys = new List<(Object, float)>();
         static readonly List<Task> s_Pending = new List<Task>();
-        internal static readonly List<Action> s_FrameStart = new List<Action>();
+        static readonly List<Action> s_FrameStart = new List<Action>();
         static readonly Stopwatch s_Clock = Stopwatch.StartNew();
         static double s_LastFrame;
         internal static bool s_InFixed;
@@ -180,11 +180,12 @@ namespace UnityEngine
                 if (!go.m_Destroyed) yield return go;
         }
 
-        internal static IEnumerable<Object> FindAll(Type type, bool includeInactive)
+        // the active objects of a type and the components of that type on active objects
+        internal static IEnumerable<Object> FindAll(Type type)
         {
             foreach (GameObject go in AllObjects())
             {
-                if (!includeInactive && !go.activeInHierarchy) continue;
+                if (!go.activeInHierarchy) continue;
                 if (type.IsInstanceOfType(go)) yield return go;
                 foreach (Component c in go.m_Components.ToArray())
                     if (type.IsInstanceOfType(c)) yield return c;

@@ -1,5 +1,6 @@
 // Stands in for the Unity engine: GameObject (components, activation, tag/layer, Find, SendMessage), with the
-// placeholder rules for blank assets (a missing component asked of a placeholder is added blank).
+// placeholder rules for blank assets (a missing component asked of a placeholder by GetComponent or
+// GetComponentInChildren is added blank).
 using System;
 using System.Collections.Generic;
 
@@ -75,22 +76,15 @@ namespace UnityEngine
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
         public Component GetComponent(Type type)
         {
-            foreach (Component c in m_Components)
-                if (type.IsInstanceOfType(c)) return c;
-            if (m_IsPlaceholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !m_Destroyed)
+            Component found = GetComponentNoAdd(type);
+            if (found == null && m_IsPlaceholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !m_Destroyed)
                 return AddComponent(type);
-            return null;
+            return found;
         }
         internal Component GetComponentNoAdd(Type type)
         {
             foreach (Component c in m_Components)
                 if (type.IsInstanceOfType(c)) return c;
-            return null;
-        }
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in m_Components)
-                if (c.GetType().Name == type || c.GetType().FullName == type) return c;
             return null;
         }
         public bool TryGetComponent<T>(out T component)
@@ -100,63 +94,40 @@ namespace UnityEngine
                 if (c is T t) { component = t; return true; }
             return false;
         }
-
         public T[] GetComponents<T>()
         {
             var list = new List<T>();
-            GetComponents(list);
+            foreach (Component c in m_Components)
+                if (c is T t) list.Add(t);
             return list.ToArray();
         }
-        public void GetComponents<T>(List<T> results)
-        {
-            results.Clear();
-            foreach (Component c in m_Components)
-                if (c is T t) results.Add(t);
-        }
-        public Component[] GetComponents(Type type) => m_Components.FindAll(c => type.IsInstanceOfType(c)).ToArray();
 
-        public T GetComponentInChildren<T>() => (T)(object)GetComponentInChildren(typeof(T), false);
-        public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);
-        public Component GetComponentInChildren(Type type) => GetComponentInChildren(type, false);
-        public Component GetComponentInChildren(Type type, bool includeInactive)
+        public T GetComponentInChildren<T>()
         {
-            Component found = FindInChildren(type, includeInactive);
-            if (found == null && m_IsPlaceholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !m_Destroyed)
-                return AddComponent(type);
+            T found = FindInChildren<T>();
+            if (found == null && m_IsPlaceholder && typeof(Component).IsAssignableFrom(typeof(T)) && !typeof(T).IsAbstract && !m_Destroyed)
+                return (T)(object)AddComponent(typeof(T));
             return found;
         }
-        Component FindInChildren(Type type, bool includeInactive)
+        T FindInChildren<T>()
         {
-            if (!includeInactive && !m_ActiveSelf) return null;
+            if (!m_ActiveSelf) return default;
             foreach (Component c in m_Components)
-                if (type.IsInstanceOfType(c)) return c;
+                if (c is T t) return t;
             foreach (Transform child in m_Transform.m_Children)
             {
-                Component c = child.m_GameObject.FindInChildren(type, includeInactive);
-                if (c != null) return c;
+                T t = child.m_GameObject.FindInChildren<T>();
+                if (t != null) return t;
             }
-            return null;
+            return default;
         }
 
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             var list = new List<T>();
-            GetComponentsInChildren(includeInactive, list);
-            return list.ToArray();
-        }
-        public void GetComponentsInChildren<T>(List<T> results) => GetComponentsInChildren(false, results);
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
-        {
-            results.Clear();
-            CollectInChildren(includeInactive, results, true);
-        }
-        public Component[] GetComponentsInChildren(Type type) => GetComponentsInChildren(type, false);
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-        {
-            var list = new List<Component>();
             CollectInChildren(includeInactive, list, true);
-            return list.FindAll(c => type.IsInstanceOfType(c)).ToArray();
+            return list.ToArray();
         }
         void CollectInChildren<T>(bool includeInactive, List<T> results, bool top)
         {
@@ -167,30 +138,15 @@ namespace UnityEngine
                 child.m_GameObject.CollectInChildren(includeInactive, results, false);
         }
 
-        public T GetComponentInParent<T>() => (T)(object)GetComponentInParent(typeof(T), false);
-        public T GetComponentInParent<T>(bool includeInactive) => (T)(object)GetComponentInParent(typeof(T), includeInactive);
-        public Component GetComponentInParent(Type type) => GetComponentInParent(type, false);
-        public Component GetComponentInParent(Type type, bool includeInactive)
+        public T GetComponentInParent<T>()
         {
             for (Transform t = m_Transform; t != null; t = t.m_Parent)
             {
-                if (!includeInactive && !t.m_GameObject.activeInHierarchy) continue;
+                if (!t.m_GameObject.activeInHierarchy) continue;
                 foreach (Component c in t.m_GameObject.m_Components)
-                    if (type.IsInstanceOfType(c)) return c;
+                    if (c is T x) return x;
             }
-            return null;
-        }
-        public T[] GetComponentsInParent<T>() => GetComponentsInParent<T>(false);
-        public T[] GetComponentsInParent<T>(bool includeInactive)
-        {
-            var list = new List<T>();
-            for (Transform t = m_Transform; t != null; t = t.m_Parent)
-            {
-                if (!includeInactive && !t.m_GameObject.activeInHierarchy) continue;
-                foreach (Component c in t.m_GameObject.m_Components)
-                    if (c is T x) list.Add(x);
-            }
-            return list.ToArray();
+            return default;
         }
 
         // ---- messages ----
@@ -202,18 +158,12 @@ namespace UnityEngine
             if (!EngineLoop.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
-        public void SendMessageUpwards(string methodName) => SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver);
-        public void SendMessageUpwards(string methodName, object value) => SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver);
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) => SendMessageUpwards(methodName, null, options);
         public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
         {
             bool any = false;
             for (Transform t = m_Transform; t != null; t = t.m_Parent) any |= EngineLoop.Send(t.m_GameObject, methodName, value);
             if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
-        public void BroadcastMessage(string methodName) => BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        public void BroadcastMessage(string methodName, object parameter) => BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
-        public void BroadcastMessage(string methodName, SendMessageOptions options) => BroadcastMessage(methodName, null, options);
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
         {
             if (!Broadcast(methodName, parameter) && options == SendMessageOptions.RequireReceiver)

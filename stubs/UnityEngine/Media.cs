@@ -1,6 +1,6 @@
 // Stands in for the Unity engine: audio, animation and particles (AudioSource, AudioClip, Animator, AnimationClip,
-// ParticleSystem) as plain state holders: values set read back, nothing is played. AnimationCurve evaluates for real.
-// GUI/GUIStyle: immediate-mode GUI is never drawn; OnGUI is called once a frame with Event.current holding the key pressed.
+// Animation, ParticleSystem) as plain state holders: values set read back, nothing is played. AnimationCurve evaluates for real.
+// GUI/GUIStyle/GUIContent/TextEditor: immediate-mode GUI is never drawn; OnGUI is called once a frame with Event.current holding the key pressed.
 using System;
 using System.Collections.Generic;
 
@@ -127,9 +127,17 @@ namespace UnityEngine
         }
 
         public void SetBool(string name, bool value) => m_Params[StringToHash(name)] = value;
+        public void SetBool(int id, bool value) => m_Params[id] = value;
         public void SetInteger(string name, int value) => m_Params[StringToHash(name)] = value;
         public int GetInteger(string name) => m_Params.TryGetValue(StringToHash(name), out object v) && v is int i ? i : 0;
         public void Rebind() { m_Params.Clear(); m_ClipTime = -1f; }
+    }
+
+    // legacy animation component: Play marks it playing, nothing moves
+    public class Animation : Behaviour
+    {
+        public bool isPlaying { get; private set; }
+        public bool Play() { isPlaying = true; return true; }
     }
 
     public struct MinMaxCurve
@@ -187,6 +195,21 @@ namespace UnityEngine
         public EventType type { get; set; } = EventType.Repaint;
         public KeyCode keyCode { get; set; }
         public bool isKey => type == EventType.KeyDown || type == EventType.KeyUp;
+    }
+
+    public class GUIContent
+    {
+        public string text { get; set; }
+        public GUIContent(string text) { this.text = text; }
+    }
+
+    // the system clipboard is not reached: Copy keeps the text in the process
+    public class TextEditor
+    {
+        internal static string s_Clipboard = "";
+        public GUIContent content { get; set; } = new GUIContent("");
+        public void OnFocus() { }
+        public void Copy() { s_Clipboard = content?.text ?? ""; }
     }
 
     public static class GUI

@@ -1,5 +1,5 @@
 // Stands in for the Unity engine: cameras, renderers and graphics assets (Camera, Renderer, SpriteRenderer, MeshRenderer,
-// MeshFilter, Mesh, Projector, Material, Shader, Texture, Texture2D, Sprite, SortingLayer, LayerMask) as plain state holders: values set
+// TrailRenderer, MeshFilter, Mesh, Projector, Material, Shader, Texture, Texture2D, Sprite, SortingLayer, LayerMask) as plain state holders: values set
 // read back, nothing is drawn. Camera computes its world/screen point transforms for real.
 using System.Collections.Generic;
 
@@ -17,7 +17,7 @@ namespace UnityEngine
         {
             get
             {
-                foreach (Object o in EngineLoop.FindAll(typeof(Camera), false))
+                foreach (Object o in EngineLoop.FindAll(typeof(Camera)))
                     if (o is Camera c && c.enabled && c.CompareTag("MainCamera")) return c;
                 return null;
             }
@@ -81,6 +81,11 @@ namespace UnityEngine
 
     public class MeshRenderer : Renderer { }
 
+    public class TrailRenderer : Renderer
+    {
+        public void Clear() { }
+    }
+
     public class Mesh : Object
     {
         public Vector3[] vertices { get; set; } = new Vector3[0];
@@ -109,13 +114,14 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        readonly Dictionary<string, Vector2> m_Offsets = new Dictionary<string, Vector2>();
+        readonly Dictionary<string, object> m_Properties = new Dictionary<string, object>();
         internal Material() { }
         public Shader shader { get; set; }
         public int renderQueue { get; set; } = 2000;
         public Vector2 mainTextureOffset { get; set; }
         public Vector2 mainTextureScale { get; set; } = Vector2.one;
-        public void SetTextureOffset(string name, Vector2 value) => m_Offsets[name] = value;
+        public void SetFloat(string name, float value) => m_Properties[name] = value;
+        public void SetTextureOffset(string name, Vector2 value) => m_Properties[name + "_Offset"] = value;
     }
 
     public class Texture : Object
@@ -131,6 +137,7 @@ namespace UnityEngine
     public class Sprite : Object
     {
         internal Sprite() { }
+        public Rect rect { get; internal set; }
         public Vector2 pivot { get; internal set; }
     }
 

@@ -27,13 +27,15 @@ namespace UnityEngine
         {
             try
             {
-                if (!Uri.TryCreate(url, UriKind.Absolute, out Uri uri)) throw new InvalidOperationException("Invalid URL: " + url);
-                if (uri.IsFile)
+                if (url.StartsWith("file:", StringComparison.OrdinalIgnoreCase))
                 {
-                    if (File.Exists(uri.LocalPath)) { bytes = File.ReadAllBytes(uri.LocalPath); responseCode = 200; }
-                    else error = "Couldn't open file " + uri.LocalPath;
+                    // "file:///" + an absolute path gives four slashes, which Unity reads as the local path
+                    string path = "/" + Uri.UnescapeDataString(url.Substring(5)).TrimStart('/');
+                    if (File.Exists(path)) { bytes = File.ReadAllBytes(path); responseCode = 200; }
+                    else error = "Couldn't open file " + path;
                     return;
                 }
+                if (!Uri.TryCreate(url, UriKind.Absolute, out Uri uri)) throw new InvalidOperationException("Invalid URL: " + url);
                 using HttpResponseMessage resp = await s_Client.GetAsync(uri).ConfigureAwait(false);
                 responseCode = (long)resp.StatusCode;
                 bytes = await resp.Content.ReadAsByteArrayAsync().ConfigureAwait(false);

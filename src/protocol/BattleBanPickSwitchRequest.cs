@@ -1,0 +1,44 @@
+namespace protocol
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"BattleBanPickSwitchRequest")]
+  public partial class BattleBanPickSwitchRequest : global::ProtoBuf.IExtensible
+  {
+    public BattleBanPickSwitchRequest() {}
+    
+    private long _battleId = default(long);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"battleId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(long))]
+    public long battleId
+    {
+      get { return _battleId; }
+      set { _battleId = value; }
+    }
+    private BAN_PICK_SWITCH_TYPE _switchType = BAN_PICK_SWITCH_TYPE.WANT_BAN;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"switchType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(BAN_PICK_SWITCH_TYPE.WANT_BAN)]
+    public BAN_PICK_SWITCH_TYPE switchType
+    {
+      get { return _switchType; }
+      set { _switchType = value; }
+    }
+    private int _switchHeroId = default(int);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"switchHeroId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int switchHeroId
+    {
+      get { return _switchHeroId; }
+      set { _switchHeroId = value; }
+    }
+    private int _switchSkinId = default(int);
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"switchSkinId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int switchSkinId
+    {
+      get { return _switchSkinId; }
+      set { _switchSkinId = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

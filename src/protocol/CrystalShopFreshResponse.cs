@@ -1,0 +1,35 @@
+namespace protocol
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CrystalShopFreshResponse")]
+  public partial class CrystalShopFreshResponse : global::ProtoBuf.IExtensible
+  {
+    public CrystalShopFreshResponse() {}
+    
+    private readonly global::System.Collections.Generic.List<CommonCrystal> _list = new global::System.Collections.Generic.List<CommonCrystal>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"list", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<CommonCrystal> list
+    {
+      get { return _list; }
+    }
+    
+    private CommonUpdate _commonUpdate = null;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"commonUpdate", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public CommonUpdate commonUpdate
+    {
+      get { return _commonUpdate; }
+      set { _commonUpdate = value; }
+    }
+    private long _nextFreshTimeStamp = default(long);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"nextFreshTimeStamp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(long))]
+    public long nextFreshTimeStamp
+    {
+      get { return _nextFreshTimeStamp; }
+      set { _nextFreshTimeStamp = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,20 @@
+namespace protocol
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"LevelAwardResponse")]
+  public partial class LevelAwardResponse : global::ProtoBuf.IExtensible
+  {
+    public LevelAwardResponse() {}
+    
+    private CommonUpdate _commonUpdate = null;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"commonUpdate", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public CommonUpdate commonUpdate
+    {
+      get { return _commonUpdate; }
+      set { _commonUpdate = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,20 @@
+namespace protocol
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"MonthCardBuyForFriendRequest")]
+  public partial class MonthCardBuyForFriendRequest : global::ProtoBuf.IExtensible
+  {
+    public MonthCardBuyForFriendRequest() {}
+    
+    private string _friendUid = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"friendUid", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string friendUid
+    {
+      get { return _friendUid; }
+      set { _friendUid = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

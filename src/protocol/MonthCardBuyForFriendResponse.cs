@@ -1,0 +1,28 @@
+namespace protocol
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"MonthCardBuyForFriendResponse")]
+  public partial class MonthCardBuyForFriendResponse : global::ProtoBuf.IExtensible
+  {
+    public MonthCardBuyForFriendResponse() {}
+    
+    private CommonMonthCard _card = null;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"card", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public CommonMonthCard card
+    {
+      get { return _card; }
+      set { _card = value; }
+    }
+    private CommonUpdate _commonUpdate = null;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"commonUpdate", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public CommonUpdate commonUpdate
+    {
+      get { return _commonUpdate; }
+      set { _commonUpdate = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,36 @@
+namespace protocol
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"PassportPromotionResponse")]
+  public partial class PassportPromotionResponse : global::ProtoBuf.IExtensible
+  {
+    public PassportPromotionResponse() {}
+    
+    private CommonUpdate _commonUpdate = null;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"commonUpdate", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public CommonUpdate commonUpdate
+    {
+      get { return _commonUpdate; }
+      set { _commonUpdate = value; }
+    }
+    private int _newLevel = default(int);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"newLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int newLevel
+    {
+      get { return _newLevel; }
+      set { _newLevel = value; }
+    }
+    private int _newGrade = default(int);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"newGrade", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int newGrade
+    {
+      get { return _newGrade; }
+      set { _newGrade = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,28 @@
+namespace protocol
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"UpOfficialResponse")]
+  public partial class UpOfficialResponse : global::ProtoBuf.IExtensible
+  {
+    public UpOfficialResponse() {}
+    
+    private int _officialId = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"officialId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int officialId
+    {
+      get { return _officialId; }
+      set { _officialId = value; }
+    }
+    private CommonUpdate _commonUpdate = null;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"commonUpdate", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public CommonUpdate commonUpdate
+    {
+      get { return _commonUpdate; }
+      set { _commonUpdate = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,76 @@
+// Stand-in for the game server's player record: the small in-memory player that login creates from
+// the platform username, and what the server reads from it for the login reply and for battles.
+using System;
+using System.Collections.Generic;
+using protocol;
+
+public class GamePlayer
+{
+    public string uid;
+    public string name;
+    public int level = 1;
+    public int gold = 10000;
+    public int coin = 10000;
+    public int diam = 1000;
+    public bool isNewUser = true;
+    /// <summary>Owned heroes, hero id to its base skin id.</summary>
+    public Dictionary<int, int> heroSkins = new Dictionary<int, int>();
+    /// <summary>The team request last made (TeamCreate), which a match uses.</summary>
+    public TeamCreateRequest team;
+
+    public GamePlayer(string ptid, Dictionary<int, int> heroSkins)
+    {
+        uid = ptid;
+        name = "玩家" + ptid;
+        foreach (KeyValuePair<int, int> kv in heroSkins)
+        {
+            this.heroSkins[kv.Key] = kv.Value;
+        }
+    }
+
+    public void fillLogin(LoginResponse r)
+    {
+        r.uid = uid;
+        r.isNewUser = isNewUser;
+        r.now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        r.commonUser.name = name;
+        r.commonUser.level = level;
+        r.commonUser.gold = gold;
+        r.commonUser.coin = coin;
+        r.commonUser.diam = diam;
+        foreach (KeyValuePair<int, int> kv in heroSkins)
+        {
+            CommonHero hero = new CommonHero();
+            hero.HeroId = kv.Key;
+            hero.SkinId = kv.Value;
+            hero.IsBuy = true;
+            r.commonHeroList.Add(hero);
+            CommonSkin skin = new CommonSkin();
+            skin.SkinId = kv.Value;
+            skin.IsBuy = true;
+            r.commonSkinList.Add(skin);
+        }
+        isNewUser = false;
+    }
+
+    /// <summary>
+    /// This player as a member of a matched battle, with the first owned hero.
+    /// </summary>
+    public TeamBattleUser battleUser(int tId, int pos)
+    {
+        TeamBattleUser user = new TeamBattleUser();
+        user.uid = uid;
+        user.tId = tId;
+        user.pos = pos;
+        user.battleData = new BattleData();
+        user.battleData.name = name;
+        user.battleData.level = level;
+        foreach (KeyValuePair<int, int> kv in heroSkins)
+        {
+            user.battleData.heroId = kv.Key;
+            user.battleData.skinId = kv.Value;
+            break;
+        }
+        return user;
+    }
+}

@@ -1,0 +1,159 @@
+// Stand-in for the game server: TCP on 127.0.0.1 with SocketClient's framing. Each request Message
+// gets the reply of the same MSG (Replies), filled from the request and the connection's in-memory
+// player; TeamBeginMatch is followed by the MatchBattleInfo push that sends the client to the
+// battle server.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using ProtoBuf;
+using protocol;
+
+public class GameServer
+{
+    readonly TcpListener listener;
+    readonly BattleServer battleServer;
+    readonly Dictionary<int, int> heroSkins;
+    readonly Dictionary<string, GamePlayer> players = new Dictionary<string, GamePlayer>();
+    readonly List<TcpClient> clients = new List<TcpClient>();
+    long lastTeamId;
+
+    public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
+
+    public GameServer(int port, BattleServer battleServer, Dictionary<int, int> heroSkins)
+    {
+        this.battleServer = battleServer;
+        this.heroSkins = heroSkins;
+        listener = new TcpListener(IPAddress.Loopback, port);
+        listener.Start();
+        new Thread(accept) { IsBackground = true, Name = "GameServer" }.Start();
+    }
+
+    public void Stop()
+    {
+        listener.Stop();
+        lock (clients)
+        {
+            foreach (TcpClient c in clients)
+            {
+                c.Close();
+            }
+        }
+    }
+
+    void accept()
+    {
+        while (true)
+        {
+            TcpClient client;
+            try
+            {
+                client = listener.AcceptTcpClient();
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            lock (clients)
+            {
+                clients.Add(client);
+            }
+            new Thread(() => serve(client)) { IsBackground = true }.Start();
+        }
+    }
+
+    void serve(TcpClient client)
+    {
+        NetworkStream stream = client.GetStream();
+        GamePlayer player = null;
+        try
+        {
+            uint cheatCode;
+            byte[] body;
+            while ((body = SocketClient.ReadFrame(stream, out cheatCode)) != null)
+            {
+                Message msg = Serializer.Deserialize<Message>(new MemoryStream(body));
+                if (msg.type == MSG.BattleEnd && cheatCode != CRCUtil.GetCrc32(body))
+                {
+                    Console.WriteLine("game: BattleEnd from {0}: cheat code does not match its bytes", msg.uid);
+                }
+                foreach (Message answer in answers(msg, ref player))
+                {
+                    MemoryStream bytes = new MemoryStream();
+                    Serializer.Serialize(bytes, answer);
+                    SocketClient.WriteFrame(stream, bytes.ToArray(), 0);
+                }
+            }
+        }
+        catch (IOException)
+        {
+        }
+        catch (ObjectDisposedException)
+        {
+        }
+        lock (clients)
+        {
+            clients.Remove(client);
+        }
+        client.Close();
+    }
+
+    List<Message> answers(Message msg, ref GamePlayer player)
+    {
+        Message reply = Replies.For(msg);
+        List<Message> list = new List<Message>() { reply };
+        switch (msg.type)
+        {
+            case MSG.Login:
+                player = login(msg.request.loginRequest.ptid);
+                player.fillLogin(reply.response.loginResponse);
+                break;
+            case MSG.Heartbeat:
+                reply.response.heartbeatResponse.now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                break;
+            case MSG.TeamCreate:
+                player.team = msg.request.teamCreateRequest;
+                reply.response.teamCreateResponse.teamId = Interlocked.Increment(ref lastTeamId);
+                break;
+            case MSG.TeamBeginMatch:
+                list.Add(match(player));
+                break;
+        }
+        return list;
+    }
+
+    GamePlayer login(string ptid)
+    {
+        lock (players)
+        {
+            GamePlayer player;
+            if (!players.TryGetValue(ptid, out player))
+            {
+                player = new GamePlayer(ptid, heroSkins);
+                players.Add(ptid, player);
+            }
+            return player;
+        }
+    }
+
+    /// <summary>
+    /// Matches the player at once into a battle of its own team, on the battle server.
+    /// </summary>
+    Message match(GamePlayer player)
+    {
+        Message push = Replies.Push(MSG.MatchBattleInfo);
+        MatchBattleInfoResponse info = push.response.matchBattleInfoResponse;
+        TeamCreateRequest team = player.team ?? new TeamCreateRequest();
+        info.battleType = team.battleType;
+        info.randBattleType = team.battleType;
+        info.teamType = team.teamType;
+        info.isBanPick = team.isBanPick;
+        info.userlist.Add(player.battleUser(1, 1));
+        info.ip = "127.0.0.1";
+        info.port = battleServer.Port;
+        info.battleId = battleServer.create(info.userlist);
+        return push;
+    }
+}
