@@ -19,8 +19,7 @@ public class ArmyGxTipView : UIBaseView
 			return;
 		}
 		isInit = true;
-		// "btnDiamondCreate" has no field in this class.
-		Utils.setUiItemWithSameName(this, new string[] { "btnGoldCreate", "btnDiamondCreate" }, "btn");
+		Utils.setUiItemWithSameName(this, new string[] { "btnGoldCreate" }, "btn");
 		Utils.setUiItemWithSameName(this, new string[] { "inputID" }, "armyNameInput");
 		Utils.setUiItemWithSameName(this, new string[] { "btnClose" }, string.Empty);
 		UIEventListener.Get(btnGoldCreate).onClick = onClickGold;

@@ -25,8 +25,6 @@ public class EscapeTipView : UIBaseView {
 			"btnClose",
 			"escapeLabeOne",
 			"escapeLabeTwo"}, string.Empty);
-        Utils.setUiItemWithSameName(this, new string[]{
-            "inputID"}, "armyNameInput");
 
 
         UIEventListener.Get(btnEnter).onClick = onClickEnter; ;

@@ -208,7 +208,6 @@ public class IndexSceneView : ModuleBaseView
                 "oneBuy",
                 "fourHero",
                 "sevenDayActivity",
-                "chipMix",
                 "welfare"
             },
            "activityBtnGrid"

@@ -69,8 +69,11 @@ public class PhysicsWorld
     /// </summary>
     public void update()
     {
+        // Contact handlers create bodies (hit effects, zones); those join from the next step, so
+        // the step runs over the bodies it started with.
+        List<PhysicsBody> stepBodys = bodys.Values.ToList();
         //非活动检测
-        foreach (var bodyItem in bodys.Values)
+        foreach (var bodyItem in stepBodys)
         {
             // An inactive body, or one flagged for recheck, drops every contact it holds. Both
             // sides get onContactEnd, so the next movement pass can rebuild contacts from scratch
@@ -113,7 +116,7 @@ public class PhysicsWorld
         }
         // This second pass runs after the cleanup pass, so bodies that were just cleared have
         // empty contact sets and get nothing re-sent here.
-        foreach (var bodyItem in bodys.Values)
+        foreach (var bodyItem in stepBodys)
         {
             // BContactBeginRecheck re-sends onContactBegin for contacts that are already recorded.
             // The recorded sets are left unchanged, so later passes report these contacts as
@@ -151,7 +154,7 @@ public class PhysicsWorld
             }
         }
         //正常移动物体
-        foreach (var bodyItem in bodys.Values)
+        foreach (var bodyItem in stepBodys)
         {
             // Static bodies never move and are never the moving side of a check. They only take
             // part as the target body of another body's check.
@@ -284,10 +287,11 @@ public class PhysicsWorld
     //碰撞检测
     public bool collisionCheck(PhysicsBody cbody, Vector2 cVel)
     {
+        List<PhysicsBody> checkBodys = Instance.Bodys.Values.ToList();
         for (int i = 0; i < cbody.Shapes.Count; i++)
         {
             BaseShape shape1 = cbody.Shapes[i];
-            foreach (var bodyItem in Instance.Bodys.Values)
+            foreach (var bodyItem in checkBodys)
             {
                 if (bodyItem.Id != cbody.Id && bodyItem.Active)      //物体不同 并且是活动物体
                 {

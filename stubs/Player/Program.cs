@@ -25,6 +25,7 @@ public static class Program
             while ((line = Console.ReadLine()) != null) commands.Add(line);
         }) { IsBackground = true }.Start();
 
+        BattleScene.Hook();
         StartScene();
         double waitUntil = 0;
         while (!Application.isQuitRequested)

@@ -116,6 +116,8 @@ public class GameServer
             case MSG.TeamCreate:
                 player.team = msg.request.teamCreateRequest;
                 reply.response.teamCreateResponse.teamId = Interlocked.Increment(ref lastTeamId);
+                list.Add(Replies.Push(MSG.TeamList));   // the team's users: the player alone, its leader
+                list[1].response.teamListResponse.userlist.Add(new TeamUser { uid = player.uid, name = player.name, tId = 1, pos = 1, isLeader = true });
                 break;
             case MSG.TeamBeginMatch:
                 list.Add(match(player));

@@ -16,8 +16,13 @@ namespace UnityEngine.SceneManagement
         }
     }
 
+    public enum LoadSceneMode { Single, Additive }
+
     public static class SceneManager
     {
+        /// <summary>Raised once a scene has loaded, as Unity does (the Player builds the scene's objects here).</summary>
+        public static event System.Action<Scene, LoadSceneMode> sceneLoaded;
+
         const string StartScene = "Main";
         static Scene s_Active = new Scene { m_Name = StartScene };
 
@@ -35,6 +40,7 @@ namespace UnityEngine.SceneManagement
             EngineLoop.DestroySceneObjects();
             s_Active = new Scene { m_Name = sceneName };
             EngineLoop.ActivateTree(GameObject.MakePlaceholder(sceneName, false));
+            sceneLoaded?.Invoke(s_Active, LoadSceneMode.Single);
         }
 
         internal static void Reset() { s_Active = new Scene { m_Name = StartScene }; }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
@@ -6,8 +7,14 @@ using Xunit;
 /// The battle's own 2D physics as the lock-step battle uses it: PhysicsWorld.update steps every
 /// body (X then Y, gravity, Velocity/60) and reports contacts to the bodies' IPhysicsEvent.
 /// </summary>
-public class PhysicsTests
+public class PhysicsTests : IDisposable
 {
+    // the world is one per process (the battle's singleton): leave it empty for the next test
+    public void Dispose()
+    {
+        PhysicsWorld.Instance.destory();
+    }
+
     class Recorder : IPhysicsEvent
     {
         public List<string> events = new List<string>();
@@ -130,6 +137,38 @@ public class PhysicsTests
         world.update();
         Assert.Equal(new[] { "begin:0", "end" }, recorder.events);
         Assert.Equal(-2f, ball.Pos.y, 4);
+    }
+
+    class Spawner : IPhysicsEvent
+    {
+        public PhysicsBody spawned;
+        public void onContactBegin(ConcactInfo info)
+        {
+            spawned = PhysicsWorld.Instance.createBody();
+            spawned.Pos = new Vector2(5, 5);
+        }
+        public void onContactPre(ConcactInfo info) { }
+        public void onContactPost(ConcactInfo info) { }
+        public void onContactEnd(ConcactInfo info) { }
+    }
+
+    [Fact]
+    public void BodyMadeByAContactHandlerMovesFromTheNextStep()
+    {
+        PhysicsWorld world = newWorld();
+        floor(world);
+        Spawner spawner = new Spawner();
+        PhysicsBody body = world.createBody();
+        body.Pos = new Vector2(0, 1.001f);
+        body.EventDispter = spawner;
+        body.createShape(new ShapeInfo { type = ShapeType.Rect, width = 1, height = 1, categoryBit = Constant.HeroBit, maskBit = Constant.FloorBit });
+
+        world.update();
+        Assert.NotNull(spawner.spawned);
+        Assert.Equal(5f, spawner.spawned.Pos.y);
+        world.update();
+        Assert.True(spawner.spawned.Pos.y < 5f);
+        Assert.True(world.Bodys.ContainsKey(spawner.spawned.Id));
     }
 
     [Fact]

@@ -316,7 +316,8 @@ public class UIInput : MonoBehaviour
         if (label != null) mDefaultText = label.text;
     }
 
-    void Awake() { if (mDoInit) Init(); }
+    // the prefab's label reference: the child label (inside a blank screen, a blank one)
+    void Awake() { if (label == null) label = GetComponentInChildren<UILabel>(); if (mDoInit) Init(); }
 
     void OnSelect(bool isSelected)
     {

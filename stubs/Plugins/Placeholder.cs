@@ -1,1 +1,0 @@
-// Replaces NGUI: the attribute NGUI puts on its own types.

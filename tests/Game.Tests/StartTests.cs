@@ -1,0 +1,52 @@
+extern alias Player;
+using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+using protocol;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The start of the program as the Player runs it: the start scene's Main and NetWebManager, against the stand-in
+/// servers, through sign-in, resources, data, Proxy.init, the login on the game server, to the main city.
+/// </summary>
+[Collection("StandInServers")]
+public class StartTests
+{
+    [Fact]
+    public void TheStartSceneReachesTheMainCityWithThePlayerFromTheLoginReply()
+    {
+        EngineLoop.Reset();
+        string root = Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Path.Combine(root, "Data"));
+        Environment.SetEnvironmentVariable("UNITY_DATA_PATH", Path.Combine(root, "Data"));
+        // The sign-in service listens where the client's setting (GAME_SERVER_HOST) points.
+        StandInServers.Start(new Uri(Constant.logUrlWW).Port, 0, 0, dataDir(), 5);
+        try
+        {
+            LoginResponse login = null;
+            MsgManager.Instance.addEventListener(MSG.Login, e => login = (e.data as Message).response.loginResponse);
+            Player::Program.StartScene();
+
+            Assert.True(EngineLoop.RunUntil(() => Proxy.indexSceneProxy?.view != null &&
+                                                  Proxy.indexSceneProxy.view.gameObject.activeInHierarchy, 3000));
+
+            Transform user = Proxy.indexSceneProxy.view.transform.Find("indexSceneMyUserItem");
+            Assert.Equal(login.commonUser.name, user.Find("labName").GetComponent<UILabel>().text);
+            Assert.Equal(login.commonUser.level.ToString(), user.Find("level/labLevel").GetComponent<UILabel>().text);
+            Assert.Equal(login.commonUser.gold, Model.userVo.getItemValue(ITEM_TYPE.GOLD, 0));
+            Assert.Equal(login.commonUser.diam, Model.userVo.getItemValue(ITEM_TYPE.DIAM, 0));
+            Assert.Equal("maincity", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        }
+        finally
+        {
+            StandInServers.Stop();
+            EngineLoop.Reset();
+        }
+    }
+
+    static string dataDir([CallerFilePath] string here = "")
+    {
+        return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(here), "..", "..", "data"));
+    }
+}
