@@ -144,22 +144,18 @@ public class ArmyChatGoodItem : MonoBehaviour
     /// </summary>
     protected virtual void initItem()
     {
-      Utils.setUiItemWithSameName(this, new string[] { "cashNumber",
+      Utils.setUiItemWithSameName(this, new string[] {
         "luckyBagName",
-        "luckyBagRank",
         "luckyBagTime",
         "luckyBagOpen",  
         "luckyBagBg",      
-        "luckyBagState",
         "cashTitle",
         "armyGoofLabel",
         "armygoodProgress"
         }, "luckyBag/armyGood");
-        Utils.setUiItemWithSameName(this, new string[] {"cashNumberGet", 
+        Utils.setUiItemWithSameName(this, new string[] {
         "luckyBagNameGet",
-        "luckyBagRankGet",
         "luckyBagTimeGet",
-        "luckyBagStateGet",     
         "cashTitleGet",
         "armyGoofLabelGet",
         "armygoodProgressGet",

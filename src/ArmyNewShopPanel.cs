@@ -29,7 +29,6 @@ public class ArmyNewShopPanel : MonoBehaviour
 			return;
 		
 		isInit = true;
-		Utils.addUIItemComponent (this, new string[]{"chatPanel","menberPanel","armyShopPanel"});
 		Utils.setUiItemWithSameName (this, new string[]{"tabGrid","flushBtn","timeLabel", "flushLabel"});
 		tabGrid.init (armyShopItemList, typeof(ArmyShopItem));
         UIEventListener.Get(this.flushBtn).onClick = onClick;

@@ -26,11 +26,6 @@ public class ArmyShopPanel : MonoBehaviour {
 		if (isInit)
 			return;
 		isInit = true;
-		Utils.addUIItemComponent (this, new string[] {
-			"chatPanel",
-			"menberPanel",
-			"armyShopPanel"
-		}, string.Empty);
 		Utils.setUiItemWithSameName (this, new string[] {
 			"tabGrid",
 			"flushBtn",

@@ -111,7 +111,7 @@ public class BattleObserverPanel : MonoBehaviour
 
         // These buttons sit under the "btn" child, so they are looked up relative to that node.
         Utils.setUiItemWithSameName(this, new string[] { "btnEnlarge", "btnReduce", "btnShowData", "btnSetting" }, "btn");
-        Utils.setUiItemWithSameName(this, new string[] { "teamGrid", "btns" });
+        Utils.setUiItemWithSameName(this, new string[] { "teamGrid" });
         
         // The grid is bound to teamList itself; later redraws refill that same list and only ask
         // the grid to flush.

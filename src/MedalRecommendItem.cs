@@ -41,7 +41,7 @@ public class MedalRecommendItem : BaseMedalItem
     protected override void initItem()
     {
         base.initItem();
-        Utils.setUiItemWithSameName(this, new string[] { "attrGrid", "labRecommend", "bgNothave" }, string.Empty);
+        Utils.setUiItemWithSameName(this, new string[] { "attrGrid", "labRecommend" }, string.Empty);
         this.attrGrid.init(null, typeof(MedalAttrItem));
 		UIEventListener.Get(base.gameObject).onClick = this.onClickItem;
     }

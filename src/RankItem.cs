@@ -61,7 +61,6 @@ public class RankItem : BaseItemRender
     void init()
     {
         Utils.setUiItemWithSameName(this, new string[] { "dark", "medal", "rankName", "scoreLabelObj" }, string.Empty);
-        Utils.setUiItemWithSameName(this, new string[] { "label" }, "spriteName");
         Utils.setUiItemWithSameName(this, new string[] { "rankSprite" }, "medal");
         Utils.setUiItemWithSameName(this, new string[] { "rankLabel", "rankTitleLabel" }, "rankName");
         Utils.setUiItemWithSameName(this, new string[] { "scoreNameLabel", "scoreLabel", "rankTopLabel" }, "scoreLabelObj");

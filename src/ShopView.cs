@@ -46,10 +46,6 @@ public class ShopView : ModuleBaseView
 		if (!bInit)
 		{
 			bInit = true;
-			Utils.addUIItemComponent(this, new string[1]
-			{
-				"backPanel"
-			}, "back");
 			Utils.addUIItemComponent(this, new string[5]
 			{
 				"shopHeroPanel",

@@ -1,7 +1,8 @@
 // Stand-in for Unity's player loading a battle scene (battle..battle16): the scenes are engine art and load as a
 // blank placeholder root, so this builds, under that root, the objects the battle code finds in them, with the
 // fewest objects: "foreGround" (Map, with one floor, revive points and the "bg" bounds), "mzj" (MzjController),
-// the camera tagged MainCamera (Camera, CamareController) and the object driving the battle (AppDelegate, HeroManger).
+// the camera tagged MainCamera (Camera, CamareController) and the object driving the battle (AppDelegate, HeroManger);
+// and the two box colliders the hero prefab held.
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -22,19 +23,20 @@ public static class BattleScene
     /// <summary>Builds the battle scene's objects under its (placeholder) root.</summary>
     public static void Build(Transform root)
     {
-        // The map: a 40 x 20 background, one floor 40 wide at y = -5, revive points above it.
-        Transform ground = root.Find("foreGround");
-        BoxCollider2D bounds = ground.Find("bg").GetComponent<BoxCollider2D>();
-        bounds.size = new Vector2(40, 20);
-        Transform floor = ground.Find("floor/1");
+        // Plain objects (not placeholders): a scene holds only what it holds (markers it lacks are not found), and
+        // the hero references are set at run time. The map: a 40 x 20 background, one floor 40 wide at y = -5,
+        // revive points above it.
+        GameObject ground = child(root.gameObject, "foreGround").gameObject;
+        ground.AddComponent<AudioSource>();
+        child(ground, "bg").gameObject.AddComponent<BoxCollider2D>().size = new Vector2(40, 20);
+        Transform floor = child(child(ground, "floor").gameObject, "1");
         floor.position = new Vector3(0, -5, 0);
-        floor.GetComponent<MapInfo>().id = 1;
-        floor.GetComponent<BoxCollider2D>().size = new Vector2(40, 1);
-        GameObject revive = ground.Find("revive").gameObject;
+        floor.gameObject.AddComponent<MapInfo>().id = 1;
+        floor.gameObject.AddComponent<BoxCollider2D>().size = new Vector2(40, 1);
+        GameObject revive = child(ground, "revive").gameObject;
         for (int i = 0; i < 10; i++) revive.AddComponent<CircleCollider2D>().offset = new Vector2(i % 2 == 0 ? -4 - i : 4 + i, -4);
-        ground.gameObject.AddComponent<Map>();
+        ground.AddComponent<Map>();
 
-        // Plain objects (not placeholders): their hero references are set at run time, not held by the scene.
         GameObject mzj = child(root.gameObject, "mzj").gameObject;
         mzj.AddComponent<Animator>();
         child(mzj, "mzj_lack_panel").gameObject.AddComponent<SpriteRenderer>();
@@ -47,7 +49,16 @@ public static class BattleScene
         camera.AddComponent<Camera>();
         camera.AddComponent<CamareController>();
 
-        GameObject battle = root.Find("AppDelegate").gameObject;
+        // The hero prefab (the battle-effect bundle's "heroObj", loaded before the scene) held two box colliders; the
+        // second is the hero's body (HeroController.Awake), 1 x 2.
+        GameObject heroObj = View.scene.getBattleEffectAsset("heroObj");
+        if (heroObj.GetComponents<BoxCollider2D>().Length < 2)
+        {
+            heroObj.AddComponent<BoxCollider2D>();
+            heroObj.AddComponent<BoxCollider2D>().size = new Vector2(1, 2);
+        }
+
+        GameObject battle = child(root.gameObject, "AppDelegate").gameObject;
         battle.AddComponent<HeroManger>();
         battle.AddComponent<AppDelegate>();
     }

@@ -13,6 +13,8 @@ public class GamePlayer
     public int coin = 10000;
     public int diam = 1000;
     public bool isNewUser = true;
+    /// <summary>The seven-day activity's current day (1..7).</summary>
+    public int noviceDay = 1;
     /// <summary>Owned heroes, hero id to its base skin id.</summary>
     public Dictionary<int, int> heroSkins = new Dictionary<int, int>();
     /// <summary>The team request last made (TeamCreate), which a match uses.</summary>
@@ -50,6 +52,15 @@ public class GamePlayer
             skin.IsBuy = true;
             r.commonSkinList.Add(skin);
         }
+        // every feature open now: from a day ago to a week ahead (unix seconds, as TimeProxy reads them)
+        foreach (FEATURE_TIME_KEY key in Enum.GetValues(typeof(FEATURE_TIME_KEY)))
+        {
+            if (key != FEATURE_TIME_KEY.FEATURE_TIME_NONE)
+            {
+                r.commonFeatureTimeList.Add(new CommonFeatureTime { id = key, beginTime = r.now - 86400, endTime = r.now + 7 * 86400 });
+            }
+        }
+        r.eventNoviceActiveDay = noviceDay;
         isNewUser = false;
     }
 

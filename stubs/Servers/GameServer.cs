@@ -19,6 +19,7 @@ public class GameServer
     readonly Dictionary<string, GamePlayer> players = new Dictionary<string, GamePlayer>();
     readonly List<TcpClient> clients = new List<TcpClient>();
     long lastTeamId;
+    const int vipTiers = 9;
 
     public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
 
@@ -121,6 +122,40 @@ public class GameServer
                 break;
             case MSG.TeamBeginMatch:
                 list.Add(match(player));
+                break;
+            case MSG.VipInfo:
+                for (int tier = 0; tier < vipTiers; tier++)   // one entry per VIPFelfareBaseVo tier, indexed by tier
+                {
+                    reply.response.vipInfoResponse.vipInfoList.Add(new CommonVip { vipLevel = tier });
+                }
+                break;
+            case MSG.EventNoviceInfo:
+                reply.response.eventNoviceInfoResponse.eventNoviceActiveDay = player.noviceDay;
+                break;
+            case MSG.ChessboardDiceInfo:
+                reply.response.chessboardDiceInfoResponse.chessboardId = 1;   // on the first square (ChessboardDrawBaseVo 1)
+                break;
+            case MSG.HeroLotteryInfo:
+                for (int id = 1; id <= 24; id++)   // the wheel's twelve cells on each tab (hero, skin)
+                {
+                    CommonItem item = new CommonItem { ItemType = ITEM_TYPE.ITEM, ItemId = 1, ItemNum = 1 };
+                    reply.response.heroLotteryInfoResponse.heroLotteryList.Add(new CommonHeroLotteryItem { id = id, lotteryType = id <= 12 ? LOTTERY_TYPE.DRAW_HERO : LOTTERY_TYPE.DRAW_SKIN, item = item });
+                }
+                break;
+            case MSG.AstrologyInfo:
+                reply.response.astrologyInfoResponse.AstrologyIdList.AddRange(new[] { 1, 2, 3 });   // one per exchange slot (AstrologyBaseVo)
+                break;
+            case MSG.UserInfoBase:
+                GamePlayer asked;   // a known player's profile: its name and level
+                lock (players)
+                {
+                    players.TryGetValue(msg.request.userInfoBaseRequest.uid, out asked);
+                }
+                if (asked != null)
+                {
+                    reply.response.userInfoBaseResponse.name = asked.name;
+                    reply.response.userInfoBaseResponse.level = asked.level;
+                }
                 break;
         }
         return list;

@@ -53,7 +53,18 @@ namespace UnityEngine
         {
             get { Transform t = this; while (t.m_Parent != null) t = t.m_Parent; return t; }
         }
-        public int childCount => m_Children.Count;
+        // inside a placeholder without children, the first look-up makes one blank child: the item template a list's
+        // prefab held (DataGroup/DataDynamic clone child 0); a template makes none of its own
+        public int childCount
+        {
+            get
+            {
+                if (m_Children.Count == 0 && m_GameObject.m_IsPlaceholder && !m_Template && !m_GameObject.m_Destroyed)
+                    MakePlaceholderPath("item").m_Template = true;
+                return m_Children.Count;
+            }
+        }
+        bool m_Template;
         public Transform GetChild(int index)
         {
             if (index < 0 || index >= m_Children.Count) throw new UnityException("Transform child out of bounds");

@@ -96,7 +96,7 @@ public class DataLoadTests
     /// </summary>
     static Main startMain(byte[] dataTbl)
     {
-        EngineLoop.Reset();
+        GameReset.Run();
         string root = Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Path.Combine(root, "Data"));
         Directory.CreateDirectory(Path.Combine(root, "res"));

@@ -16,7 +16,7 @@ public class StartTests
     [Fact]
     public void TheStartSceneReachesTheMainCityWithThePlayerFromTheLoginReply()
     {
-        EngineLoop.Reset();
+        GameReset.Run();
         string root = Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Path.Combine(root, "Data"));
         Environment.SetEnvironmentVariable("UNITY_DATA_PATH", Path.Combine(root, "Data"));

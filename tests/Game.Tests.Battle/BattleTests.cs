@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using Xunit;
+
+[Collection("StandInServers")]
+public class BattleTests
+{
+    [Fact]
+    public void ABattleFromTheMainCityRelaysAndStepsFramesMovesTheHeroAndEndsOnBattleFinish()
+    {
+        GameReset.Run();
+        string root = Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Path.Combine(root, "Data"));
+        Environment.SetEnvironmentVariable("UNITY_DATA_PATH", Path.Combine(root, "Data"));
+        BaseData.PassportLvDetailMap0.Clear();
+        BaseData.PassportLvDetailMap1.Clear();
+        // Constant reads GAME_SERVER_HOST once per process: a free port unless it was read before; its port is the one served
+        if (Environment.GetEnvironmentVariable("GAME_SERVER_HOST") == null)
+        {
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            Environment.SetEnvironmentVariable("GAME_SERVER_HOST", "127.0.0.1:" + ((System.Net.IPEndPoint)free.LocalEndpoint).Port);
+            free.Stop();
+        }
+        // a battle of 2 s: 60 relayed frames, then BattleFinish
+        StandInServers.Start(new Uri(Constant.logUrlWW).Port, 0, 0, dataDir(), 2);
+        List<string> errors = new List<string>();
+        Application.LogCallback log = (text, stack, type) =>
+        {
+            if (type == LogType.Exception) errors.Add(text + "\n" + stack);
+        };
+        Application.logMessageReceived += log;
+        try
+        {
+            // the NetManager singleton outlives other tests of the collection: no change left pending from them
+            NetManager.Instance.gameServerConnectChanged = NetManager.Instance.battleServerConnectChanged = NetManager.Instance.isOfflineChanged = false;
+            BattleScene.Hook();
+            GameObject scene = new GameObject("Main");
+            scene.SetActive(false);
+            scene.AddComponent<NetWebManager>();
+            scene.AddComponent<Main>();
+            scene.SetActive(true);
+            Assert.True(EngineLoop.RunUntil(() => Proxy.battlePrepareProxy != null && Model.userVo?.commonUser != null, 3000), string.Join("\n", errors));
+            EngineLoop.RunUntil(() => false, 60);
+
+            // main city -> battle prepare -> goBattle (TeamCreate, TeamBeginMatch) -> select
+            Model.battleVo.battleType = protocol.BATTLE_TYPE.ONE_VS_ONE;
+            Proxy.battlePrepareProxy.show();
+            EngineLoop.RunUntil(() => false, 5);
+            Proxy.battlePrepareProxy.view.goBattle();
+            Assert.True(EngineLoop.RunUntil(() => Proxy.battleSelectProxy.view != null && Proxy.battleSelectProxy.view.gameObject.activeInHierarchy, 600), string.Join("\n", errors));
+            EngineLoop.RunUntil(() => false, 10);
+            // pick hero 1 as its list item's click does (the blank prefab has no item template), then confirm
+            Proxy.battleSelectProxy.setEquipSkinId(Model.userVo.getBaseSkinId(1));
+            Proxy.battleSelectProxy.selectSkin();
+            EngineLoop.RunUntil(() => false, 10);
+            View.battleSelectView.battleSelectUserPanel.btnSure.SendMessage("OnClick");
+
+            // loading -> battle scene -> heroes -> BattleBegin
+            Assert.True(EngineLoop.RunUntil(() => SingtonMgr.gameManager.GameState == GameState.fighting, 1200), string.Join("\n", errors));
+            HeroController hero = HeroManger.Instance.getMyHero();
+            Assert.NotNull(hero);
+            int frame = AppDelegate.curFrame;
+            float x = hero.transform.position.x;
+            Input.SetKey(KeyCode.D, true);
+            EngineLoop.RunUntil(() => false, 30);
+            Input.SetKey(KeyCode.D, false);
+            Assert.True(AppDelegate.curFrame > frame, "frames stepped");
+            Assert.True(hero.transform.position.x > x, "the hero moved right: " + x + " -> " + hero.transform.position.x);
+
+            Assert.True(EngineLoop.RunUntil(() => SingtonMgr.gameManager.GameState == GameState.result, 600), string.Join("\n", errors));
+        }
+        finally
+        {
+            Application.logMessageReceived -= log;
+            StandInServers.Stop();
+            EngineLoop.Reset();
+        }
+    }
+
+    static string dataDir([CallerFilePath] string here = "")
+    {
+        return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(here), "..", "..", "data"));
+    }
+}

@@ -1,0 +1,221 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using Xunit;
+
+[Collection("StandInServers")]
+public class ScreenTests
+{
+    [Fact]
+    public void EveryScreenProxyInitBuiltOpensAndClosesWithoutAnException()
+    {
+        GameReset.Run();
+        // Constant reads GAME_SERVER_HOST once per process: a free port unless it was read before.
+        if (Environment.GetEnvironmentVariable("GAME_SERVER_HOST") == null)
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            Environment.SetEnvironmentVariable("GAME_SERVER_HOST", "127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port);
+            free.Stop();
+        }
+        string root = Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Path.Combine(root, "Data"));
+        Environment.SetEnvironmentVariable("UNITY_DATA_PATH", Path.Combine(root, "Data"));
+        BaseData.PassportLvDetailMap0.Clear();
+        BaseData.PassportLvDetailMap1.Clear();
+        StandInServers.Start(new Uri(Constant.logUrlWW).Port, 0, 0, dataDir(), 5);
+        List<string> errors = new List<string>();
+        Application.LogCallback log = (text, stack, type) =>
+        {
+            if (type == LogType.Exception || type == LogType.Error)
+            {
+                errors.Add(text + "\n" + stack);
+            }
+        };
+        Application.logMessageReceived += log;
+        try
+        {
+            // The start scene as the Player builds it: NetWebManager beside Main.
+            GameObject scene = new GameObject("Main");
+            scene.SetActive(false);
+            scene.AddComponent<NetWebManager>();
+            scene.AddComponent<Main>();
+            scene.SetActive(true);
+            // Logged in: the main city screen is up (MaincityInitCmd after the login reply).
+            Assert.True(EngineLoop.RunUntil(() => Proxy.indexSceneProxy?.view != null
+                && Proxy.indexSceneProxy.view.gameObject.activeInHierarchy, 3000), string.Join("\n", errors));
+            EngineLoop.RunUntil(() => false, 120);
+            // What went wrong while Proxy.init built the screens shows up again when they open.
+            Console.WriteLine("start: " + string.Join("\n", errors));
+
+            List<BaseUIProxy> proxies = new List<BaseUIProxy>();
+            foreach (FieldInfo field in typeof(Proxy).GetFields(BindingFlags.Public | BindingFlags.Static))
+            {
+                if (field.GetValue(null) is BaseUIProxy proxy && !NeedsOpenerContext.ContainsKey(field.Name))
+                {
+                    proxies.Add(proxy);
+                }
+            }
+            // Views open before the loop (the main city) stay as they are; any other left open is closed.
+            HashSet<UIBaseView> openBefore = new HashSet<UIBaseView>(proxies.Select(p => p.getView())
+                .Where(v => v != null && v.gameObject.activeSelf));
+            List<string> failed = new List<string>();
+            foreach (FieldInfo field in typeof(Proxy).GetFields(BindingFlags.Public | BindingFlags.Static))
+            {
+                BaseUIProxy proxy = field.GetValue(null) as BaseUIProxy;
+                if (proxy == null || NeedsOpenerContext.ContainsKey(field.Name))
+                {
+                    continue;
+                }
+                errors.Clear();
+                run(errors, () => open(field.Name, proxy));
+                run(errors, () => EngineLoop.RunUntil(() => false, 5));
+                run(errors, proxy.hide);
+                // Each screen alone: hiding a module would show the one opened before it again.
+                run(errors, BaseUIProxy.clear);
+                run(errors, () => EngineLoop.RunUntil(() => false, 5));
+                if (errors.Count > 0)
+                {
+                    failed.Add(field.Name + ": " + errors[0]);
+                }
+                // A screen that failed may still be open: close it so its Update logs nothing for the next one.
+                BaseUIProxy.openingModuleList.RemoveAll(p => !openBefore.Contains(p.getView()));
+                foreach (UIBaseView view in proxies.Select(p => p.getView()))
+                {
+                    if (view != null && view.gameObject.activeSelf && !openBefore.Contains(view))
+                    {
+                        view.gameObject.SetActive(false);
+                    }
+                }
+                run(errors, () => EngineLoop.RunUntil(() => false, 1));
+            }
+            Assert.True(failed.Count == 0, failed.Count + " screens failed:\n" + string.Join("\n", failed));
+        }
+        finally
+        {
+            Application.logMessageReceived -= log;
+            StandInServers.Stop();
+            EngineLoop.Reset();
+        }
+    }
+
+    // Screens opened only after their opener set what they read; left out of the test.
+    static readonly Dictionary<string, string> NeedsOpenerContext = new Dictionary<string, string>
+    {
+        ["battleProxy"] = "needs a running battle (Model.battleVo)",
+        ["battleSelectProxy"] = "needs a running battle (Model.battleVo users)",
+        ["battleRewardProxy"] = "needs a finished battle's reward reply",
+        ["battleArmyRewardProxy"] = "needs a finished army battle's reward reply",
+        ["escapeTipProxy"] = "opened by EscapeTipProxy on the server's battle-escape message",
+        ["armyJoinSetTipProxy"] = "needs the player's army (opened from the army screen)",
+        ["officialProxy"] = "needs currentOfficialId from the server's official reply",
+        ["fourHeroProxy"] = "its gift (VariableBaseMap[90]) has no hero rows in GiftBaseMap (data)",
+        ["teamTipProxy"] = "opened by BattlePrepareProxy on the server's team reply (battle type, teams)",
+        ["achievementReawrdTipProxy"] = "nothing in src/ opens it; reads the rewardId/levelId an opener would fill",
+        ["limitActivityCommonExchangeAwardPanelProxy"] = "needs the ExchangeTaskId its opener sets",
+        ["pvpCountdownTipProxy"] = "needs the competition info from the server's competition reply",
+        ["matchBoardTipProxy"] = "needs the competition info from the server's competition reply",
+        ["competitionGambleTipProxy"] = "needs the competition info from the server's competition reply",
+        ["sevenDayActivityProxy"] = "needs selectDay's EventNoviceBaseMap1 row (data)",
+        ["newPassportProxy"] = "needs the passport level rows for the primary grade (data)",
+        ["newPassportV2Proxy"] = "needs the server's passport info reply (passportInfoResponse)",
+        ["VIPProxy"] = "needs the server's vip list (vipList by tier)",
+        ["luckV2Proxy"] = "needs the server's astrology info reply (AstrologyIdList)",
+        ["wolveDocDiceProxy"] = "needs its activity's info reply",
+        ["arrowProxy"] = "needs the server's ArrowDrawInfo reply (arrowDrawInfoResponse)",
+        ["qqBlueProxy"] = "needs the server's lucky activity info (Model.luckyActivityVo.commonQQAwardTabs)",
+        ["weDuanProxy"] = "needs the server's lucky activity info (Model.luckyActivityVo.commonQQAwardTabs)",
+        ["turnTableTwoProxy"] = "needs the server's turntable reply (twelve heroLuckList entries)",
+        ["lookForPersonV2Proxy"] = "needs the open feature keys its info reply sets (HadOpenFeatureTimeKeyArr)",
+        ["chipMixShopProxy"] = "needs the server's ChipFuseInfo reply (commonSpecialDropArr)",
+        ["bigStomachV2Proxy"] = "needs EventTaskBaseMap row 28001 (data)",
+        ["womensDayProxy"] = "needs EventTaskBaseMap row 29001 (data)",
+        ["happyCraneMachineProxy"] = "needs its activity's EventTaskBaseMap rows (data)",
+        ["luckWheelV2Proxy"] = "needs its activity's EventTaskBaseMap rows (data)",
+        ["limitActivity64Proxy"] = "needs its activity's EventTaskBaseMap rows (data)",
+        ["limitActivity65Proxy"] = "needs its activity's EventTaskBaseMap rows (data)",
+        ["candyFightProxy"] = "needs its activity's EventTaskBaseMap rows (data)",
+        ["generalV2Proxy"] = "needs the LVBU_FESTIVAL SeriesLimitActivityBaseDataDic row (data)",
+    };
+
+    // Opens a screen the way its opener does.
+    static void open(string name, BaseUIProxy proxy)
+    {
+        switch (name)
+        {
+            case "heroInfoProxy":
+                Proxy.heroInfoProxy.show(anyHeroSkin().Id);
+                break;
+            case "heroAttriProxy":
+                Proxy.heroInfoProxy.heroId = anyHeroSkin().HeroId;
+                proxy.show();
+                break;
+            case "heroStarTipProxy":
+                Proxy.heroStarTipProxy.heroId = anyHeroSkin().HeroId;
+                proxy.show();
+                break;
+            case "userProxy":
+                Proxy.userProxy.show(Model.userVo.uid);
+                break;
+            case "shopTipProxy":
+                Proxy.shopTipProxy.show(anyHeroSkin().Id, false);
+                break;
+            case "medalShopTipProxy":
+                Proxy.medalShopTipProxy.show(BaseData.MedalBaseMap.Keys.First());
+                break;
+            case "battleSkillTipProxy":
+                Proxy.battleSkillTipProxy.show(BaseData.SkillBaseMap.Keys.First(), Vector3.zero, false);
+                break;
+            case "exchangeTipProxy":
+                Proxy.exchangeTipProxy.show(116);
+                break;
+            case "battleArmyProxy":
+                Proxy.battleArmyProxy.show(new Vector3(317, -3, 0), anyHeroSkin().HeroId);
+                break;
+            case "commonExchangeTipProxy":
+                Proxy.commonExchangeTipProxy.title = "兵符";
+                Proxy.commonExchangeTipProxy.diamNum = 1;
+                proxy.show();
+                break;
+            case "luckyTreasureTipProxy":
+                Proxy.luckyTreasureTipProxy.giftId = BaseData.GiftBaseMap.Keys.First();
+                proxy.show();
+                break;
+            case "heroPkTreasureTipProxy":
+                Proxy.heroPkTreasureTipProxy.giftId = BaseData.HeroBattleAwardBaseMap.Values.First().Gift;
+                proxy.show();
+                break;
+            default:
+                proxy.show();
+                break;
+        }
+    }
+
+    static SkinIdBaseVo anyHeroSkin()
+    {
+        return BaseData.SkinIdBaseMap.Values.First(skin => BaseData.HeroBaseMap.ContainsKey(skin.HeroId));
+    }
+
+    static void run(List<string> errors, Action step)
+    {
+        try
+        {
+            step();
+        }
+        catch (Exception e)
+        {
+            errors.Add(e.ToString());
+        }
+    }
+
+    static string dataDir([CallerFilePath] string here = "")
+    {
+        return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(here), "..", "..", "data"));
+    }
+}
