@@ -1,6 +1,7 @@
 extern alias Player;
 using System;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using protocol;
 using UnityEngine;
@@ -34,8 +35,10 @@ public class StartTests
             Transform user = Proxy.indexSceneProxy.view.transform.Find("indexSceneMyUserItem");
             Assert.Equal(login.commonUser.name, user.Find("labName").GetComponent<UILabel>().text);
             Assert.Equal(login.commonUser.level.ToString(), user.Find("level/labLevel").GetComponent<UILabel>().text);
+            // The currency bar the main city shows holds the money of the reply.
+            UILabel[] money = Proxy.userMoneyProxy.view.transform.Find("moneyGrid").GetComponentsInChildren<UILabel>();
+            Assert.Contains(login.commonUser.diam.ToString(), money.Select(label => label.text));
             Assert.Equal(login.commonUser.gold, Model.userVo.getItemValue(ITEM_TYPE.GOLD, 0));
-            Assert.Equal(login.commonUser.diam, Model.userVo.getItemValue(ITEM_TYPE.DIAM, 0));
             Assert.Equal("maincity", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
         }
         finally
