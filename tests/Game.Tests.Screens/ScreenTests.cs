@@ -122,26 +122,16 @@ public class ScreenTests
         ["pvpCountdownTipProxy"] = "needs the competition info from the server's competition reply",
         ["matchBoardTipProxy"] = "needs the competition info from the server's competition reply",
         ["competitionGambleTipProxy"] = "needs the competition info from the server's competition reply",
-        ["sevenDayActivityProxy"] = "needs selectDay's EventNoviceBaseMap1 row (data)",
-        ["newPassportProxy"] = "needs the passport level rows for the primary grade (data)",
-        ["newPassportV2Proxy"] = "needs the server's passport info reply (passportInfoResponse)",
-        ["VIPProxy"] = "needs the server's vip list (vipList by tier)",
-        ["luckV2Proxy"] = "needs the server's astrology info reply (AstrologyIdList)",
-        ["wolveDocDiceProxy"] = "needs its activity's info reply",
-        ["arrowProxy"] = "needs the server's ArrowDrawInfo reply (arrowDrawInfoResponse)",
+        ["newPassportProxy"] = "its opener is the PassportInfo reply of term 4 only (IndexSceneView.onPassportInfo); read directly, the primary grade's passport level rows are empty",
         ["qqBlueProxy"] = "needs the server's lucky activity info (Model.luckyActivityVo.commonQQAwardTabs)",
         ["weDuanProxy"] = "needs the server's lucky activity info (Model.luckyActivityVo.commonQQAwardTabs)",
-        ["turnTableTwoProxy"] = "needs the server's turntable reply (twelve heroLuckList entries)",
-        ["lookForPersonV2Proxy"] = "needs the open feature keys its info reply sets (HadOpenFeatureTimeKeyArr)",
-        ["chipMixShopProxy"] = "needs the server's ChipFuseInfo reply (commonSpecialDropArr)",
-        ["bigStomachV2Proxy"] = "needs EventTaskBaseMap row 28001 (data)",
-        ["womensDayProxy"] = "needs EventTaskBaseMap row 29001 (data)",
-        ["happyCraneMachineProxy"] = "needs its activity's EventTaskBaseMap rows (data)",
-        ["luckWheelV2Proxy"] = "needs its activity's EventTaskBaseMap rows (data)",
-        ["limitActivity64Proxy"] = "needs its activity's EventTaskBaseMap rows (data)",
-        ["limitActivity65Proxy"] = "needs its activity's EventTaskBaseMap rows (data)",
-        ["candyFightProxy"] = "needs its activity's EventTaskBaseMap rows (data)",
-        ["generalV2Proxy"] = "needs the LVBU_FESTIVAL SeriesLimitActivityBaseDataDic row (data)",
+        ["lookForPersonV2Proxy"] = "opened by its EventDataInfo reply (SEARCH_NOTICE_v2), updateTask reads LimitActivityBaseDataArr[0], which the stand-in reply leaves empty",
+        ["happyCraneMachineProxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
+        ["luckWheelV2Proxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
+        ["limitActivity64Proxy"] = "opened by its EventDataInfo reply, updateChessPos indexes chess cells that come from prefab children",
+        ["limitActivity65Proxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
+        ["candyFightProxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
+        ["generalV2Proxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
     };
 
     // Opens a screen the way its opener does.
@@ -191,9 +181,49 @@ public class ScreenTests
                 Proxy.heroPkTreasureTipProxy.giftId = BaseData.HeroBattleAwardBaseMap.Values.First().Gift;
                 proxy.show();
                 break;
+            // The info request its opener sends; the reply opens the screen.
+            case "sevenDayActivityProxy": // IndexSceneView "sevenDayActivity"
+                viaRequest(proxy, new BaseRqst(protocol.MSG.EventNoviceInfo));
+                break;
+            case "VIPProxy": // IndexSceneMyUserItem
+                viaRequest(proxy, new BaseRqst(protocol.MSG.VipInfo));
+                break;
+            case "luckV2Proxy": // IndexSceneView "luck"
+                viaRequest(proxy, new BaseRqst(protocol.MSG.AstrologyInfo));
+                break;
+            case "arrowProxy": // IndexSceneView, FEATURE_TIME_KEY.ARROW_DRAW
+                viaRequest(proxy, new BaseRqst(protocol.MSG.ArrowDrawInfo));
+                break;
+            case "turnTableTwoProxy": // IndexSceneView "turn"
+                viaRequest(proxy, new BaseRqst(protocol.MSG.HeroLotteryInfo));
+                break;
+            case "newPassportV2Proxy": // IndexSceneView.openPassportView
+                viaRequest(proxy, new BaseRqst(protocol.MSG.PassportInfo));
+                break;
+            case "bigStomachV2Proxy": // IndexSceneView, other activity keys
+                viaRequest(proxy, new EventDataInfoRqst(protocol.FEATURE_TIME_KEY.BIG_STOMACH_KING_V2));
+                break;
+            case "womensDayProxy":
+                viaRequest(proxy, new EventDataInfoRqst(protocol.FEATURE_TIME_KEY.WOMEN_S_DAY));
+                break;
+            case "wolveDocDiceProxy": // HeroBuyInfo, HeroInfoView
+                viaRequest(proxy, new EventDataInfoRqst(protocol.FEATURE_TIME_KEY.SEEK_MEDICAL_ADVICE));
+                break;
+            case "chipMixShopProxy": // IndexSceneView "chipMixShop"
+                viaRequest(proxy, new BaseRqst(protocol.MSG.ChipFuseInfo));
+                break;
             default:
                 proxy.show();
                 break;
+        }
+    }
+
+    static void viaRequest(BaseUIProxy proxy, BaseRqst request)
+    {
+        request.send();
+        if (!EngineLoop.RunUntil(() => proxy.getView() != null && proxy.getView().gameObject.activeInHierarchy, 300))
+        {
+            throw new Exception("the reply to its info request did not open " + proxy.GetType().Name);
         }
     }
 
