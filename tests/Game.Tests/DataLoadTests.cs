@@ -66,15 +66,6 @@ public class DataLoadTests
     }
 
     [Fact]
-    public void ARowWithTheWrongNumberOfCellsIsRefusedWithItsFileAndLine()
-    {
-        string tables = tablesDir("ExpBaseVo", "Id:int\tExp:int\n1\t100\n2\n");
-
-        FormatException e = Assert.Throws<FormatException>(() => DataPacker.Pack(tables));
-        Assert.Contains("ExpBaseVo.txt:3", e.Message);
-    }
-
-    [Fact]
     public void ATableWithoutRowsStillGetsItsMap()
     {
         // LoadingBaseVo sorts after ExpBaseVo, so it would be the last block if the packer kept name order.

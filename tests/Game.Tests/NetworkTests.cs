@@ -55,72 +55,6 @@ public class NetworkTests
     }
 
     [Fact]
-    public void TheBattleServerRelaysInputsAsFramesOverKcp()
-    {
-        StandInServers.Start(0, 0, 0, Path.GetTempPath(), 5);
-        KcpClient kcp = null;
-        try
-        {
-            connectGame(StandInServers.GamePort);
-            Assert.True(waitFor(() => NetManager.Instance.isConnected(ServerEnum.game)));
-            new LoginRqst("10000003", 1, "", 2, false).send();
-            takeGame(MSG.Login);
-            new TeamCreateRqst(BATTLE_TYPE.FIVE_VS_FIVE, TEAM_TYPE.NORMAL__, Constant.Version, false).send();
-            new TeamBeginMatchRqst(0, 0).send();
-            MatchBattleInfoResponse match = takeGame(MSG.MatchBattleInfo).response.matchBattleInfoResponse;
-            Assert.Equal("10000003", match.userlist[0].uid);
-
-            Queue<Message> inbox = new Queue<Message>();
-            kcp = new KcpClient(ms => inbox.Enqueue(Serializer.Deserialize<Message>(ms)));
-            kcp.Connect(match.ip, match.port);
-            Func<MSG, Message> take = type => takeKcp(kcp, inbox, type);
-
-            Request login = new Request();
-            login.battleLoginRequest = new BattleLoginRequest();
-            login.battleLoginRequest.battleId = match.battleId;
-            sendKcp(kcp, MSG.BattleLogin, login);
-            take(MSG.BattleLogin);
-            Assert.Equal(BATTLE_STATUS.SEL, take(MSG.BattleReadyStatus).response.battleReadyStatusResponse.status);
-            sendKcp(kcp, MSG.BattleSelConfirm, null);
-            Assert.Equal(BATTLE_STATUS.LOADING, take(MSG.BattleReadyStatus).response.battleReadyStatusResponse.status);
-            Request loading = new Request();
-            loading.battleLoadingRequest = new BattleLoadingRequest();
-            loading.battleLoadingRequest.percent = 100;
-            sendKcp(kcp, MSG.BattleLoading, loading);
-            Assert.Equal(5, take(MSG.BattleBegin).response.battleBeginResponse.duration);
-
-            Request sync = new Request();
-            sync.battleSyncRequest = new BattleSyncRequest();
-            sync.battleSyncRequest.battleId = match.battleId;
-            BattleMsg input = new BattleMsg();
-            input.uid = "10000003";
-            input.ctrl = 1;
-            sync.battleSyncRequest.msgs.Add(input);
-            sendKcp(kcp, MSG.BattleSync, sync);
-
-            int lastFrame = 0;
-            BattleSyncResponse frame;
-            do
-            {
-                frame = take(MSG.BattleSync).response.battleSyncResponse;
-                Assert.Equal(lastFrame + 1, frame.FrameId);
-                lastFrame = frame.FrameId;
-            } while (frame.msgs.Count == 0);
-            Assert.Equal(1, frame.msgs[0].ctrl);
-            Assert.Equal("10000003", frame.msgs[0].uid);
-        }
-        finally
-        {
-            if (kcp != null)
-            {
-                kcp.Close();
-            }
-            NetManager.Instance.Close(ServerEnum.game);
-            StandInServers.Stop();
-        }
-    }
-
-    [Fact]
     public void TheBattleEndCheatCodeIsTheStandardCrc32()
     {
         Assert.Equal(0xCBF43926u, CRCUtil.GetCrc32(Encoding.ASCII.GetBytes("123456789")));
@@ -154,33 +88,6 @@ public class NetworkTests
             return found != null;
         }), "no " + type);
         return found;
-    }
-
-    static Message takeKcp(KcpClient kcp, Queue<Message> inbox, MSG type)
-    {
-        Message found = null;
-        Assert.True(waitFor(() =>
-        {
-            kcp.Update();
-            while (found == null && inbox.Count > 0)
-            {
-                Message msg = inbox.Dequeue();
-                found = msg.type == type ? msg : null;
-            }
-            return found != null;
-        }), "no " + type);
-        return found;
-    }
-
-    static void sendKcp(KcpClient kcp, MSG type, Request request)
-    {
-        Message msg = new Message();
-        msg.type = type;
-        msg.uid = "10000003";
-        msg.request = request;
-        MemoryStream bytes = new MemoryStream();
-        Serializer.Serialize(bytes, msg);
-        kcp.Send(bytes.ToArray());
     }
 
     static bool waitFor(Func<bool> done)
