@@ -8,31 +8,9 @@ using protocol;
 /// </summary>
 public class FriendTipProxy : FriendTipUIProxy<FriendTipView>
 {
-    /// <summary>
-    /// The open tab: "recentFriend", "friendMessage", "friendList", "addFriend", "addedFriend",
-    /// "banFriend" or "relationship".
-    /// </summary>
-    public string selectedTabIndex;
-
     public bool isShow;
 
     private bool battleWithFriend;
-
-    public bool friendMessageRebTip
-    {
-        get
-        {
-            return Proxy.chatProxy.hasNewChat();
-        }
-    }
-
-    public bool FriendListRebTip
-    {
-        get
-        {
-            return Proxy.chatProxy.hasNewFriendChat();
-        }
-    }
 
     protected override void init()
     {

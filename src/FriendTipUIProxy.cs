@@ -6,6 +6,28 @@ using UnityEngine;
 /// </summary>
 public class  FriendTipUIProxy<T> : UIProxy<T> where T:UIBaseView
 {
+    /// <summary>
+    /// The open tab: "recentFriend", "friendMessage", "friendList", "addFriend", "addedFriend",
+    /// "banFriend" or "relationship".
+    /// </summary>
+    public string selectedTabIndex;
+
+    public bool friendMessageRebTip
+    {
+        get
+        {
+            return Proxy.chatProxy.hasNewChat();
+        }
+    }
+
+    public bool FriendListRebTip
+    {
+        get
+        {
+            return Proxy.chatProxy.hasNewFriendChat();
+        }
+    }
+
     public FriendTipUIProxy():base()
     {
     }
