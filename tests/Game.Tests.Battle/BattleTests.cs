@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -12,21 +11,9 @@ public class BattleTests
     public void ABattleFromTheMainCityRelaysAndStepsFramesMovesTheHeroAndEndsOnBattleFinish()
     {
         GameReset.Run();
-        string root = Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(Path.Combine(root, "Data"));
-        Environment.SetEnvironmentVariable("UNITY_DATA_PATH", Path.Combine(root, "Data"));
-        BaseData.PassportLvDetailMap0.Clear();
-        BaseData.PassportLvDetailMap1.Clear();
-        // Constant reads GAME_SERVER_HOST once per process: a free port unless it was read before; its port is the one served
-        if (Environment.GetEnvironmentVariable("GAME_SERVER_HOST") == null)
-        {
-            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            free.Start();
-            Environment.SetEnvironmentVariable("GAME_SERVER_HOST", "127.0.0.1:" + ((System.Net.IPEndPoint)free.LocalEndpoint).Port);
-            free.Stop();
-        }
+        GameReset.NewPlayerFolder();
         // a battle of 2 s: 60 relayed frames, then BattleFinish
-        StandInServers.Start(new Uri(Constant.logUrlWW).Port, 0, 0, dataDir(), 2);
+        GameReset.StartServers(2);
         List<string> errors = new List<string>();
         Application.LogCallback log = (text, stack, type) =>
         {
@@ -79,10 +66,5 @@ public class BattleTests
             StandInServers.Stop();
             EngineLoop.Reset();
         }
-    }
-
-    static string dataDir([CallerFilePath] string here = "")
-    {
-        return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(here), "..", "..", "data"));
     }
 }

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -16,20 +13,8 @@ public class ScreenTests
     public void EveryScreenProxyInitBuiltOpensAndClosesWithoutAnException()
     {
         GameReset.Run();
-        // Constant reads GAME_SERVER_HOST once per process: a free port unless it was read before.
-        if (Environment.GetEnvironmentVariable("GAME_SERVER_HOST") == null)
-        {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            Environment.SetEnvironmentVariable("GAME_SERVER_HOST", "127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port);
-            free.Stop();
-        }
-        string root = Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(Path.Combine(root, "Data"));
-        Environment.SetEnvironmentVariable("UNITY_DATA_PATH", Path.Combine(root, "Data"));
-        BaseData.PassportLvDetailMap0.Clear();
-        BaseData.PassportLvDetailMap1.Clear();
-        StandInServers.Start(new Uri(Constant.logUrlWW).Port, 0, 0, dataDir(), 5);
+        GameReset.NewPlayerFolder();
+        GameReset.StartServers(5);
         List<string> errors = new List<string>();
         Application.LogCallback log = (text, stack, type) =>
         {
@@ -242,10 +227,5 @@ public class ScreenTests
         {
             errors.Add(e.ToString());
         }
-    }
-
-    static string dataDir([CallerFilePath] string here = "")
-    {
-        return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(here), "..", "..", "data"));
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -29,10 +28,7 @@ public class DataLoadTests
     [Fact]
     public void EveryTableTheClientReadsIsInTheDataFolderSoDataLoadedFires()
     {
-        Main main = startMain(DataPacker.Pack(dataDir()));
-        // init adds the passport levels to these two static maps and would throw on a second run.
-        BaseData.PassportLvDetailMap0.Clear();
-        BaseData.PassportLvDetailMap1.Clear();
+        Main main = startMain(DataPacker.Pack(GameReset.DataDir()));
         List<string> exceptions = new List<string>();
         bool loaded = false;
         bool battleLoaded = false;
@@ -88,11 +84,9 @@ public class DataLoadTests
     static Main startMain(byte[] dataTbl)
     {
         GameReset.Run();
-        string root = Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(Path.Combine(root, "Data"));
+        string root = GameReset.NewPlayerFolder();
         Directory.CreateDirectory(Path.Combine(root, "res"));
         File.WriteAllBytes(Path.Combine(root, "res", "data.tbl"), dataTbl);
-        Environment.SetEnvironmentVariable("UNITY_DATA_PATH", Path.Combine(root, "Data"));
         return new GameObject("Main").AddComponent<Main>();
     }
 
@@ -120,10 +114,5 @@ public class DataLoadTests
             File.WriteAllText(Path.Combine(dir, "tables", nameAndText[i] + ".txt"), nameAndText[i + 1]);
         }
         return dir;
-    }
-
-    static string dataDir([CallerFilePath] string here = "")
-    {
-        return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(here), "..", "..", "data"));
     }
 }

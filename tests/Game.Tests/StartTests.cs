@@ -2,7 +2,6 @@ extern alias Player;
 using System;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using protocol;
 using UnityEngine;
 using Xunit;
@@ -18,11 +17,9 @@ public class StartTests
     public void TheStartSceneReachesTheMainCityWithThePlayerFromTheLoginReply()
     {
         GameReset.Run();
-        string root = Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(Path.Combine(root, "Data"));
-        Environment.SetEnvironmentVariable("UNITY_DATA_PATH", Path.Combine(root, "Data"));
+        GameReset.NewPlayerFolder();
         // The sign-in service listens where the client's setting (GAME_SERVER_HOST) points.
-        StandInServers.Start(new Uri(Constant.logUrlWW).Port, 0, 0, dataDir(), 5);
+        GameReset.StartServers(5);
         try
         {
             LoginResponse login = null;
@@ -46,10 +43,5 @@ public class StartTests
             StandInServers.Stop();
             EngineLoop.Reset();
         }
-    }
-
-    static string dataDir([CallerFilePath] string here = "")
-    {
-        return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(here), "..", "..", "data"));
     }
 }
