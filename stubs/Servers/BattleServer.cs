@@ -106,6 +106,7 @@ public class BattleServer
     void onMessage(BattlePeer peer, MemoryStream ms)
     {
         Message msg = Serializer.Deserialize<Message>(ms);
+        Console.WriteLine("battle: {0}", msg.type);
         Message reply = Replies.For(msg);
         lock (battles)
         {

@@ -8,10 +8,10 @@ public class GamePlayer
 {
     public string uid;
     public string name;
-    public int level = 1;
-    public int gold = 10000;
-    public int coin = 10000;
-    public int diam = 1000;
+    public int level;
+    public int gold;
+    public int coin;
+    public int diam;
     public bool isNewUser = true;
     /// <summary>The seven-day activity's current day (1..7).</summary>
     public int noviceDay = 1;
@@ -24,6 +24,12 @@ public class GamePlayer
     {
         uid = ptid;
         name = "玩家" + ptid;
+        // the level and currencies the data file's login gives
+        CommonUser start = PlayerData.Of<LoginResponse>(MSG.Login).commonUser;
+        level = start.level;
+        gold = start.gold;
+        coin = start.coin;
+        diam = start.diam;
         foreach (KeyValuePair<int, int> kv in heroSkins)
         {
             this.heroSkins[kv.Key] = kv.Value;

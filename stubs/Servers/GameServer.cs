@@ -11,7 +11,7 @@ using System.Threading;
 using ProtoBuf;
 using protocol;
 
-public class GameServer
+public partial class GameServer
 {
     readonly TcpListener listener;
     readonly BattleServer battleServer;
@@ -76,6 +76,7 @@ public class GameServer
             while ((body = SocketClient.ReadFrame(stream, out cheatCode)) != null)
             {
                 Message msg = Serializer.Deserialize<Message>(new MemoryStream(body));
+                Console.WriteLine("game: {0}", msg.type);
                 if (msg.type == MSG.BattleEnd && cheatCode != CRCUtil.GetCrc32(body))
                 {
                     Console.WriteLine("game: BattleEnd from {0}: cheat code does not match its bytes", msg.uid);

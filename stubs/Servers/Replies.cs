@@ -1,7 +1,8 @@
 // Stand-in for the servers' reply builder: the game and battle servers answer a request Message with
 // a Message of the same MSG whose Response member for that MSG (the one typed <MSG>Response) is
 // filled from the request's members of the same name and type; message-typed members still empty
-// get empty instances, as a server sends "nothing yet" rather than leaving them out.
+// get empty instances, as a server sends "nothing yet" rather than leaving them out; then the
+// player's data (PlayerData.json) goes over it, which can leave a member null.
 using System;
 using System.Collections;
 using System.Reflection;
@@ -21,6 +22,7 @@ public static class Replies
             asked = slot.GetValue(request.request);
         }
         Message reply = Push(request.type, asked);
+        PlayerData.Merge(reply);
         reply.uid = request.uid;
         reply.seq = request.seq;
         return reply;
@@ -44,7 +46,7 @@ public static class Replies
         return msg;
     }
 
-    static PropertyInfo member(Type holder, string typeName)
+    internal static PropertyInfo member(Type holder, string typeName)
     {
         foreach (PropertyInfo p in holder.GetProperties())
         {
