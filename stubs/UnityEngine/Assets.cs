@@ -1,7 +1,8 @@
 // Stands in for the Unity engine: assets as blank placeholders. Resources.Load and AssetBundle loads give a placeholder
 // named after the asset (a GameObject, or a blank Sprite/Texture/AudioClip/... of the type asked for); inside a
 // placeholder GameObject, AddComponent fills the new component's null public GameObject/Component fields with blank
-// children named after the field (what the prefab's references held), before its Awake.
+// children named after the field (what the prefab's references held), before its Awake. Prefabs.txt lists what the
+// prefabs lack or hold inactive where the code probes for it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,6 +24,40 @@ namespace UnityEngine
             var o = (Object)Activator.CreateInstance(type, true);
             o.name = name;
             return o;
+        }
+
+        // Prefabs.txt: what the blank prefabs lack or hold inactive, as (path, what, argument)
+        static readonly List<(string[] path, string what, string arg)> s_Prefabs = ReadPrefabs();
+
+        static List<(string[], string, string)> ReadPrefabs()
+        {
+            var list = new List<(string[], string, string)>();
+            using var reader = new StreamReader(typeof(Placeholders).Assembly.GetManifestResourceStream("Prefabs.txt"));
+            for (string line; (line = reader.ReadLine()) != null;)
+            {
+                string[] parts = line.Split('#')[0].Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+                if (parts.Length >= 2) list.Add((parts[0].Split('/'), parts[1], parts.Length > 2 ? parts[2] : null));
+            }
+            return list;
+        }
+
+        // Prefabs.txt says `what` (of `arg`) of the object `name` under `parent`
+        internal static bool Says(Transform parent, string name, string what, string arg = null)
+        {
+            var names = new List<string> { name };
+            for (Transform t = parent; t != null; t = t.m_Parent) names.Add(t.m_GameObject.name);
+            for (int i = 0; i < names.Count; i++)
+                if (names[i].EndsWith("(Clone)")) names[i] = names[i].Substring(0, names[i].Length - 7);
+            foreach (var (path, w, a) in s_Prefabs)
+                if (w == what && a == arg && Ends(path, path.Length - 1, names, 0)) return true;
+            return false;
+        }
+        // path[..i] ends at names[j] (names run from the object up to its root)
+        static bool Ends(string[] path, int i, List<string> names, int j)
+        {
+            if (i < 0) return true;
+            if (path[i] == "**") return Ends(path, i - 1, names, j) || (j < names.Count && Ends(path, i, names, j + 1));
+            return j < names.Count && (path[i] == "*" || path[i] == names[j]) && Ends(path, i - 1, names, j + 1);
         }
 
         [ThreadStatic] static List<Type> t_Filling;

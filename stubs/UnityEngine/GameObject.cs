@@ -1,6 +1,6 @@
 // Stands in for the Unity engine: GameObject (components, activation, tag/layer, Find, SendMessage), with the
 // placeholder rules for blank assets (a missing component asked of a placeholder by GetComponent or
-// GetComponentInChildren is added blank).
+// GetComponentInChildren is added blank, unless Prefabs.txt says the object has none).
 using System;
 using System.Collections.Generic;
 
@@ -77,7 +77,8 @@ namespace UnityEngine
         public Component GetComponent(Type type)
         {
             Component found = GetComponentNoAdd(type);
-            if (found == null && m_IsPlaceholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !m_Destroyed)
+            if (found == null && m_IsPlaceholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !m_Destroyed
+                && !Placeholders.Says(m_Transform.m_Parent, name, "no", type.Name))
                 return AddComponent(type);
             return found;
         }
@@ -105,7 +106,8 @@ namespace UnityEngine
         public T GetComponentInChildren<T>()
         {
             T found = FindInChildren<T>();
-            if (found == null && m_IsPlaceholder && typeof(Component).IsAssignableFrom(typeof(T)) && !typeof(T).IsAbstract && !m_Destroyed)
+            if (found == null && m_IsPlaceholder && typeof(Component).IsAssignableFrom(typeof(T)) && !typeof(T).IsAbstract && !m_Destroyed
+                && !Placeholders.Says(m_Transform.m_Parent, name, "no", typeof(T).Name))
                 return (T)(object)AddComponent(typeof(T));
             return found;
         }

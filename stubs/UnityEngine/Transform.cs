@@ -1,5 +1,6 @@
 // Stands in for the Unity engine: Transform (hierarchy, Find by path, local and world position/rotation/scale, point transforms).
-// Inside a placeholder (blank asset), Find(path) makes the blank child on first look-up.
+// Inside a placeholder (blank asset), Find(path) makes the blank child on first look-up, unless Prefabs.txt says the
+// prefab has none (or makes it inactive where it says so).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -106,7 +107,9 @@ namespace UnityEngine
                 Transform next = t.FindExisting(part);
                 if (next == null)
                 {
+                    if (Placeholders.Says(t, part, "absent")) return null;
                     GameObject go = GameObject.MakePlaceholder(part, m_GameObject.m_IsAsset);
+                    go.m_ActiveSelf = !Placeholders.Says(t, part, "inactive");
                     go.m_Transform.SetParentRaw(t);
                     next = go.m_Transform;
                     if (!go.m_IsAsset) EngineLoop.ActivationChanged(go, false);
