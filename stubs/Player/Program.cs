@@ -2,8 +2,8 @@
 // scene held it), runs the engine stand-in's frame loop in real time until Application.Quit, and stands in for
 // mouse and keyboard with commands read from standard input:
 //   click <path>        sends OnClick to the object, as NGUI's UICamera does
-//   type <path> <text>  sets the UIInput's value
-//   key <KeyCode>       presses and releases a key
+//   type <path> <text>  selects the UIInput (as a click into it does) and sets its value
+//   key <KeyCode> [s]   presses a key and releases it after s seconds (default one frame)
 //   wait <seconds>      runs frames before the next command
 //   dump [path]         prints the active objects under a path with their labels' text and sprites' names
 //   quit
@@ -25,6 +25,8 @@ public static class Program
             while ((line = Console.ReadLine()) != null) commands.Add(line);
         }) { IsBackground = true }.Start();
 
+        // the billing stand-in where RechargeTipProxy.goToRecharge starts the payment program
+        System.IO.File.Copy(System.IO.Path.Combine(AppContext.BaseDirectory, "pay.sh"), Application.dataPath + "/../webPay4399.exe", true);
         BattleScene.Hook();
         StartScene();
         double waitUntil = 0;
@@ -52,18 +54,21 @@ public static class Program
     {
         string[] parts = command.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
         if (parts.Length == 0) return now;
-        GameObject target = parts.Length > 1 ? Resolve(parts[1]) : null;
+        GameObject target = parts.Length > 1 ? Resolve(parts[1], parts[0] != "dump") : null;
         switch (parts[0])
         {
             case "click" when target != null:
+                EngineLoop.Step(); // a button the path just made is wired by its group on the next frame (UISelector.Update)
                 target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
                 break;
             case "type" when target != null && target.GetComponent<UIInput>() != null:
+                target.SendMessage("OnSelect", true, SendMessageOptions.DontRequireReceiver); // the click into the field
                 target.GetComponent<UIInput>().value = parts.Length > 2 ? parts[2] : "";
                 break;
             case "key" when parts.Length > 1 && Enum.TryParse(parts[1], out KeyCode key):
                 Input.SetKey(key, true);
-                EngineLoop.Step();
+                double hold = parts.Length > 2 && double.TryParse(parts[2], out double held) ? held : 0;
+                do EngineLoop.Step(); while (Time.realtimeSinceStartup < now + hold);
                 Input.SetKey(key, false);
                 break;
             case "wait" when parts.Length > 1 && double.TryParse(parts[1], out double seconds):
@@ -84,13 +89,22 @@ public static class Program
         return now;
     }
 
-    /// <summary>A path from a root object; below the root, Transform.Find (which makes a placeholder's blank child).</summary>
-    static GameObject Resolve(string path)
+    /// <summary>A path from a root object, walked one part at a time; a part "name#n" is the n-th child of that name
+    /// (from 1), as lists clone their rows under one name. With make, a placeholder parent makes a missing child
+    /// (Transform.Find), as the prefab held it; dump makes nothing.</summary>
+    static GameObject Resolve(string path, bool make)
     {
-        string[] split = path.Split('/', 2);
-        GameObject root = GameObject.Find(split[0]);
-        Transform found = root == null || split.Length == 1 ? root?.transform : root.transform.Find(split[1]);
-        return found != null ? found.gameObject : null;
+        string[] parts = path.Split('/');
+        Transform t = GameObject.Find(parts[0])?.transform;
+        for (int i = 1; i < parts.Length && t != null; i++)
+        {
+            int hash = parts[i].LastIndexOf('#'), n = 1;
+            bool nth = hash > 0 && int.TryParse(parts[i][(hash + 1)..], out n);
+            string name = nth ? parts[i][..hash] : parts[i];
+            Transform next = t.Cast<Transform>().Where(c => c.name == name).ElementAtOrDefault(n - 1);
+            t = next != null || !make || nth ? next : t.Find(name);
+        }
+        return t != null ? t.gameObject : null;
     }
 
     static void Dump(Transform t, string indent)
