@@ -5,7 +5,8 @@
 //   type <path> <text>  selects the UIInput (as a click into it does) and sets its value
 //   key <KeyCode> [s]   presses a key and releases it after s seconds (default one frame)
 //   wait <seconds>      runs frames before the next command
-//   dump [path]         prints the active objects under a path with their labels' text and sprites' names
+//   dump [path]         prints the active objects under a path with their labels' text and sprites' names, and
+//                       the first object's world position
 //   quit
 using System;
 using System.Collections.Concurrent;
@@ -113,8 +114,10 @@ public static class Program
         // GetComponents adds nothing, also on a placeholder
         UILabel label = t.GetComponents<UILabel>().FirstOrDefault();
         UISprite sprite = t.GetComponents<UISprite>().FirstOrDefault();
+        Vector3 p = t.position; // the dumped object's world position on its line
         Console.WriteLine(indent + t.name + (label != null ? " \"" + label.text + "\"" : "") +
-                          (sprite != null ? " [" + sprite.spriteName + "]" : ""));
+                          (sprite != null ? " [" + sprite.spriteName + "]" : "") +
+                          (indent.Length == 0 ? $" at ({p.x:F2}, {p.y:F2})" : ""));
         for (int i = 0; i < t.childCount; i++) Dump(t.GetChild(i), indent + "  ");
     }
 }
