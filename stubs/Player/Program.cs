@@ -118,6 +118,6 @@ public static class Program
         Console.WriteLine(indent + t.name + (label != null ? " \"" + label.text + "\"" : "") +
                           (sprite != null ? " [" + sprite.spriteName + "]" : "") +
                           (indent.Length == 0 ? $" at ({p.x:F2}, {p.y:F2})" : ""));
-        for (int i = 0; i < t.childCount; i++) Dump(t.GetChild(i), indent + "  ");
+        foreach (Transform c in t) Dump(c, indent + "  "); // childCount would make a placeholder's template row
     }
 }
