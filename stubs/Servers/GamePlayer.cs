@@ -19,6 +19,11 @@ public class GamePlayer
     public Dictionary<int, int> heroSkins = new Dictionary<int, int>();
     /// <summary>The team request last made (TeamCreate), which a match uses.</summary>
     public TeamCreateRequest team;
+    /// <summary>Bought or taken for diamonds: the one-buy, VIP gifts (tiers), VIP funds (levels), daily-recharge awards (ids).</summary>
+    public bool onePayBought;
+    public HashSet<int> vipGifts = new HashSet<int>();
+    public HashSet<int> vipStones = new HashSet<int>();
+    public List<int> chargeTaken = new List<int>();
 
     public GamePlayer(string ptid, Dictionary<int, int> heroSkins)
     {

@@ -111,6 +111,7 @@ public partial class GameServer
             case MSG.Login:
                 player = login(msg.request.loginRequest.ptid);
                 player.fillLogin(reply.response.loginResponse);
+                reply.response.loginResponse.limitBoxState.minExpireUnix = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600;   // the limit box ending first (LimitBoxInfo)
                 break;
             case MSG.Heartbeat:
                 reply.response.heartbeatResponse.now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
@@ -127,8 +128,22 @@ public partial class GameServer
             case MSG.VipInfo:
                 for (int tier = 0; tier < vipTiers; tier++)   // one entry per VIPFelfareBaseVo tier, indexed by tier
                 {
-                    reply.response.vipInfoResponse.vipInfoList.Add(new CommonVip { vipLevel = tier });
+                    reply.response.vipInfoResponse.vipInfoList.Add(new CommonVip { vipLevel = tier, giftRewardState = player.vipGifts.Contains(tier) });
                 }
+                break;
+            case MSG.ClientJsonGetLuckRecharge:
+            case MSG.OnePayInfo:
+            case MSG.OnePayBuy:
+            case MSG.VipReward:
+            case MSG.VipStoneInfo:
+            case MSG.VipStoneBuy:
+            case MSG.EveryChargeInfo:
+            case MSG.EveryChargeAward:
+                pay(msg, reply.response, player);   // GameServer.Payment.cs
+                break;
+            case MSG.HourlyActivityInfo:   // the main city's first show asks it: the yuan-star bag goes on sale
+                list.Add(Replies.Push(MSG.HeroYUANStarBag));
+                PlayerData.Merge(list[1]);
                 break;
             case MSG.EventNoviceInfo:
                 reply.response.eventNoviceInfoResponse.eventNoviceActiveDay = player.noviceDay;

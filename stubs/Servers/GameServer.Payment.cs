@@ -1,0 +1,153 @@
+// Stand-in for the game server's offers and in-game purchases: the one-buy, VIP gifts, VIP funds and the daily
+// recharge's awards, paid in diamonds and read from the tables the client gets (data/tables), and the offers' end
+// times, which lie ahead of the clock. Real money is never taken here: a recharge goes to the billing stand-in and
+// stays unpaid.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using protocol;
+
+public partial class GameServer
+{
+    /// <summary>The folder of the tables (data/tables) the offers are read from.</summary>
+    public static string Tables;
+
+    /// <summary>
+    /// Fills an offer's or purchase's reply from the tables and the player's purchases, and books the purchase.
+    /// </summary>
+    static void pay(Message msg, Response reply, GamePlayer player)
+    {
+        switch (msg.type)
+        {
+            case MSG.ClientJsonGetLuckRecharge:
+                reply.clientJsonGetLuckRechargeResponse.endUnix = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 7 * 86400;
+                break;
+            case MSG.OnePayInfo:
+                reply.onePayInfoResponse.num = player.onePayBought ? 0 : reply.onePayInfoResponse.num;
+                break;
+            case MSG.OnePayBuy:   // 10 diamonds (OneBuyView) for the rewards of VariableBaseVo 88, once
+                player.onePayBought = true;
+                reply.onePayBuyResponse.commonUpdate = give(player, 10, items(row("VariableBaseVo", 88)["stringValue"]));
+                break;
+            case MSG.VipReward:
+                VipRewardRequest tier = msg.request.vipRewardRequest;
+                player.vipGifts.Add(tier.vipLevel);
+                reply.vipRewardResponse.commonUpdate = give(player, 0, gift(row("VIPFelfareBaseVo", tier.vipLevel)[tier.isNormalGift ? "Gift1" : "Gift"]));
+                break;
+            case MSG.VipStoneInfo:
+                reply.vipStoneInfoResponse.commonVipStoneInfoList.AddRange(vipStones(player));
+                break;
+            case MSG.VipStoneBuy:
+                int fund = msg.request.vipStoneBuyRequest.vipStoneLv;
+                player.vipStones.Add(fund);
+                reply.vipStoneBuyResponse.commonUpdate = give(player, vipStones(player).Find(f => f.commonVipStoneBase.vipStoneLv == fund).commonVipStoneBase.needStone, new List<CommonItem>());
+                break;
+            case MSG.EveryChargeInfo:
+                reply.everyChargeInfoResponse.takeIdList.AddRange(player.chargeTaken);
+                break;
+            case MSG.EveryChargeAward:
+                int award = msg.request.everyChargeAwardRequest.id;
+                player.chargeTaken.Add(award);
+                reply.everyChargeAwardResponse.info = PlayerData.Of<EveryChargeInfoResponse>(MSG.EveryChargeInfo);
+                reply.everyChargeAwardResponse.info.takeIdList.AddRange(player.chargeTaken);
+                reply.everyChargeAwardResponse.commonUpdate = give(player, 0, gift(row("EveryChargeActionBaseVo", award)["GiftId"]));
+                break;
+        }
+    }
+
+    /// <summary>
+    /// The three VIP funds of VipStoneBaseVo, one per VipStoneLv with its rows as tasks; a bought fund's tasks can be
+    /// taken once their progress reaches their parameter (condition 1 login days, 3 level).
+    /// </summary>
+    static List<CommonVipStoneInfo> vipStones(GamePlayer player)
+    {
+        List<CommonVipStoneInfo> funds = new List<CommonVipStoneInfo>();
+        foreach (Dictionary<string, string> r in rows("VipStoneBaseVo"))
+        {
+            int lv = int.Parse(r["VipStoneLv"]);
+            CommonVipStoneInfo fund = funds.Find(f => f.commonVipStoneBase.vipStoneLv == lv);
+            if (fund == null)
+            {
+                fund = new CommonVipStoneInfo { commonVipStoneBase = new CommonVipStoneBase { vipStoneLv = lv, needVip = int.Parse(r["NeedVip"]), needStone = int.Parse(r["NeedStone"]), state = player.vipStones.Contains(lv) ? 1 : 0 } };
+                funds.Add(fund);
+            }
+            CommonVipStoneTask task = new CommonVipStoneTask { id = int.Parse(r["Id"]), vipStoneLv = lv, condition = int.Parse(r["Condition"]), parameter = int.Parse(r["Parameter"]), rewardStone = int.Parse(r["RewardStone"]) };
+            task.progress = task.condition == 3 ? player.level : task.condition == 1 ? 1 : 0;
+            task.state = fund.commonVipStoneBase.state == 1 && task.progress >= task.parameter ? EXCLUSIVE_AWARD_TAKE_TYPE.CAN_TAKE : EXCLUSIVE_AWARD_TAKE_TYPE.FORBIDDEN;
+            fund.commonVipStoneBase.rewardStone += task.rewardStone;
+            fund.commonVipStoneTaskList.Add(task);
+        }
+        return funds;
+    }
+
+    /// <summary>
+    /// Takes the diamonds and gives the items (currencies added to the player): the reply's update, the diamonds
+    /// as a negative item.
+    /// </summary>
+    static CommonUpdate give(GamePlayer player, int diamonds, List<CommonItem> items)
+    {
+        CommonUpdate update = new CommonUpdate();
+        if (diamonds > 0)
+        {
+            update.addItemList.Add(new CommonItem { ItemType = ITEM_TYPE.DIAM, ItemNum = -diamonds });
+        }
+        update.addItemList.AddRange(items);
+        foreach (CommonItem item in update.addItemList)
+        {
+            player.coin += item.ItemType == ITEM_TYPE.COIN ? item.ItemNum : 0;
+            player.gold += item.ItemType == ITEM_TYPE.GOLD ? item.ItemNum : 0;
+            player.diam += item.ItemType == ITEM_TYPE.DIAM ? item.ItemNum : 0;
+        }
+        return update;
+    }
+
+    /// <summary>The items of a GiftBaseVo gift.</summary>
+    static List<CommonItem> gift(string id)
+    {
+        List<CommonItem> items = new List<CommonItem>();
+        foreach (Dictionary<string, string> r in rows("GiftBaseVo"))
+        {
+            if (r["Id"] == id)
+            {
+                items.Add(new CommonItem { ItemType = (ITEM_TYPE)int.Parse(r["ItemType"]), ItemId = int.Parse(r["ItemId"]), ItemNum = int.Parse(r["ItemNum"]) });
+            }
+        }
+        return items;
+    }
+
+    /// <summary>The items of a "type,id,count;..." list.</summary>
+    static List<CommonItem> items(string list)
+    {
+        List<CommonItem> items = new List<CommonItem>();
+        foreach (string entry in list.Split(';'))
+        {
+            string[] cells = entry.Split(',');
+            items.Add(new CommonItem { ItemType = (ITEM_TYPE)int.Parse(cells[0]), ItemId = int.Parse(cells[1]), ItemNum = int.Parse(cells[2]) });
+        }
+        return items;
+    }
+
+    static Dictionary<string, string> row(string table, int id)
+    {
+        return rows(table).Find(r => r["Id"] == id.ToString());
+    }
+
+    /// <summary>A table's rows, each cell by its column's name (the header's "Name:type").</summary>
+    static List<Dictionary<string, string>> rows(string table)
+    {
+        string[] lines = File.ReadAllLines(Path.Combine(Tables, table + ".txt"));
+        string[] columns = lines[0].Split('\t');
+        List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
+        for (int i = 1; i < lines.Length; i++)
+        {
+            string[] cells = lines[i].Split('\t');
+            Dictionary<string, string> r = new Dictionary<string, string>();
+            for (int c = 0; c < columns.Length && c < cells.Length; c++)
+            {
+                r[columns[c].Split(':')[0]] = cells[c];
+            }
+            rows.Add(r);
+        }
+        return rows;
+    }
+}
