@@ -111,7 +111,7 @@ public partial class GameServer
             case MSG.Login:
                 player = login(msg.request.loginRequest.ptid);
                 player.fillLogin(reply.response.loginResponse);
-                reply.response.loginResponse.limitBoxState.minExpireUnix = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600;   // the limit box ending first (LimitBoxInfo)
+                reply.response.loginResponse.limitBoxState.minExpireUnix = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 43200;   // the limit box ending first (LimitBoxInfo)
                 break;
             case MSG.Heartbeat:
                 reply.response.heartbeatResponse.now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
