@@ -11,7 +11,7 @@ using System.Threading;
 using ProtoBuf;
 using protocol;
 
-public class GameServer
+public partial class GameServer
 {
     readonly TcpListener listener;
     readonly BattleServer battleServer;
@@ -82,9 +82,11 @@ public class GameServer
                 }
                 foreach (Message answer in answers(msg, ref player))
                 {
-                    MemoryStream bytes = new MemoryStream();
-                    Serializer.Serialize(bytes, answer);
-                    SocketClient.WriteFrame(stream, bytes.ToArray(), 0);
+                    send(stream, answer);
+                }
+                if (player != null)
+                {
+                    player.connection = stream;
                 }
             }
         }
@@ -93,6 +95,10 @@ public class GameServer
         }
         catch (ObjectDisposedException)
         {
+        }
+        if (player != null && player.connection == stream)
+        {
+            player.connection = null;
         }
         lock (clients)
         {
@@ -144,6 +150,39 @@ public class GameServer
                 break;
             case MSG.AstrologyInfo:
                 reply.response.astrologyInfoResponse.AstrologyIdList.AddRange(new[] { 1, 2, 3 });   // one per exchange slot (AstrologyBaseVo)
+                break;
+            case MSG.ChatSend:
+                chat(player, msg.request.chatSendRequest, list);
+                break;
+            case MSG.FriendList:
+                addFriends(player, reply.response.friendListResponse.list, player.friends);
+                break;
+            case MSG.FriendApplyList:
+                addFriends(player, reply.response.friendApplyListResponse.list, player.applicants);
+                break;
+            case MSG.ChatPrivateRecentList:
+                addFriends(player, reply.response.chatPrivateRecentListResponse.list, player.recent);
+                break;
+            case MSG.FriendAddSearch:
+                search(player, msg.request.friendAddSearchRequest.keyword, reply.response.friendAddSearchResponse.list);
+                break;
+            case MSG.FriendApply:
+                apply(player, msg.request.friendApplyRequest.friendUid);
+                break;
+            case MSG.FriendReply:
+                friendReply(player, msg.request.friendReplyRequest);
+                break;
+            case MSG.FriendDelete:
+                unfriend(player, msg.request.friendDeleteRequest.friendUid);
+                break;
+            case MSG.FriendSendCoin:
+                player.coinSent.Add(msg.request.friendSendCoinRequest.uid);
+                break;
+            case MSG.TeamApply:
+                invite(player, msg.request.teamApplyRequest, list);
+                break;
+            case MSG.TeamJoin:
+                join(player, msg.request.teamJoinRequest, list);
                 break;
             case MSG.UserInfoBase:
                 GamePlayer asked;   // a known player's profile: its name and level

@@ -1,0 +1,259 @@
+// Stand-in for the game server's social part: chat lines relayed to the players of their channel,
+// friends among the server's players (search, apply, reply, delete, send coins) and team invitations
+// (TeamApply relayed as TeamByApply, TeamJoin putting the invited player in the inviter's team).
+// Pushes to another player go to the connection it logged in on.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using ProtoBuf;
+using protocol;
+
+public partial class GameServer
+{
+    /// <summary>The players of each team an invitation was sent from, by team id.</summary>
+    readonly Dictionary<long, List<GamePlayer>> teams = new Dictionary<long, List<GamePlayer>>();
+
+    static void send(Stream stream, Message msg)
+    {
+        MemoryStream bytes = new MemoryStream();
+        Serializer.Serialize(bytes, msg);
+        lock (stream)
+        {
+            SocketClient.WriteFrame(stream, bytes.ToArray(), 0);
+        }
+    }
+
+    /// <summary>
+    /// Sends msg to each player: to the asking one among its answers, to the others on their
+    /// connection if they are logged in.
+    /// </summary>
+    static void relay(Message msg, GamePlayer asking, List<Message> answers, IEnumerable<GamePlayer> to)
+    {
+        foreach (GamePlayer target in to)
+        {
+            Stream connection = target.connection;
+            if (target == asking)
+            {
+                answers.Add(msg);
+            }
+            else if (connection != null)
+            {
+                try
+                {
+                    send(connection, msg);
+                }
+                catch (IOException)
+                {
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+            }
+        }
+    }
+
+    GamePlayer find(string uid)
+    {
+        GamePlayer found;
+        lock (players)
+        {
+            players.TryGetValue(uid ?? string.Empty, out found);
+        }
+        return found;
+    }
+
+    List<GamePlayer> everyone()
+    {
+        lock (players)
+        {
+            return new List<GamePlayer>(players.Values);
+        }
+    }
+
+    /// <summary>
+    /// A chat line goes to its channel's players as ChatAsyn: everyone for the world (and the
+    /// horn), the partner and the sender for a private line, the team for team and battle lines;
+    /// the guild is not kept here, so a guild line reaches its sender.
+    /// </summary>
+    void chat(GamePlayer from, ChatSendRequest request, List<Message> answers)
+    {
+        Message push = Replies.Push(MSG.ChatAsyn);
+        push.response.chatAsynResponse.chatType = request.chatType;
+        push.response.chatAsynResponse.chatInfo = new ChatInfo
+        {
+            infoType = request.teamApply != null ? CHAT_INFO_TYPE.TEAM_APPLY : CHAT_INFO_TYPE.COMMON,
+            text = request.text,
+            uid = from.uid,
+            name = from.name,
+            level = from.level,
+            hornType = request.hornType,
+            isSendToAll = request.isSendToAll,
+            dateline = DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+            teamApply = request.teamApply,
+        };
+        List<GamePlayer> to = new List<GamePlayer> { from };
+        switch (request.chatType)
+        {
+            case CHAT_Type.WORLD:
+                to = everyone();
+                break;
+            case CHAT_Type.PRIVATE:
+                GamePlayer partner = find(request.privateUid);
+                if (partner != null)
+                {
+                    to.Add(partner);
+                    from.recent.Remove(partner.uid);
+                    from.recent.Insert(0, partner.uid);
+                    partner.recent.Remove(from.uid);
+                    partner.recent.Insert(0, from.uid);
+                }
+                break;
+            case CHAT_Type.TEAM:
+            case CHAT_Type.BATTLEING_:
+                to = teamOf(from) ?? to;
+                break;
+        }
+        relay(push, from, answers, to);
+    }
+
+    List<GamePlayer> teamOf(GamePlayer player)
+    {
+        lock (teams)
+        {
+            foreach (List<GamePlayer> members in teams.Values)
+            {
+                if (members.Contains(player))
+                {
+                    return new List<GamePlayer>(members);
+                }
+            }
+        }
+        return null;
+    }
+
+    /// <summary>A player as the friend lists show it.</summary>
+    CommonFriend friendOf(GamePlayer asking, GamePlayer player)
+    {
+        return new CommonFriend
+        {
+            uid = player.uid,
+            name = player.name,
+            onlineStatus = player.connection != null ? ONLINE_STATUS.ONLINE : ONLINE_STATUS.OFFLINE,
+            loginUnix = DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+            isSendCoin = asking.coinSent.Contains(player.uid),
+        };
+    }
+
+    void addFriends(GamePlayer asking, List<CommonFriend> list, List<string> uids)
+    {
+        foreach (string uid in uids.ToArray())
+        {
+            GamePlayer player = find(uid);
+            if (player != null)
+            {
+                list.Add(friendOf(asking, player));
+            }
+        }
+    }
+
+    /// <summary>The players whose uid or name is the keyword, but the asking one.</summary>
+    void search(GamePlayer asking, string keyword, List<CommonFriend> list)
+    {
+        foreach (GamePlayer player in everyone())
+        {
+            if (player != asking && (player.uid == keyword || player.name == keyword))
+            {
+                list.Add(friendOf(asking, player));
+            }
+        }
+    }
+
+    void apply(GamePlayer asking, string uid)
+    {
+        GamePlayer target = find(uid);
+        if (target != null && !target.applicants.Contains(asking.uid) && !target.friends.Contains(asking.uid))
+        {
+            target.applicants.Add(asking.uid);
+        }
+    }
+
+    /// <summary>An answer to an application: agreed, both become friends; either way it is gone.</summary>
+    void friendReply(GamePlayer asking, FriendReplyRequest request)
+    {
+        asking.applicants.Remove(request.friendUid);
+        GamePlayer other = find(request.friendUid);
+        if (request.isAgree && other != null && !asking.friends.Contains(other.uid))
+        {
+            asking.friends.Add(other.uid);
+            other.friends.Add(asking.uid);
+            other.applicants.Remove(asking.uid);
+        }
+    }
+
+    void unfriend(GamePlayer asking, string uid)
+    {
+        asking.friends.Remove(uid);
+        GamePlayer other = find(uid);
+        if (other != null)
+        {
+            other.friends.Remove(asking.uid);
+        }
+    }
+
+    /// <summary>
+    /// An invitation to the inviter's team reaches the invited player as TeamByApply; the team
+    /// is kept so that joining it puts both in one team.
+    /// </summary>
+    void invite(GamePlayer from, TeamApplyRequest request, List<Message> answers)
+    {
+        lock (teams)
+        {
+            if (!teams.ContainsKey(request.teamId))
+            {
+                teams[request.teamId] = new List<GamePlayer> { from };
+            }
+        }
+        GamePlayer target = find(request.byApplyUid);
+        if (target == null)
+        {
+            return;
+        }
+        Message push = Replies.Push(MSG.TeamByApply);
+        TeamByApplyResponse r = push.response.teamByApplyResponse;
+        r.teamId = request.teamId;
+        r.uid = from.uid;
+        r.name = from.name;
+        r.battleType = request.battleType;
+        r.teamType = request.teamType;
+        r.isBanPick = request.isBanPick;
+        relay(push, from, answers, new[] { target });
+    }
+
+    /// <summary>
+    /// Joining puts the player in the team with the team's request, and every member gets the
+    /// team's users (TeamList), the first its leader.
+    /// </summary>
+    void join(GamePlayer joining, TeamJoinRequest request, List<Message> answers)
+    {
+        List<GamePlayer> members;
+        lock (teams)
+        {
+            if (!teams.TryGetValue(request.teamId, out members))
+            {
+                return;
+            }
+            if (!members.Contains(joining))
+            {
+                members.Add(joining);
+            }
+            members = new List<GamePlayer>(members);
+        }
+        joining.team = members[0].team;
+        Message push = Replies.Push(MSG.TeamList);
+        for (int i = 0; i < members.Count; i++)
+        {
+            push.response.teamListResponse.userlist.Add(new TeamUser { uid = members[i].uid, name = members[i].name, tId = 1, pos = i + 1, isLeader = i == 0 });
+        }
+        relay(push, joining, answers, members);
+    }
+}
