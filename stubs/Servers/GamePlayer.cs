@@ -26,6 +26,8 @@ public class GamePlayer
     public List<string> applicants = new List<string>();
     public List<string> recent = new List<string>();
     public List<string> coinSent = new List<string>();
+    /// <summary>The official rank, an OfficialBaseVo id (the first row's at the start).</summary>
+    public int officialId = 1;
 
     public GamePlayer(string ptid, Dictionary<int, int> heroSkins)
     {

@@ -179,6 +179,21 @@ public partial class GameServer
             case MSG.FriendSendCoin:
                 player.coinSent.Add(msg.request.friendSendCoinRequest.uid);
                 break;
+            case MSG.EmoticonBuy:   // the set bought, as an item the chat counts as open
+                reply.response.emoticonBuyResponse.commonUpdate.addItemList.Add(new CommonItem { ItemType = ITEM_TYPE.EMOTICON, ItemId = msg.request.emoticonBuyRequest.EmoticonId, ItemNum = 1 });
+                break;
+            case MSG.SeasonInfo:   // the season ends a month from now
+                reply.response.seasonInfoResponse.seasonEndUnix = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 30 * 86400;
+                break;
+            case MSG.OfficialInfo:
+                reply.response.officialInfoResponse.officialId = player.officialId;
+                break;
+            case MSG.UpOfficial:   // the rank asked for (the reply echoes it)
+                player.officialId = msg.request.upOfficialRequest.officialId;
+                break;
+            case MSG.NameSet:
+                player.name = msg.request.nameSetRequest.name;
+                break;
             case MSG.TeamApply:
                 invite(player, msg.request.teamApplyRequest, list);
                 break;
