@@ -24,6 +24,15 @@ public class GamePlayer
     public HashSet<int> vipGifts = new HashSet<int>();
     public HashSet<int> vipStones = new HashSet<int>();
     public List<int> chargeTaken = new List<int>();
+    /// <summary>The connection the player is logged in on (null once it closes), for pushes from other players.</summary>
+    public System.IO.Stream connection;
+    /// <summary>Uids of the player's friends, of those who asked to be its friend, of its recent private partners (newest first) and of the friends it sent coins to.</summary>
+    public List<string> friends = new List<string>();
+    public List<string> applicants = new List<string>();
+    public List<string> recent = new List<string>();
+    public List<string> coinSent = new List<string>();
+    /// <summary>The official rank, an OfficialBaseVo id (the first row's at the start).</summary>
+    public int officialId = 1;
 
     public GamePlayer(string ptid, Dictionary<int, int> heroSkins)
     {

@@ -83,9 +83,11 @@ public partial class GameServer
                 }
                 foreach (Message answer in answers(msg, ref player))
                 {
-                    MemoryStream bytes = new MemoryStream();
-                    Serializer.Serialize(bytes, answer);
-                    SocketClient.WriteFrame(stream, bytes.ToArray(), 0);
+                    send(stream, answer);
+                }
+                if (player != null)
+                {
+                    player.connection = stream;
                 }
             }
         }
@@ -94,6 +96,10 @@ public partial class GameServer
         }
         catch (ObjectDisposedException)
         {
+        }
+        if (player != null && player.connection == stream)
+        {
+            player.connection = null;
         }
         lock (clients)
         {
@@ -160,6 +166,54 @@ public partial class GameServer
                 break;
             case MSG.AstrologyInfo:
                 reply.response.astrologyInfoResponse.AstrologyIdList.AddRange(new[] { 1, 2, 3 });   // one per exchange slot (AstrologyBaseVo)
+                break;
+            case MSG.ChatSend:
+                chat(player, msg.request.chatSendRequest, list);
+                break;
+            case MSG.FriendList:
+                addFriends(player, reply.response.friendListResponse.list, player.friends);
+                break;
+            case MSG.FriendApplyList:
+                addFriends(player, reply.response.friendApplyListResponse.list, player.applicants);
+                break;
+            case MSG.ChatPrivateRecentList:
+                addFriends(player, reply.response.chatPrivateRecentListResponse.list, player.recent);
+                break;
+            case MSG.FriendAddSearch:
+                search(player, msg.request.friendAddSearchRequest.keyword, reply.response.friendAddSearchResponse.list);
+                break;
+            case MSG.FriendApply:
+                apply(player, msg.request.friendApplyRequest.friendUid);
+                break;
+            case MSG.FriendReply:
+                friendReply(player, msg.request.friendReplyRequest);
+                break;
+            case MSG.FriendDelete:
+                unfriend(player, msg.request.friendDeleteRequest.friendUid);
+                break;
+            case MSG.FriendSendCoin:
+                player.coinSent.Add(msg.request.friendSendCoinRequest.uid);
+                break;
+            case MSG.EmoticonBuy:   // the set bought, as an item the chat counts as open
+                reply.response.emoticonBuyResponse.commonUpdate.addItemList.Add(new CommonItem { ItemType = ITEM_TYPE.EMOTICON, ItemId = msg.request.emoticonBuyRequest.EmoticonId, ItemNum = 1 });
+                break;
+            case MSG.SeasonInfo:   // the season ends a month from now
+                reply.response.seasonInfoResponse.seasonEndUnix = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 30 * 86400;
+                break;
+            case MSG.OfficialInfo:
+                reply.response.officialInfoResponse.officialId = player.officialId;
+                break;
+            case MSG.UpOfficial:   // the rank asked for (the reply echoes it)
+                player.officialId = msg.request.upOfficialRequest.officialId;
+                break;
+            case MSG.NameSet:
+                player.name = msg.request.nameSetRequest.name;
+                break;
+            case MSG.TeamApply:
+                invite(player, msg.request.teamApplyRequest, list);
+                break;
+            case MSG.TeamJoin:
+                join(player, msg.request.teamJoinRequest, list);
                 break;
             case MSG.UserInfoBase:
                 GamePlayer asked;   // a known player's profile: its name and level
