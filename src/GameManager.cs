@@ -11,8 +11,8 @@ public class GameManager
 {
     //GameState values as the pools and the popups read them: 1 in battle; 0 before and 2 after it
     public static class GameStatus { public const int Gameing = global::GameState.fighting; }
-    public static class GameStates { public const int START = global::GameState.INIT; public const int RESUMED = global::GameState.result; }
-    public static class EnumGameState { public const int ADVENTURE = global::GameState.INIT; public const int BOASTING = global::GameState.result; }
+    public static class GameStates { public const int START = 0; public const int RESUMED = global::GameState.result; }
+    public static class EnumGameState { public const int ADVENTURE = 0; public const int BOASTING = global::GameState.result; }
 
     private ObscuredInt gameTime = 0;                            //当前游戏时间
     public ObscuredInt maxScore = 0;                                   //游戏获胜分数

@@ -2,7 +2,9 @@
 // blank placeholder root, so this builds, under that root, the objects the battle code finds in them, with the
 // fewest objects: "foreGround" (Map, with one floor, revive points and the "bg" bounds), "mzj" (MzjController),
 // the camera tagged MainCamera (Camera, CamareController) and the object driving the battle (AppDelegate, HeroManger);
-// and the two box colliders the hero prefab held.
+// and, of the battle-effect prefabs, the two box colliders the hero prefab held and each hero's bullet controller.
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -58,10 +60,33 @@ public static class BattleScene
             heroObj.AddComponent<BoxCollider2D>().size = new Vector2(1, 2);
         }
 
+        // Each hero's bullet prefab (HeroConfig.BulletResDic by skin, else GunController's "bullet_zdbq") held the
+        // controller GunController.fire casts the bullet's AttackController to, by hero, and a round trigger.
+        foreach (BattleUserVo user in Model.battleVo.uid2BattleUserVo.Values)
+        {
+            string name;
+            if (!HeroConfig.BulletResDic.TryGetValue(user.battleData.skinId, out name)) name = "bullet_zdbq";
+            GameObject bullet = PrefabManager.Instance.getPrefabObj(name);
+            if (bullet == null || bullet.GetComponents<AttackController>().Length > 0) continue;
+            Type controller;
+            if (!BulletControllers.TryGetValue(user.battleData.heroId, out controller)) controller = typeof(BulletController);
+            bullet.AddComponent(controller);
+            bullet.AddComponent<CircleCollider2D>().radius = 0.2f;
+        }
+
         GameObject battle = child(root.gameObject, "AppDelegate").gameObject;
         battle.AddComponent<HeroManger>();
         battle.AddComponent<AppDelegate>();
     }
+
+    // GunController.fire's casts by hero id; other heroes' bullets are BulletControllers
+    static readonly Dictionary<int, Type> BulletControllers = new Dictionary<int, Type>
+    {
+        { 4, typeof(RocketController) }, { 5, typeof(FireController) }, { 13, typeof(HlbController) },
+        { 19, typeof(FireController) }, { 37, typeof(DLController) }, { 40, typeof(DCZJController) },
+        { 42, typeof(TJController) }, { 44, typeof(LxbBulletController) }, { 70, typeof(SeaSoilderBulletController) },
+        { 79, typeof(ThirdDragonPrinceBulletController) },
+    };
 
     static Transform child(GameObject parent, string name)
     {

@@ -9,6 +9,8 @@ public class GamePlayer
     public string uid;
     public string name;
     public int level = 1;
+    public int exp;
+    const int maxLevel = 30;
     public int gold = 10000;
     public int coin = 10000;
     public int diam = 1000;
@@ -37,6 +39,7 @@ public class GamePlayer
         r.now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         r.commonUser.name = name;
         r.commonUser.level = level;
+        r.commonUser.exp = exp;
         r.commonUser.gold = gold;
         r.commonUser.coin = coin;
         r.commonUser.diam = diam;
@@ -83,5 +86,24 @@ public class GamePlayer
             break;
         }
         return user;
+    }
+
+    /// <summary>
+    /// A battle's gains: experience (a level up at 100 a level, as ExpBaseVo's rows) and coins, more for a win; the
+    /// reply carries them and the player's level after them.
+    /// </summary>
+    public void battleEnd(BattleEndRequest end, BattleEndResponse r)
+    {
+        r.addExp = end.isWin ? 60 : 30;
+        r.addCoin = end.isWin ? 100 : 50;
+        coin += r.addCoin;
+        exp += r.addExp;
+        while (level < maxLevel && exp >= level * 100)
+        {
+            exp -= level * 100;
+            level++;
+        }
+        r.userLevelUpdate = new CommonUserLevel { level = level, exp = exp };
+        r.commonUpdate.itemList.Add(new CommonItem { ItemType = ITEM_TYPE.COIN, ItemId = 0, ItemNum = coin });
     }
 }

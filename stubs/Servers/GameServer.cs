@@ -11,7 +11,7 @@ using System.Threading;
 using ProtoBuf;
 using protocol;
 
-public class GameServer
+public partial class GameServer
 {
     readonly TcpListener listener;
     readonly BattleServer battleServer;
@@ -122,6 +122,9 @@ public class GameServer
                 break;
             case MSG.TeamBeginMatch:
                 list.Add(match(player));
+                break;
+            case MSG.BattleEnd:
+                player.battleEnd(msg.request.battleEndRequest, reply.response.battleEndResponse);
                 break;
             case MSG.VipInfo:
                 for (int tier = 0; tier < vipTiers; tier++)   // one entry per VIPFelfareBaseVo tier, indexed by tier

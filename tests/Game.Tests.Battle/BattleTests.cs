@@ -17,7 +17,7 @@ public class BattleTests
         List<string> errors = new List<string>();
         Application.LogCallback log = (text, stack, type) =>
         {
-            if (type == LogType.Exception) errors.Add(text + "\n" + stack);
+            if (type == LogType.Exception || type == LogType.Error) errors.Add(text + "\n" + stack);
         };
         Application.logMessageReceived += log;
         try
@@ -40,6 +40,7 @@ public class BattleTests
             Proxy.battlePrepareProxy.view.goBattle();
             Assert.True(EngineLoop.RunUntil(() => Proxy.battleSelectProxy.view != null && Proxy.battleSelectProxy.view.gameObject.activeInHierarchy, 600), string.Join("\n", errors));
             EngineLoop.RunUntil(() => false, 10);
+            errors.Clear();
             // pick hero 1 as its list item's click does (the blank prefab has no item template), then confirm
             Proxy.battleSelectProxy.setEquipSkinId(Model.userVo.getBaseSkinId(1));
             Proxy.battleSelectProxy.selectSkin();
@@ -58,7 +59,24 @@ public class BattleTests
             Assert.True(AppDelegate.curFrame > frame, "frames stepped");
             Assert.True(hero.transform.position.x > x, "the hero moved right: " + x + " -> " + hero.transform.position.x);
 
+            // J fires a bullet that flies
+            int bullets = SingtonMgr.bulletFactory.BulletList.Count;
+            Input.SetKey(KeyCode.J, true);
+            Assert.True(EngineLoop.RunUntil(() => SingtonMgr.bulletFactory.BulletList.Count > bullets, 30), "a bullet was fired");
+            Input.SetKey(KeyCode.J, false);
+            AttackController bullet = SingtonMgr.bulletFactory.BulletList[SingtonMgr.bulletFactory.BulletList.Count - 1];
+            float from = bullet.transform.position.x;
+            EngineLoop.RunUntil(() => false, 4);
+            Assert.True(bullet.transform.position.x != from, "the bullet flies");
+
+            // the end: BattleEnd's reply (level, gains) on the result screen, then the stats screen
             Assert.True(EngineLoop.RunUntil(() => SingtonMgr.gameManager.GameState == GameState.result, 600), string.Join("\n", errors));
+            Assert.True(EngineLoop.RunUntil(() => Proxy.battleRewardProxy.view != null && Proxy.battleRewardProxy.view.gameObject.activeInHierarchy
+                && Proxy.battleRewardProxy.battleEndResponse != null, 600), string.Join("\n", errors));
+            Assert.Equal("+" + Proxy.battleRewardProxy.battleEndResponse.addExp, Proxy.battleRewardProxy.view.battleRewardUserPanel.labAdd.text);
+            Proxy.battleRewardProxy.view.btnContinue.SendMessage("OnClick");
+            Assert.True(EngineLoop.RunUntil(() => Proxy.battleDataProxy.view != null && Proxy.battleDataProxy.view.gameObject.activeInHierarchy, 60));
+            Assert.Empty(errors);
         }
         finally
         {
