@@ -21,6 +21,8 @@ public class GamePlayer
     public Dictionary<int, int> heroSkins = new Dictionary<int, int>();
     /// <summary>The team request last made (TeamCreate), which a match uses.</summary>
     public TeamCreateRequest team;
+    /// <summary>Sends a push to this player's connection.</summary>
+    public Action<Message> send;
 
     public GamePlayer(string ptid, Dictionary<int, int> heroSkins)
     {

@@ -1,7 +1,7 @@
 // Stand-in for the game server: TCP on 127.0.0.1 with SocketClient's framing. Each request Message
 // gets the reply of the same MSG (Replies), filled from the request and the connection's in-memory
 // player; TeamBeginMatch is followed by the MatchBattleInfo push that sends the client to the
-// battle server.
+// battle server (GameServer.Battle.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -83,9 +83,11 @@ public partial class GameServer
                 }
                 foreach (Message answer in answers(msg, ref player))
                 {
-                    MemoryStream bytes = new MemoryStream();
-                    Serializer.Serialize(bytes, answer);
-                    SocketClient.WriteFrame(stream, bytes.ToArray(), 0);
+                    send(stream, answer);
+                }
+                if (msg.type == MSG.Login)
+                {
+                    player.send = answer => send(stream, answer);   // pushes from other players' requests
                 }
             }
         }
@@ -100,6 +102,16 @@ public partial class GameServer
             clients.Remove(client);
         }
         client.Close();
+    }
+
+    static void send(NetworkStream stream, Message answer)
+    {
+        MemoryStream bytes = new MemoryStream();
+        Serializer.Serialize(bytes, answer);
+        lock (stream)
+        {
+            SocketClient.WriteFrame(stream, bytes.ToArray(), 0);
+        }
     }
 
     List<Message> answers(Message msg, ref GamePlayer player)
@@ -122,7 +134,10 @@ public partial class GameServer
                 list[1].response.teamListResponse.userlist.Add(new TeamUser { uid = player.uid, name = player.name, tId = 1, pos = 1, isLeader = true });
                 break;
             case MSG.TeamBeginMatch:
-                list.Add(match(player));
+                beginMatch(player, list);
+                break;
+            case MSG.TeamDelMatch:
+                cancelMatch(player);
                 break;
             case MSG.BattleEnd:
                 player.battleEnd(msg.request.battleEndRequest, reply.response.battleEndResponse);
@@ -177,24 +192,5 @@ public partial class GameServer
             }
             return player;
         }
-    }
-
-    /// <summary>
-    /// Matches the player at once into a battle of its own team, on the battle server.
-    /// </summary>
-    Message match(GamePlayer player)
-    {
-        Message push = Replies.Push(MSG.MatchBattleInfo);
-        MatchBattleInfoResponse info = push.response.matchBattleInfoResponse;
-        TeamCreateRequest team = player.team ?? new TeamCreateRequest();
-        info.battleType = team.battleType;
-        info.randBattleType = team.battleType;
-        info.teamType = team.teamType;
-        info.isBanPick = team.isBanPick;
-        info.userlist.Add(player.battleUser(1, 1));
-        info.ip = "127.0.0.1";
-        info.port = battleServer.Port;
-        info.battleId = battleServer.create(info.userlist);
-        return push;
     }
 }

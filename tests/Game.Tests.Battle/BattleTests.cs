@@ -37,8 +37,11 @@ public class BattleTests
             Model.battleVo.battleType = protocol.BATTLE_TYPE.ONE_VS_ONE;
             Proxy.battlePrepareProxy.show();
             EngineLoop.RunUntil(() => false, 5);
+            // alone, the stand-in matches it alone after a few seconds of real time
+            EngineLoop.RealTime = true;
             Proxy.battlePrepareProxy.view.goBattle();
             Assert.True(EngineLoop.RunUntil(() => Proxy.battleSelectProxy.view != null && Proxy.battleSelectProxy.view.gameObject.activeInHierarchy, 600), string.Join("\n", errors));
+            EngineLoop.RealTime = false;
             EngineLoop.RunUntil(() => false, 10);
             errors.Clear();
             // pick hero 1 as its list item's click does (the blank prefab has no item template), then confirm
@@ -81,6 +84,7 @@ public class BattleTests
         finally
         {
             Application.logMessageReceived -= log;
+            EngineLoop.RealTime = false;
             StandInServers.Stop();
             EngineLoop.Reset();
         }
