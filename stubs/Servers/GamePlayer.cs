@@ -9,6 +9,8 @@ public class GamePlayer
     public string uid;
     public string name;
     public int level;
+    public int exp;
+    const int maxLevel = 30;
     public int gold;
     public int coin;
     public int diam;
@@ -57,6 +59,7 @@ public class GamePlayer
         r.now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         r.commonUser.name = name;
         r.commonUser.level = level;
+        r.commonUser.exp = exp;
         r.commonUser.gold = gold;
         r.commonUser.coin = coin;
         r.commonUser.diam = diam;
@@ -84,6 +87,16 @@ public class GamePlayer
         isNewUser = false;
     }
 
+    /// <summary>Sends a push to the connection the player is logged in on, if any.</summary>
+    public void send(Message msg)
+    {
+        System.IO.Stream c = connection;
+        if (c != null)
+        {
+            GameServer.send(c, msg);
+        }
+    }
+
     /// <summary>
     /// This player as a member of a matched battle, with the first owned hero.
     /// </summary>
@@ -103,5 +116,24 @@ public class GamePlayer
             break;
         }
         return user;
+    }
+
+    /// <summary>
+    /// A battle's gains: experience (a level up at 100 a level, as ExpBaseVo's rows) and coins, more for a win; the
+    /// reply carries them and the player's level after them.
+    /// </summary>
+    public void battleEnd(BattleEndRequest end, BattleEndResponse r)
+    {
+        r.addExp = end.isWin ? 60 : 30;
+        r.addCoin = end.isWin ? 100 : 50;
+        coin += r.addCoin;
+        exp += r.addExp;
+        while (level < maxLevel && exp >= level * 100)
+        {
+            exp -= level * 100;
+            level++;
+        }
+        r.userLevelUpdate = new CommonUserLevel { level = level, exp = exp };
+        r.commonUpdate.itemList.Add(new CommonItem { ItemType = ITEM_TYPE.COIN, ItemId = 0, ItemNum = coin });
     }
 }

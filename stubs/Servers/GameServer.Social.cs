@@ -13,16 +13,6 @@ public partial class GameServer
     /// <summary>The players of each team an invitation was sent from, by team id.</summary>
     readonly Dictionary<long, List<GamePlayer>> teams = new Dictionary<long, List<GamePlayer>>();
 
-    static void send(Stream stream, Message msg)
-    {
-        MemoryStream bytes = new MemoryStream();
-        Serializer.Serialize(bytes, msg);
-        lock (stream)
-        {
-            SocketClient.WriteFrame(stream, bytes.ToArray(), 0);
-        }
-    }
-
     /// <summary>
     /// Sends msg to each player: to the asking one among its answers, to the others on their
     /// connection if they are logged in.
