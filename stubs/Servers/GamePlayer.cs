@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using protocol;
 
-public class GamePlayer
+public partial class GamePlayer
 {
     public string uid;
     public string name;
@@ -12,6 +12,13 @@ public class GamePlayer
     public int gold;
     public int coin;
     public int diam;
+    public int medalMoney;
+    /// <summary>The other items held, medals among them: (type, id) to count.</summary>
+    public Dictionary<(ITEM_TYPE, int), int> items = new Dictionary<(ITEM_TYPE, int), int>();
+    /// <summary>Skins bought besides the heroes' base skins.</summary>
+    public List<int> skins = new List<int>();
+    /// <summary>Star level per owned hero (0 when absent).</summary>
+    public Dictionary<int, int> heroStars = new Dictionary<int, int>();
     public bool isNewUser = true;
     /// <summary>The seven-day activity's current day (1..7).</summary>
     public int noviceDay = 1;
@@ -30,6 +37,16 @@ public class GamePlayer
         gold = start.gold;
         coin = start.coin;
         diam = start.diam;
+        medalMoney = start.medalMoney;
+        LoginResponse held = PlayerData.Of<LoginResponse>(MSG.Login);
+        foreach (CommonItem item in held.commonItemList)
+        {
+            add(item.ItemType, item.ItemId, item.ItemNum);
+        }
+        foreach (CommonMedal medal in held.commonMedalList)
+        {
+            add(ITEM_TYPE.MEDAL_ID, medal.medalId, medal.medalNum);
+        }
         foreach (KeyValuePair<int, int> kv in heroSkins)
         {
             this.heroSkins[kv.Key] = kv.Value;
@@ -46,17 +63,31 @@ public class GamePlayer
         r.commonUser.gold = gold;
         r.commonUser.coin = coin;
         r.commonUser.diam = diam;
+        r.commonUser.medalMoney = medalMoney;
         foreach (KeyValuePair<int, int> kv in heroSkins)
         {
-            CommonHero hero = new CommonHero();
-            hero.HeroId = kv.Key;
-            hero.SkinId = kv.Value;
-            hero.IsBuy = true;
-            r.commonHeroList.Add(hero);
+            r.commonHeroList.Add(hero(kv.Key));
             CommonSkin skin = new CommonSkin();
             skin.SkinId = kv.Value;
             skin.IsBuy = true;
             r.commonSkinList.Add(skin);
+        }
+        foreach (int id in skins)
+        {
+            r.commonSkinList.Add(new CommonSkin { SkinId = id, IsBuy = true });
+        }
+        r.commonItemList.Clear();
+        r.commonMedalList.Clear();
+        foreach (KeyValuePair<(ITEM_TYPE, int), int> kv in items)
+        {
+            if (kv.Key.Item1 == ITEM_TYPE.MEDAL_ID)
+            {
+                r.commonMedalList.Add(new CommonMedal { medalId = kv.Key.Item2, medalNum = kv.Value });
+            }
+            else
+            {
+                r.commonItemList.Add(new CommonItem { ItemType = kv.Key.Item1, ItemId = kv.Key.Item2, ItemNum = kv.Value });
+            }
         }
         // every feature open now: from a day ago to a week ahead (unix seconds, as TimeProxy reads them)
         foreach (FEATURE_TIME_KEY key in Enum.GetValues(typeof(FEATURE_TIME_KEY)))
@@ -67,7 +98,50 @@ public class GamePlayer
             }
         }
         r.eventNoviceActiveDay = noviceDay;
+        r.crystalDrawFreeUnix = crystalDrawFree;
         isNewUser = false;
+    }
+
+    /// <summary>
+    /// An owned hero as the client holds it: its base skin and star level.
+    /// </summary>
+    public CommonHero hero(int heroId)
+    {
+        int star;
+        heroStars.TryGetValue(heroId, out star);
+        return new CommonHero { HeroId = heroId, SkinId = heroSkins[heroId], IsBuy = true, StarLevel = star };
+    }
+
+    /// <summary>
+    /// How many of an item the player holds, currencies included.
+    /// </summary>
+    public int held(ITEM_TYPE type, int id)
+    {
+        switch (type)
+        {
+            case ITEM_TYPE.COIN: return coin;
+            case ITEM_TYPE.GOLD: return gold;
+            case ITEM_TYPE.DIAM: return diam;
+            case ITEM_TYPE.MEDAL_MONEY: return medalMoney;
+        }
+        int num;
+        items.TryGetValue((type, id), out num);
+        return num;
+    }
+
+    /// <summary>
+    /// Adds num of an item (a negative num takes it); returns the count now held.
+    /// </summary>
+    public int add(ITEM_TYPE type, int id, int num)
+    {
+        switch (type)
+        {
+            case ITEM_TYPE.COIN: return coin += num;
+            case ITEM_TYPE.GOLD: return gold += num;
+            case ITEM_TYPE.DIAM: return diam += num;
+            case ITEM_TYPE.MEDAL_MONEY: return medalMoney += num;
+        }
+        return items[(type, id)] = held(type, id) + num;
     }
 
     /// <summary>

@@ -146,6 +146,14 @@ public partial class GameServer
             case MSG.AstrologyInfo:
                 reply.response.astrologyInfoResponse.AstrologyIdList.AddRange(new[] { 1, 2, 3 });   // one per exchange slot (AstrologyBaseVo)
                 break;
+            case MSG.HeroBuy: case MSG.SkinBuy: case MSG.SkinBuyForFriend: case MSG.HeroUpgradeStar: case MSG.HeroUpgradeStarQuick:
+            case MSG.ClientJsonGetHeroBattle: case MSG.HeroBattleInfo: case MSG.HeroBattleReward:
+            case MSG.MedalDraw: case MSG.MedalBuy: case MSG.MedalSell: case MSG.MedalSellBatch: case MSG.MedalBatchPrice:
+            case MSG.StoreBuyInfo: case MSG.StoreBuy: case MSG.SuiShopBuy: case MSG.FriendShopInfo: case MSG.FriendShopBuy:
+            case MSG.MysteryStoreInfo: case MSG.MysteryStoreDis: case MSG.CrystalShopInfo: case MSG.CrystalShopFresh:
+            case MSG.CrystalShopBuy: case MSG.CrystalDraw: case MSG.ChipFuseInfo: case MSG.ChipFuseConvert:
+                shop(msg, reply.response, player);   // GameServer.Shop.cs
+                break;
             case MSG.UserInfoBase:
                 GamePlayer asked;   // a known player's profile: its name and level
                 lock (players)

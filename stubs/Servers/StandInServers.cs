@@ -18,6 +18,7 @@ public static class StandInServers
     public static void Start(int webPort, int gamePort, int battlePort, string dataDir, int duration)
     {
         battle = new BattleServer(battlePort, duration);
+        GameServer.tables = Path.Combine(dataDir, "tables");
         game = new GameServer(gamePort, battle, ownedHeroes(dataDir));
         web = new WebServer(webPort, game.Port, dataDir);
     }
@@ -31,7 +32,7 @@ public static class StandInServers
 
     /// <summary>
     /// The heroes every player owns: each hero with a base skin (Quality -1) in the data folder's
-    /// SkinId table, hero id to that skin's id.
+    /// SkinId table but those the shop sells (HeroBaseVo IsBuy 0), hero id to that skin's id.
     /// </summary>
     static Dictionary<int, int> ownedHeroes(string dataDir)
     {
@@ -50,7 +51,7 @@ public static class StandInServers
         for (int i = 1; i < lines.Length; i++)
         {
             string[] cells = lines[i].Split('\t');
-            if (cells.Length == columns.Count && cells[columns.IndexOf("Quality")] == "-1")
+            if (cells.Length == columns.Count && cells[columns.IndexOf("Quality")] == "-1" && GameServer.row("HeroBaseVo", int.Parse(cells[columns.IndexOf("HeroId")]))?["IsBuy"] != "0")
             {
                 heroSkins[int.Parse(cells[columns.IndexOf("HeroId")])] = int.Parse(cells[columns.IndexOf("Id")]);
             }
