@@ -9,9 +9,6 @@ using protocol;
 
 public partial class GameServer
 {
-    /// <summary>The folder of the tables (data/tables) the offers are read from.</summary>
-    public static string Tables;
-
     /// <summary>
     /// Fills an offer's or purchase's reply from the tables and the player's purchases, and books the purchase.
     /// </summary>
@@ -125,29 +122,5 @@ public partial class GameServer
             items.Add(new CommonItem { ItemType = (ITEM_TYPE)int.Parse(cells[0]), ItemId = int.Parse(cells[1]), ItemNum = int.Parse(cells[2]) });
         }
         return items;
-    }
-
-    static Dictionary<string, string> row(string table, int id)
-    {
-        return rows(table).Find(r => r["Id"] == id.ToString());
-    }
-
-    /// <summary>A table's rows, each cell by its column's name (the header's "Name:type").</summary>
-    static List<Dictionary<string, string>> rows(string table)
-    {
-        string[] lines = File.ReadAllLines(Path.Combine(Tables, table + ".txt"));
-        string[] columns = lines[0].Split('\t');
-        List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
-        for (int i = 1; i < lines.Length; i++)
-        {
-            string[] cells = lines[i].Split('\t');
-            Dictionary<string, string> r = new Dictionary<string, string>();
-            for (int c = 0; c < columns.Length && c < cells.Length; c++)
-            {
-                r[columns[c].Split(':')[0]] = cells[c];
-            }
-            rows.Add(r);
-        }
-        return rows;
     }
 }
