@@ -19,6 +19,8 @@ public class GamePlayer
     public Dictionary<int, int> heroSkins = new Dictionary<int, int>();
     /// <summary>The team request last made (TeamCreate), which a match uses.</summary>
     public TeamCreateRequest team;
+    /// <summary>The connection the player is logged in on (null once it closes), for pushes from other players.</summary>
+    public System.IO.Stream connection;
 
     public GamePlayer(string ptid, Dictionary<int, int> heroSkins)
     {

@@ -83,9 +83,11 @@ public partial class GameServer
                 }
                 foreach (Message answer in answers(msg, ref player))
                 {
-                    MemoryStream bytes = new MemoryStream();
-                    Serializer.Serialize(bytes, answer);
-                    SocketClient.WriteFrame(stream, bytes.ToArray(), 0);
+                    send(stream, answer);
+                }
+                if (player != null)
+                {
+                    player.connection = stream;
                 }
             }
         }
@@ -94,6 +96,10 @@ public partial class GameServer
         }
         catch (ObjectDisposedException)
         {
+        }
+        if (player != null && player.connection == stream)
+        {
+            player.connection = null;
         }
         lock (clients)
         {
@@ -145,6 +151,39 @@ public partial class GameServer
                 break;
             case MSG.AstrologyInfo:
                 reply.response.astrologyInfoResponse.AstrologyIdList.AddRange(new[] { 1, 2, 3 });   // one per exchange slot (AstrologyBaseVo)
+                break;
+            case MSG.ArmyInfo:
+            case MSG.ArmyList:
+            case MSG.ArmySearch:
+            case MSG.ArmyCreate:
+            case MSG.ArmyJoin:
+            case MSG.ArmyUserList:
+            case MSG.ArmyExit:
+            case MSG.ArmyCommanderSet:
+            case MSG.ArmyTransfer:
+            case MSG.ArmyKick:
+            case MSG.ArmyRename:
+            case MSG.ArmyNoticeSet:
+            case MSG.ArmySetIconText:
+            case MSG.ArmyRankIdSet:
+            case MSG.ArmySignIn:
+            case MSG.ArmyChatInfoList:
+            case MSG.ChatSend:
+            case MSG.ArmyShopList:
+            case MSG.ArmyShopRefresh:
+            case MSG.ArmyRequest:
+            case MSG.ArmyRequestHelp:
+            case MSG.ArmyRequestInfo:
+            case MSG.ArmyRedBagList:
+            case MSG.ArmyRedSend:
+            case MSG.ArmyRedGet:
+            case MSG.ArmyRedInfo:
+            case MSG.ArmyWarehouseList:
+            case MSG.ArmyWarehouseDonate:
+            case MSG.ArmyWarehouseRetrieve:
+            case MSG.ArmyBossInfo:
+            case MSG.ArmyBossUpgrade:
+                army(msg, player, reply, list);   // the guilds (GameServer.Army.cs)
                 break;
             case MSG.UserInfoBase:
                 GamePlayer asked;   // a known player's profile: its name and level
