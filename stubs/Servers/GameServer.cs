@@ -185,6 +185,13 @@ public partial class GameServer
             case MSG.ArmyBossUpgrade:
                 army(msg, player, reply, list);   // the guilds (GameServer.Army.cs)
                 break;
+            case MSG.MailList:
+            case MSG.MailDel:
+                mail(msg, player, reply);   // deleted mails stay gone (GameServer.Daily.cs)
+                break;
+            case MSG.LimitActionList:
+                limitActions(reply.response.limitActionListResponse);
+                break;
             case MSG.UserInfoBase:
                 GamePlayer asked;   // a known player's profile: its name and level
                 lock (players)

@@ -1,0 +1,41 @@
+// Stand-in for the game server's part in the daily screens: a player's deleted mails stay gone from
+// its mail list, and the events hub's limited actions run from a day ago to a week ahead.
+using System;
+using System.Collections.Generic;
+using protocol;
+
+public partial class GameServer
+{
+    /// <summary>The mails each player deleted, by uid.</summary>
+    readonly Dictionary<string, List<int>> deletedMails = new Dictionary<string, List<int>>();
+
+    void mail(Message msg, GamePlayer player, Message reply)
+    {
+        lock (deletedMails)
+        {
+            if (!deletedMails.ContainsKey(player.uid))
+            {
+                deletedMails[player.uid] = new List<int>();
+            }
+            List<int> deleted = deletedMails[player.uid];
+            if (msg.type == MSG.MailDel)
+            {
+                deleted.AddRange(msg.request.mailDelRequest.mailIdList);
+            }
+            else
+            {
+                reply.response.mailListResponse.list.RemoveAll(m => deleted.Contains(m.id));
+            }
+        }
+    }
+
+    static void limitActions(LimitActionListResponse list)
+    {
+        long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        foreach (CommonLimitAction action in list.limitActionList)
+        {
+            action.startUnix = now - 86400;
+            action.endUnix = now + 7 * 86400;
+        }
+    }
+}
