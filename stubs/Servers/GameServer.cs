@@ -238,6 +238,45 @@ public partial class GameServer
             case MSG.MysteryStoreInfo: case MSG.MysteryStoreDis: case MSG.CrystalShopInfo: case MSG.CrystalShopFresh:
             case MSG.CrystalShopBuy: case MSG.CrystalDraw: case MSG.ChipFuseInfo: case MSG.ChipFuseConvert:
                 shop(msg, reply.response, player);   // GameServer.Shop.cs
+            case MSG.ArmyInfo:
+            case MSG.ArmyList:
+            case MSG.ArmySearch:
+            case MSG.ArmyCreate:
+            case MSG.ArmyJoin:
+            case MSG.ArmyUserList:
+            case MSG.ArmyExit:
+            case MSG.ArmyCommanderSet:
+            case MSG.ArmyTransfer:
+            case MSG.ArmyKick:
+            case MSG.ArmyRename:
+            case MSG.ArmyNoticeSet:
+            case MSG.ArmySetIconText:
+            case MSG.ArmyRankIdSet:
+            case MSG.ArmySignIn:
+            case MSG.ArmyChatInfoList:
+            case MSG.ChatSend:
+            case MSG.ArmyShopList:
+            case MSG.ArmyShopRefresh:
+            case MSG.ArmyRequest:
+            case MSG.ArmyRequestHelp:
+            case MSG.ArmyRequestInfo:
+            case MSG.ArmyRedBagList:
+            case MSG.ArmyRedSend:
+            case MSG.ArmyRedGet:
+            case MSG.ArmyRedInfo:
+            case MSG.ArmyWarehouseList:
+            case MSG.ArmyWarehouseDonate:
+            case MSG.ArmyWarehouseRetrieve:
+            case MSG.ArmyBossInfo:
+            case MSG.ArmyBossUpgrade:
+                army(msg, player, reply, list);   // the guilds (GameServer.Army.cs)
+                break;
+            case MSG.MailList:
+            case MSG.MailDel:
+                mail(msg, player, reply);   // deleted mails stay gone (GameServer.Daily.cs)
+                break;
+            case MSG.LimitActionList:
+                limitActions(reply.response.limitActionListResponse);
                 break;
             case MSG.UserInfoBase:
                 GamePlayer asked;   // a known player's profile: its name and level
