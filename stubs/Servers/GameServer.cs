@@ -183,8 +183,15 @@ public partial class GameServer
             case MSG.AstrologyInfo:
                 reply.response.astrologyInfoResponse.AstrologyIdList.AddRange(new[] { 1, 2, 3 });   // one per exchange slot (AstrologyBaseVo)
                 break;
-            case MSG.ChatSend:
-                chat(player, msg.request.chatSendRequest, list);
+            case MSG.ChatSend:   // a guild line goes to the guild (GameServer.Army.cs)
+                if (msg.request.chatSendRequest.chatType == CHAT_Type.ARMY_)
+                {
+                    army(msg, player, reply, list);
+                }
+                else
+                {
+                    chat(player, msg.request.chatSendRequest, list);
+                }
                 break;
             case MSG.FriendList:
                 addFriends(player, reply.response.friendListResponse.list, player.friends);
@@ -238,6 +245,7 @@ public partial class GameServer
             case MSG.MysteryStoreInfo: case MSG.MysteryStoreDis: case MSG.CrystalShopInfo: case MSG.CrystalShopFresh:
             case MSG.CrystalShopBuy: case MSG.CrystalDraw: case MSG.ChipFuseInfo: case MSG.ChipFuseConvert:
                 shop(msg, reply.response, player);   // GameServer.Shop.cs
+                break;
             case MSG.ArmyInfo:
             case MSG.ArmyList:
             case MSG.ArmySearch:
@@ -254,7 +262,6 @@ public partial class GameServer
             case MSG.ArmyRankIdSet:
             case MSG.ArmySignIn:
             case MSG.ArmyChatInfoList:
-            case MSG.ChatSend:
             case MSG.ArmyShopList:
             case MSG.ArmyShopRefresh:
             case MSG.ArmyRequest:
