@@ -146,6 +146,15 @@ public partial class GameServer
             case MSG.AstrologyInfo:
                 reply.response.astrologyInfoResponse.AstrologyIdList.AddRange(new[] { 1, 2, 3 });   // one per exchange slot (AstrologyBaseVo)
                 break;
+            case MSG.EventDataInfo:
+                eventDataInfo(player, msg.request.eventDataInfoRequest, reply.response.eventDataInfoResponse);
+                break;
+            case MSG.EventDraw:
+                eventDraw(player, msg.request.eventDrawRequest, reply.response.eventDrawResponse);
+                break;
+            case MSG.EventTaskTake:
+                eventTaskTake(player, msg.request.eventTaskTakeRequest, reply.response.EventTaskTakeResponse);
+                break;
             case MSG.UserInfoBase:
                 GamePlayer asked;   // a known player's profile: its name and level
                 lock (players)

@@ -18,6 +18,7 @@ public static class StandInServers
     public static void Start(int webPort, int gamePort, int battlePort, string dataDir, int duration)
     {
         battle = new BattleServer(battlePort, duration);
+        GameServer.DataDir = dataDir;
         game = new GameServer(gamePort, battle, ownedHeroes(dataDir));
         web = new WebServer(webPort, game.Port, dataDir);
     }

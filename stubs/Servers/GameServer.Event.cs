@@ -1,0 +1,187 @@
+// Stand-in for the game server's limited-time activities: each player's activity items (from the data file's
+// login items on) and taken tasks; EventDataInfo carries the items and tasks of the asked activity, EventDraw
+// spends the activity's draw item for one of its drops, EventTaskTake gives the task's gift (an exchange task
+// spends its price). The activity rows come from the event tables of the data folder.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using protocol;
+
+public partial class GameServer
+{
+    /// <summary>The data folder, whose tables the activities read.</summary>
+    public static string DataDir;
+
+    /// <summary>A player's activity state: items held (type, id to count), tasks taken, draws made.</summary>
+    class EventState
+    {
+        public Dictionary<(ITEM_TYPE, int), int> items = new Dictionary<(ITEM_TYPE, int), int>();
+        public Dictionary<int, int> taken = new Dictionary<int, int>();
+        public Dictionary<FEATURE_TIME_KEY, int> draws = new Dictionary<FEATURE_TIME_KEY, int>();
+    }
+
+    readonly Dictionary<GamePlayer, EventState> eventStates = new Dictionary<GamePlayer, EventState>();
+    static Dictionary<string, List<Dictionary<string, string>>> tables = new Dictionary<string, List<Dictionary<string, string>>>();
+
+    EventState eventState(GamePlayer player)
+    {
+        lock (eventStates)
+        {
+            if (!eventStates.TryGetValue(player, out EventState state))
+            {
+                state = new EventState();
+                foreach (CommonItem item in PlayerData.Of<LoginResponse>(MSG.Login).commonItemList)
+                {
+                    state.items[(item.ItemType, item.ItemId)] = item.ItemNum;
+                }
+                eventStates.Add(player, state);
+            }
+            return state;
+        }
+    }
+
+    /// <summary>The rows of data/tables/name.txt, each column by its name.</summary>
+    static List<Dictionary<string, string>> table(string name)
+    {
+        lock (tables)
+        {
+            if (!tables.TryGetValue(name, out List<Dictionary<string, string>> rows))
+            {
+                rows = new List<Dictionary<string, string>>();
+                string[] lines = File.ReadAllLines(Path.Combine(DataDir, "tables", name + ".txt"));
+                string[] columns = lines[0].Split('\t').Select(c => c.Split(':')[0]).ToArray();
+                foreach (string line in lines.Skip(1).Where(l => l.Length > 0))
+                {
+                    string[] cells = line.Split('\t');
+                    rows.Add(columns.Select((c, i) => (c, i)).ToDictionary(x => x.c, x => x.i < cells.Length ? cells[x.i] : ""));
+                }
+                tables.Add(name, rows);
+            }
+            return rows;
+        }
+    }
+
+    static int num(Dictionary<string, string> row, string column)
+    {
+        return int.Parse(row[column]);
+    }
+
+    /// <summary>The activity's event type rows (EventTypeBaseVo param is its key), by id.</summary>
+    static List<Dictionary<string, string>> eventTypes(FEATURE_TIME_KEY key)
+    {
+        return table("EventTypeBaseVo").Where(r => num(r, "param") == (int)key).OrderBy(r => num(r, "Id")).ToList();
+    }
+
+    /// <summary>The draw item of an event type: the first "type,id,count" of its Item.</summary>
+    static CommonItem drawItem(Dictionary<string, string> eventType)
+    {
+        int[] parts = eventType["Item"].Split(';')[0].Split(',').Select(int.Parse).ToArray();
+        return new CommonItem { ItemType = (ITEM_TYPE)parts[0], ItemId = parts[1], ItemNum = parts[2] };
+    }
+
+    CommonItem held(EventState state, ITEM_TYPE type, int id)
+    {
+        state.items.TryGetValue((type, id), out int count);
+        return new CommonItem { ItemType = type, ItemId = id, ItemNum = count };
+    }
+
+    void eventDataInfo(GamePlayer player, EventDataInfoRequest asked, EventDataInfoResponse reply)
+    {
+        EventState state = eventState(player);
+        reply.featureTimeKey = asked.featureTimeKey;
+        foreach (Dictionary<string, string> type in eventTypes(asked.featureTimeKey))
+        {
+            CommonItem draw = drawItem(type);
+            if (!reply.commonItemList.Any(i => i.ItemType == draw.ItemType && i.ItemId == draw.ItemId))
+            {
+                reply.commonItemList.Add(held(state, draw.ItemType, draw.ItemId));
+            }
+            foreach (Dictionary<string, string> task in table("EventTaskBaseVo").Where(t => t["EventId"] == type["Id"]))
+            {
+                // every task done as often as its limit allows: the player can take each
+                int id = num(task, "Id");
+                state.taken.TryGetValue(id, out int taken);
+                reply.list.Add(new CommonEventTask { id = id, conNum = num(task, "ConNum") * Math.Max(1, num(task, "Limit")), takeNum = taken });
+            }
+        }
+        state.draws.TryGetValue(asked.featureTimeKey, out int draws);
+        reply.specialValue = draws * 10;
+    }
+
+    void eventDraw(GamePlayer player, EventDrawRequest asked, EventDrawResponse reply)
+    {
+        EventState state = eventState(player);
+        Dictionary<string, string> type = eventTypes(asked.featureTimeKey).FirstOrDefault();
+        if (type == null)
+        {
+            return;
+        }
+        int times = asked.multi ? 10 : 1;
+        CommonItem price = drawItem(type);
+        CommonItem have = held(state, price.ItemType, price.ItemId);
+        if (have.ItemNum < price.ItemNum * times)
+        {
+            return;
+        }
+        have.ItemNum -= price.ItemNum * times;
+        state.items[(have.ItemType, have.ItemId)] = have.ItemNum;
+        reply.commonUpdate.itemList.Add(have);
+        // the activity's drops in turn, draw after draw
+        int dropType = num(type, "DropType") != 0 ? num(type, "DropType") : num(type, "Id");
+        List<Dictionary<string, string>> drops = table("DropBaseVo").Where(d => num(d, "Type") == dropType).OrderBy(d => num(d, "Id")).ToList();
+        state.draws.TryGetValue(asked.featureTimeKey, out int draws);
+        for (int i = 0; i < times && drops.Count > 0; i++)
+        {
+            Dictionary<string, string> drop = drops[(draws + i) % drops.Count];
+            reply.drawId = num(drop, "Id");
+            reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = (ITEM_TYPE)num(drop, "ItemType"), ItemId = num(drop, "ItemId"), ItemNum = num(drop, "ItemNumMin") });
+        }
+        state.draws[asked.featureTimeKey] = draws + times;
+        reply.specialValue = (draws + times) * 10;
+        gain(state, reply.commonUpdate.addItemList);
+    }
+
+    void eventTaskTake(GamePlayer player, EventTaskTakeRequest asked, EventTaskTakeResponse reply)
+    {
+        EventState state = eventState(player);
+        Dictionary<string, string> task = table("EventTaskBaseVo").FirstOrDefault(t => num(t, "Id") == asked.taskId);
+        if (task == null)
+        {
+            return;
+        }
+        if (eventTypes(asked.featureTimeKey).Any(t => num(t, "MonNum") == asked.taskId))
+        {
+            // the activity's exchange: the task's price is spent
+            CommonItem have = held(state, (ITEM_TYPE)num(task, "MonType"), num(task, "MonId"));
+            if (have.ItemNum < num(task, "MonNum"))
+            {
+                return;
+            }
+            have.ItemNum -= num(task, "MonNum");
+            state.items[(have.ItemType, have.ItemId)] = have.ItemNum;
+            reply.commonUpdate.itemList.Add(have);
+        }
+        state.taken.TryGetValue(asked.taskId, out int taken);
+        state.taken[asked.taskId] = taken + 1;
+        string gifts = asked.SelectGiftId != 0 ? asked.SelectGiftId.ToString() : task["GiftId"];
+        foreach (string gift in gifts.Split(',').Where(g => g.Length > 0))
+        {
+            foreach (Dictionary<string, string> row in table("GiftBaseVo").Where(g => g["Id"] == gift))
+            {
+                reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = (ITEM_TYPE)num(row, "ItemType"), ItemId = num(row, "ItemId"), ItemNum = num(row, "ItemNum") });
+            }
+        }
+        gain(state, reply.commonUpdate.addItemList);
+    }
+
+    /// <summary>Items given count towards the player's activity items.</summary>
+    void gain(EventState state, List<CommonItem> given)
+    {
+        foreach (CommonItem item in given)
+        {
+            state.items.TryGetValue((item.ItemType, item.ItemId), out int count);
+            state.items[(item.ItemType, item.ItemId)] = count + item.ItemNum;
+        }
+    }
+}
