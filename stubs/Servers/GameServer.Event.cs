@@ -175,6 +175,34 @@ public partial class GameServer
         gain(state, reply.commonUpdate.addItemList);
     }
 
+    /// <summary>
+    /// The hero lottery: each spin spends VariableBaseVo 16's count of item 12 and wins the tab's cells in turn (the
+    /// cells HeroLotteryInfo lists, each item 1).
+    /// </summary>
+    void heroLottery(GamePlayer player, HeroLotteryRewardRequest asked, HeroLotteryRewardResponse reply)
+    {
+        EventState state = eventState(player);
+        int price = num(table("VariableBaseVo").First(r => r["Id"] == "16"), "intValue") * asked.multi;
+        CommonItem have = held(state, ITEM_TYPE.ITEM, 12);
+        if (have.ItemNum < price)
+        {
+            return;
+        }
+        have.ItemNum -= price;
+        state.items[(have.ItemType, have.ItemId)] = have.ItemNum;
+        reply.commonUpdate.itemList.Add(have);
+        FEATURE_TIME_KEY turn = FEATURE_TIME_KEY.FEATURE_TIME_NONE;   // the spins made, kept with the activities' draws
+        state.draws.TryGetValue(turn, out int spins);
+        for (int i = 0; i < asked.multi; i++)
+        {
+            reply.idList.Add((spins + i) % 12 + (asked.lotteryType == LOTTERY_TYPE.DRAW_HERO ? 1 : 13));
+            reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = ITEM_TYPE.ITEM, ItemId = 1, ItemNum = 1 });
+        }
+        state.draws[turn] = spins + asked.multi;
+        reply.value = spins + asked.multi;
+        gain(state, reply.commonUpdate.addItemList);
+    }
+
     /// <summary>Items given count towards the player's activity items.</summary>
     void gain(EventState state, List<CommonItem> given)
     {

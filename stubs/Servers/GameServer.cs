@@ -155,6 +155,9 @@ public partial class GameServer
             case MSG.EventTaskTake:
                 eventTaskTake(player, msg.request.eventTaskTakeRequest, reply.response.EventTaskTakeResponse);
                 break;
+            case MSG.HeroLotteryReward:
+                heroLottery(player, msg.request.heroLotteryRewardRequest, reply.response.heroLotteryRewardResponse);
+                break;
             case MSG.UserInfoBase:
                 GamePlayer asked;   // a known player's profile: its name and level
                 lock (players)
