@@ -117,6 +117,29 @@ public class ScreenTests
         ["limitActivity65Proxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
         ["candyFightProxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
         ["generalV2Proxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
+        ["heroSpringDrawProxy"] = "opened by its SpringDrawInfo reply, its hero model asks UI.getSpineAsset for spine id 0 (UI.cs:167): no hero row behind its draw",
+        ["zhongQiuProxy"] = "opened by its EventDataInfo reply, ZhongQiuLayer.updateExchangeTxt indexes counters 53-60 that come from prefab children (ZhongQiuLayer.cs:165)",
+        ["pickUpRubbishProxy"] = "opened by its EventDataInfo reply, PickUpRubbishLayer.updateExchangeTxt indexes counters that come from prefab children (PickUpRubbishLayer.cs:163)",
+        ["labaFestivalProxy"] = "opened by its EventDataInfo reply, LabaFestivalLayer.updateExchangeTxt indexes counters that come from prefab children (LabaFestivalLayer.cs:223)",
+        ["guoQingProxy"] = "opened by its EventDataInfo reply, GuoQingLayer.show parses hero ids from event task rows the data lacks (GuoQingLayer.cs:169-172)",
+        ["doubleElevenProxy"] = "opened by its EventDataInfo reply, DoubleElevenLayer.init reads event task rows the data lacks (DoubleElevenLayer.cs:200-214)",
+        ["doubleTwelveProxy"] = "opened by its EventDataInfo reply, DoubleTwelveLayer.init parses hero ids from task 14001's ConNum3, empty in the data (DoubleTwelveLayer.cs:93-102)",
+        ["revelEncoreProxy"] = "opened by its EventDataInfo reply, RevelEncoreLayer.updateTurnItemRewardItem reads fourteen drop rows the data lacks (RevelEncoreLayer.cs:254)",
+        ["interstellarSpyProxy"] = "opened by its EventDataInfo reply, InterstellarSpyLayer.updateTurnItemRewardItem reads drop rows the data lacks (InterstellarSpyLayer.cs:225)",
+        ["lanternFestivalProxy"] = "opened by its EventDataInfo reply, LanternFestivalLayer.updateTurnItemRewardItem reads drop rows the data lacks (LanternFestivalLayer.cs:257)",
+        ["jiangZiyaActivityProxy"] = "opened by its EventDataInfo reply, JiangZiyaActivityLayer.updateTurnItemRewardItem reads drop rows the data lacks (JiangZiyaActivityLayer.cs:307)",
+        ["shuKingdomGeneralProxy"] = "opened by its EventDataInfo reply, ShuKingdomGeneralLayer.init reads drop rows the data lacks (ShuKingdomGeneralLayer.cs:97)",
+        ["micegetTreasureProxy"] = "opened by its EventDataInfo reply, MicegetTreasureLayer.updateTurnItemRewardItem indexes turn cells that come from prefab children (MicegetTreasureLayer.cs:260)",
+        ["endofPeriodWishProxy"] = "opened by its EventDataInfo reply, EndOfPeriodWishLayer.Awake indexes cells that come from prefab children (EndOfPeriodWishLayer.cs:121)",
+        ["halloweenProxy"] = "opened by its EventDataInfo reply, HalloweenLayer.Awake reads a prefab child the placeholder does not make (Utils.setUiItemWithSameName)",
+        ["christmasProxy"] = "opened by its EventDataInfo reply, ChristmasLayer.init reads a prefab child the placeholder does not make (Utils.setUiItemWithSameName)",
+        ["moonlightCleanProxy"] = "opened by its EventDataInfo reply, MoonlightCleanLayer.init reads a prefab child the placeholder does not make (Utils.setUiItemWithSameName)",
+        ["dragonLookingUpProxy"] = "opened by its EventDataInfo reply, DragonLookingUpLayer.init reads a prefab child the placeholder does not make (Utils.setUiItemWithSameName)",
+        ["longYueYeTanProxy"] = "opened by its EventDataInfo reply, ScrollViewReset.reset reads the UIPanel its scroll view's prefab held (ScrollViewReset.cs:43)",
+        ["huaMulanActivityProxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
+        ["huaZhaQingYuanActivityProxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
+        ["huaiJinWoYuProxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
+        ["lateConfessionProxy"] = "opened by its EventDataInfo reply, its series reads the event type rows of LATE_CONFESSION, which the data lacks (LateConfessionLayer.cs:80)",
     };
 
     // Opens a screen the way its opener does.
@@ -197,11 +220,65 @@ public class ScreenTests
             case "chipMixShopProxy": // IndexSceneView "chipMixShop"
                 viaRequest(proxy, new BaseRqst(protocol.MSG.ChipFuseInfo));
                 break;
+            case "yearCelebrateProxy": // IndexSceneView, FEATURE_TIME_KEY.ANNIVERSARY
+                viaRequest(proxy, new BaseRqst(protocol.MSG.AnniversaryInfo));
+                break;
+            case "springLuckBagPrxoy": // IndexSceneView, FEATURE_TIME_KEY.GRAB_RED_PACK
+                viaRequest(proxy, new BaseRqst(protocol.MSG.GrabRedPacketInfo));
+                break;
+            case "springTreeProxy": // IndexSceneView, FEATURE_TIME_KEY.LUCK_TREE_TIME
+                viaRequest(proxy, new BaseRqst(protocol.MSG.LuckTreeInfo));
+                break;
+            case "heroSpringDrawProxy": // IndexSceneView, FEATURE_TIME_KEY.SPRING_DRAW
+                viaRequest(proxy, new BaseRqst(protocol.MSG.SpringDrawInfo));
+                break;
             default:
+                if (SeasonalKeys.ContainsKey(name)) // IndexSceneView, the activity's button
+                {
+                    viaRequest(proxy, new EventDataInfoRqst(SeasonalKeys[name]));
+                    break;
+                }
                 proxy.show();
                 break;
         }
     }
+
+    // The seasonal activities' keys: their button sends EventDataInfoRqst(key) and the reply opens the screen.
+    static readonly Dictionary<string, protocol.FEATURE_TIME_KEY> SeasonalKeys = new Dictionary<string, protocol.FEATURE_TIME_KEY>
+    {
+        ["valentineProxy"] = protocol.FEATURE_TIME_KEY.DOUBLE_SEVENTH_FESTIVAL,
+        ["carnivalProxy"] = protocol.FEATURE_TIME_KEY.CARNIVAL_FESTIVAL,
+        ["obonProxy"] = protocol.FEATURE_TIME_KEY.ZHONGYUAN_FESTIVAL,
+        ["zhongQiuProxy"] = protocol.FEATURE_TIME_KEY.MID_AUTUMN,
+        ["guoQingProxy"] = protocol.FEATURE_TIME_KEY.NATIONAL_DAY,
+        ["pickUpRubbishProxy"] = protocol.FEATURE_TIME_KEY.CHECK_GARBAGE,
+        ["halloweenProxy"] = protocol.FEATURE_TIME_KEY.HALLOWEEN,
+        ["doubleElevenProxy"] = protocol.FEATURE_TIME_KEY.DOUBLE_ELEVEN,
+        ["revelEncoreProxy"] = protocol.FEATURE_TIME_KEY.REVEL_ENCORE,
+        ["thanksgivingProxy"] = protocol.FEATURE_TIME_KEY.THANKSGIVING_DAY,
+        ["interstellarSpyProxy"] = protocol.FEATURE_TIME_KEY.ROULETTE,
+        ["doubleTwelveProxy"] = protocol.FEATURE_TIME_KEY.BIG_STOMACH_KING,
+        ["christmasProxy"] = protocol.FEATURE_TIME_KEY.CHRISTMAS,
+        ["newYearDayProxy"] = protocol.FEATURE_TIME_KEY.NEW_YEAR,
+        ["labaFestivalProxy"] = protocol.FEATURE_TIME_KEY.LA_BA_FESTIVAL,
+        ["endofPeriodWishProxy"] = protocol.FEATURE_TIME_KEY.END_OF_PERIOD_WISH,
+        ["springActListProxy"] = protocol.FEATURE_TIME_KEY.CHINESE_NEW_YEAR_LIST,
+        ["moonlightCleanProxy"] = protocol.FEATURE_TIME_KEY.CHINESE_NEW_YEAR_42,
+        ["shuKingdomGeneralProxy"] = protocol.FEATURE_TIME_KEY.CHINESE_NEW_YEAR_43,
+        ["springRedpackProxy"] = protocol.FEATURE_TIME_KEY.CHINESE_NEW_YEAR_44,
+        ["welcomThegodProxy"] = protocol.FEATURE_TIME_KEY.CHINESE_NEW_YEAR_45,
+        ["micegetTreasureProxy"] = protocol.FEATURE_TIME_KEY.CHINESE_NEW_YEAR_46,
+        ["lanternFestivalProxy"] = protocol.FEATURE_TIME_KEY.LANTERN_FESTIVAL,
+        ["valentineDayProxy"] = protocol.FEATURE_TIME_KEY.VALENTINE_DAY,
+        ["dragonLookingUpProxy"] = protocol.FEATURE_TIME_KEY.DRAGON_LOOKING_UP,
+        ["jiangZiyaActivityProxy"] = protocol.FEATURE_TIME_KEY.FENGSHEN,
+        ["luoZiWuHuiProxy"] = protocol.FEATURE_TIME_KEY.LUO_ZI_WU_HUI,
+        ["huaMulanActivityProxy"] = protocol.FEATURE_TIME_KEY.HONG_MEI_AO_GU,
+        ["longYueYeTanProxy"] = protocol.FEATURE_TIME_KEY.LONG_YUE_YE_TAN,
+        ["huaZhaQingYuanActivityProxy"] = protocol.FEATURE_TIME_KEY.HUA_ZHA_QING_YUAN,
+        ["huaiJinWoYuProxy"] = protocol.FEATURE_TIME_KEY.HUAI_JIN_WO_YU,
+        ["lateConfessionProxy"] = protocol.FEATURE_TIME_KEY.LATE_CONFESSION,
+    };
 
     static void viaRequest(BaseUIProxy proxy, BaseRqst request)
     {
