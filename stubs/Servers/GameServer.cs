@@ -285,6 +285,18 @@ public partial class GameServer
             case MSG.LimitActionList:
                 limitActions(reply.response.limitActionListResponse);
                 break;
+            case MSG.EventDataInfo:
+                eventDataInfo(player, msg.request.eventDataInfoRequest, reply.response.eventDataInfoResponse);
+                break;
+            case MSG.EventDraw:
+                eventDraw(player, msg.request.eventDrawRequest, reply.response.eventDrawResponse);
+                break;
+            case MSG.EventTaskTake:
+                eventTaskTake(player, msg.request.eventTaskTakeRequest, reply.response.EventTaskTakeResponse);
+                break;
+            case MSG.HeroLotteryReward:
+                heroLottery(player, msg.request.heroLotteryRewardRequest, reply.response.heroLotteryRewardResponse);
+                break;
             case MSG.UserInfoBase:
                 GamePlayer asked;   // a known player's profile: its name and level
                 lock (players)
