@@ -1,7 +1,7 @@
-// Stand-in for the game server's offers and in-game purchases: the one-buy, VIP gifts, VIP funds and the daily
-// recharge's awards, paid in diamonds and read from the tables the client gets (data/tables), and the offers' end
-// times, which lie ahead of the clock. Real money is never taken here: a recharge goes to the billing stand-in and
-// stays unpaid.
+// Stand-in for the game server's offers and in-game purchases: the one-buy, the yuan-star bag, the four-hero pack,
+// VIP gifts, VIP funds and the daily recharge's awards, paid in diamonds and read from the tables the client gets
+// (data/tables), and the offers' end times, which lie ahead of the clock. Real money is never taken here: a recharge
+// goes to the billing stand-in and stays unpaid.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,6 +28,14 @@ public partial class GameServer
             case MSG.OnePayBuy:   // 10 diamonds (OneBuyView) for the rewards of VariableBaseVo 88, once
                 player.onePayBought = true;
                 reply.onePayBuyResponse.commonUpdate = give(player, 10, items(row("VariableBaseVo", 88)["stringValue"]));
+                break;
+            case MSG.HeroYUANStarBagBuy:   // VariableBaseVo 72: gift, price before, price now
+                string[] bag = row("VariableBaseVo", 72)["stringValue"].Split(',');
+                reply.heroYUANStarBagBuyResponse.commonUpdate = give(player, int.Parse(bag[2]), gift(bag[0]));
+                break;
+            case MSG.FourHeroGiftBuy:   // VariableBaseVo 90: gift, -, price; bought, its sale ends (countdown 0)
+                string[] pack = row("VariableBaseVo", 90)["stringValue"].Split(',');
+                reply.fourHeroGiftBuyResponse.commonUpdate = give(player, int.Parse(pack[2]), gift(pack[0]));
                 break;
             case MSG.VipReward:
                 VipRewardRequest tier = msg.request.vipRewardRequest;

@@ -134,6 +134,8 @@ public partial class GameServer
             case MSG.ClientJsonGetLuckRecharge:
             case MSG.OnePayInfo:
             case MSG.OnePayBuy:
+            case MSG.HeroYUANStarBagBuy:
+            case MSG.FourHeroGiftBuy:
             case MSG.VipReward:
             case MSG.VipStoneInfo:
             case MSG.VipStoneBuy:
