@@ -100,7 +100,6 @@ public class ScreenTests
         ["escapeTipProxy"] = "opened by EscapeTipProxy on the server's battle-escape message",
         ["armyJoinSetTipProxy"] = "needs the player's army (opened from the army screen)",
         ["officialProxy"] = "needs currentOfficialId from the server's official reply",
-        ["fourHeroProxy"] = "its gift (VariableBaseMap[90]) has no hero rows in GiftBaseMap (data)",
         ["teamTipProxy"] = "opened by BattlePrepareProxy on the server's team reply (battle type, teams)",
         ["achievementReawrdTipProxy"] = "nothing in src/ opens it; reads the rewardId/levelId an opener would fill",
         ["limitActivityCommonExchangeAwardPanelProxy"] = "needs the ExchangeTaskId its opener sets",
@@ -109,7 +108,6 @@ public class ScreenTests
         ["competitionGambleTipProxy"] = "needs the competition info from the server's competition reply",
         ["newPassportProxy"] = "its opener is the PassportInfo reply of term 4 only (IndexSceneView.onPassportInfo); read directly, the primary grade's passport level rows are empty",
         ["qqBlueProxy"] = "needs the server's lucky activity info (Model.luckyActivityVo.commonQQAwardTabs)",
-        ["weDuanProxy"] = "needs the server's lucky activity info (Model.luckyActivityVo.commonQQAwardTabs)",
         ["lookForPersonV2Proxy"] = "opened by its EventDataInfo reply (SEARCH_NOTICE_v2), updateTask reads LimitActivityBaseDataArr[0], which the stand-in reply leaves empty",
         ["happyCraneMachineProxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
         ["luckWheelV2Proxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
@@ -196,6 +194,12 @@ public class ScreenTests
                 break;
             case "chipMixShopProxy": // IndexSceneView "chipMixShop"
                 viaRequest(proxy, new BaseRqst(protocol.MSG.ChipFuseInfo));
+                break;
+            case "everyChargeProxy": // IndexSceneView, FEATURE_TIME_KEY.EVERY_CHARGE_ACTION
+                viaRequest(proxy, new BaseRqst(protocol.MSG.EveryChargeInfo));
+                break;
+            case "weDuanProxy": // IndexSceneMyUserItem "btnWD"
+                viaRequest(proxy, new BaseRqst(protocol.MSG.ClientJsonGetWeAward));
                 break;
             default:
                 proxy.show();
