@@ -1,6 +1,8 @@
 extern alias Player;
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -26,6 +28,15 @@ public class MainCity : IDisposable
             throw new Exception("the main city did not open:\n" + string.Join("\n", Errors));
         }
         Run(120);
+        openAtStart = openScreens().Select(p => p.getView()).ToList();
+    }
+
+    readonly List<UIBaseView> openAtStart;
+
+    static List<BaseUIProxy> openScreens()
+    {
+        return typeof(Proxy).GetFields(BindingFlags.Public | BindingFlags.Static).Select(f => f.GetValue(null)).OfType<BaseUIProxy>()
+            .Where(p => p.getView() != null && p.getView().gameObject.activeInHierarchy).ToList();
     }
 
     void log(string text, string stack, LogType type)
@@ -62,11 +73,19 @@ public class MainCity : IDisposable
         EngineLoop.RunUntil(() => false, frames);
     }
 
-    /// <summary>Closes the screens a test opened, back to the main city.</summary>
+    /// <summary>Closes the screens a test opened (and the pop-ups their closing brings up), back to the main city.</summary>
     public void Home()
     {
-        BaseUIProxy.clear();
-        Run(5);
+        for (int round = 0; round < 10; round++)
+        {
+            List<BaseUIProxy> open = openScreens().Where(p => !openAtStart.Contains(p.getView())).ToList();
+            if (open.Count == 0)
+            {
+                return;
+            }
+            open.ForEach(p => p.hide());
+            Run(5);
+        }
     }
 
     public void Dispose()
