@@ -50,6 +50,10 @@ public partial class GameServer
         {
             Guild guild = guildOf(player);
             Member me = guild == null ? null : guild.members.Find(m => m.player == player);
+            if (guild == null && msg.type != MSG.ArmyInfo && msg.type != MSG.ArmyList && msg.type != MSG.ArmySearch && msg.type != MSG.ArmyCreate && msg.type != MSG.ArmyJoin)
+            {
+                return;   // a guild's own request from a player in none: the echo
+            }
             switch (msg.type)
             {
                 case MSG.ArmyInfo:
