@@ -36,21 +36,29 @@ namespace UnityEngine
             for (string line; (line = reader.ReadLine()) != null;)
             {
                 string[] parts = line.Split('#')[0].Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-                if (parts.Length >= 2) list.Add((parts[0].Split('/'), parts[1], parts.Length > 2 ? parts[2] : null));
+                if (parts.Length >= 2) list.Add((parts[0].Split('/'), parts[1], parts.Length > 2 ? parts[2] : ""));
             }
             return list;
         }
 
-        // Prefabs.txt says `what` (of `arg`) of the object `name` under `parent`
-        internal static bool Says(Transform parent, string name, string what, string arg = null)
+        // Prefabs.txt says `what` (of `arg`, when given) of the object `name` under `parent`: the entry's argument ("" for
+        // none), or null where it says nothing
+        internal static string Said(Transform parent, string name, string what, string arg = null)
+        {
+            List<string> names = Names(parent, name);
+            foreach (var (path, w, a) in s_Prefabs)
+                if (w == what && (arg == null || a == arg) && Ends(path, path.Length - 1, names, 0)) return a;
+            return null;
+        }
+        internal static bool Says(Transform parent, string name, string what, string arg = null) => Said(parent, name, what, arg) != null;
+        // the names from the object up to its root, without "(Clone)"
+        static List<string> Names(Transform parent, string name)
         {
             var names = new List<string> { name };
             for (Transform t = parent; t != null; t = t.m_Parent) names.Add(t.m_GameObject.name);
             for (int i = 0; i < names.Count; i++)
                 if (names[i].EndsWith("(Clone)")) names[i] = names[i].Substring(0, names[i].Length - 7);
-            foreach (var (path, w, a) in s_Prefabs)
-                if (w == what && a == arg && Ends(path, path.Length - 1, names, 0)) return true;
-            return false;
+            return names;
         }
         // path[..i] ends at names[j] (names run from the object up to its root)
         static bool Ends(string[] path, int i, List<string> names, int j)
@@ -62,7 +70,8 @@ namespace UnityEngine
 
         [ThreadStatic] static List<Type> t_Filling;
 
-        // a component added inside a placeholder: its null public references get blank children named after the field;
+        // a component added inside a placeholder: its null public references get blank children named after the field
+        // (none where Prefabs.txt says the prefab has no such child);
         // null public strings, arrays, lists and [Serializable] objects become empty ones, as a prefab holds them;
         // a blank Animator gets a controller with one blank clip, a blank SpriteRenderer a blank sprite
         internal static void Fill(Component c)
@@ -87,9 +96,9 @@ namespace UnityEngine
                     else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
                     else if (!typeof(Object).IsAssignableFrom(ft) && ft.IsClass && ft.IsSerializable && ft.GetConstructor(Type.EmptyTypes) != null && !typeof(Delegate).IsAssignableFrom(ft))
                         f.SetValue(c, Activator.CreateInstance(ft));
-                    else if (ft == typeof(GameObject)) f.SetValue(c, c.transform.Find(f.Name).gameObject);
+                    else if (ft == typeof(GameObject)) f.SetValue(c, c.transform.Find(f.Name)?.gameObject);
                     else if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && !t_Filling.Contains(ft))
-                        f.SetValue(c, c.transform.Find(f.Name).gameObject.GetComponent(ft));
+                        f.SetValue(c, c.transform.Find(f.Name)?.gameObject.GetComponent(ft));
                 }
             }
             finally { t_Filling.Remove(type); }

@@ -55,17 +55,23 @@ namespace UnityEngine
             get { Transform t = this; while (t.m_Parent != null) t = t.m_Parent; return t; }
         }
         // inside a placeholder without children, the first look-up makes one blank child: the item template a list's
-        // prefab held (DataGroup/DataDynamic clone child 0); a template makes none of its own
+        // prefab held (DataGroup/DataDynamic clone child 0); a template makes none of its own, unless Prefabs.txt says
+        // how many items the object holds
         public int childCount
         {
             get
             {
-                if (m_Children.Count == 0 && m_GameObject.m_IsPlaceholder && !m_Template && !m_GameObject.m_Destroyed)
-                    MakePlaceholderPath("item").m_Template = true;
+                if (m_Children.Count == 0 && m_GameObject.m_IsPlaceholder && !m_Counted && !m_GameObject.m_Destroyed)
+                {
+                    m_Counted = true;
+                    string items = Placeholders.Said(m_Parent, m_GameObject.name, "items");
+                    for (int i = items != null ? int.Parse(items) : m_Template ? 0 : 1; i > 0; i--)
+                        MakeChild(this, "item").m_Template = true;
+                }
                 return m_Children.Count;
             }
         }
-        bool m_Template;
+        bool m_Template, m_Counted;
         public Transform GetChild(int index)
         {
             if (index < 0 || index >= m_Children.Count) throw new UnityException("Transform child out of bounds");
@@ -108,15 +114,19 @@ namespace UnityEngine
                 if (next == null)
                 {
                     if (Placeholders.Says(t, part, "absent")) return null;
-                    GameObject go = GameObject.MakePlaceholder(part, m_GameObject.m_IsAsset);
-                    go.m_ActiveSelf = !Placeholders.Says(t, part, "inactive");
-                    go.m_Transform.SetParentRaw(t);
-                    next = go.m_Transform;
-                    if (!go.m_IsAsset) EngineLoop.ActivationChanged(go, false);
+                    next = MakeChild(t, part);
                 }
                 t = next;
             }
             return t;
+        }
+        Transform MakeChild(Transform t, string part)
+        {
+            GameObject go = GameObject.MakePlaceholder(part, m_GameObject.m_IsAsset);
+            go.m_ActiveSelf = !Placeholders.Says(t, part, "inactive");
+            go.m_Transform.SetParentRaw(t);
+            if (!go.m_IsAsset) EngineLoop.ActivationChanged(go, false);
+            return go.m_Transform;
         }
 
         // ---- local values ----

@@ -126,6 +126,7 @@ public class UITable : MonoBehaviour
 /// transform moves one way and the clip offset the other, so the clip region stays where it is. It takes
 /// OnPress(bool) and OnDrag(Vector2) as UICamera would send them; on release it springs back within the panel.
 /// </summary>
+[RequireComponent(typeof(UIPanel))]
 public class UIScrollView : MonoBehaviour
 {
     public enum Movement { Horizontal, Vertical, Unrestricted, Custom }
