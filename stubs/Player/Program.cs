@@ -102,7 +102,7 @@ public static class Program
             int hash = parts[i].LastIndexOf('#'), n = 1;
             bool nth = hash > 0 && int.TryParse(parts[i][(hash + 1)..], out n);
             string name = nth ? parts[i][..hash] : parts[i];
-            Transform next = t.Cast<Transform>().Where(c => c.name == name).ElementAtOrDefault(n - 1);
+            Transform next = t.Cast<Transform>().Where(c => c.name == name).ElementAtOrDefault(nth ? n - 1 : 0);
             t = next != null || !make || nth ? next : t.Find(name);
         }
         return t != null ? t.gameObject : null;
