@@ -12,6 +12,9 @@ public partial class GameServer
 {
     /// <summary>The players of each team an invitation was sent from, by team id.</summary>
     readonly Dictionary<long, List<GamePlayer>> teams = new Dictionary<long, List<GamePlayer>>();
+    /// <summary>The world's and the private chat lines sent, newest first, each with the private partner's uid.</summary>
+    readonly List<KeyValuePair<ChatAsynResponse, string>> chatLog = new List<KeyValuePair<ChatAsynResponse, string>>();
+    const int chatLogLength = 50;
 
     static void send(Stream stream, Message msg)
     {
@@ -113,7 +116,35 @@ public partial class GameServer
                 to = teamOf(from) ?? to;
                 break;
         }
+        if (request.chatType == CHAT_Type.WORLD || request.chatType == CHAT_Type.PRIVATE)
+        {
+            lock (chatLog)
+            {
+                chatLog.Insert(0, new KeyValuePair<ChatAsynResponse, string>(push.response.chatAsynResponse, request.privateUid));
+                if (chatLog.Count > chatLogLength)
+                {
+                    chatLog.RemoveAt(chatLogLength);
+                }
+            }
+        }
         relay(push, from, answers, to);
+    }
+
+    /// <summary>A channel's lines as ChatList gives them: the world's, or those between the player and a partner.</summary>
+    void chatList(GamePlayer asking, ChatListRequest request, List<ChatInfo> list)
+    {
+        lock (chatLog)
+        {
+            foreach (KeyValuePair<ChatAsynResponse, string> line in chatLog)
+            {
+                string from = line.Key.chatInfo.uid;
+                bool between = (from == asking.uid && line.Value == request.privateUid) || (from == request.privateUid && line.Value == asking.uid);
+                if (line.Key.chatType == request.chatType && (request.chatType != CHAT_Type.PRIVATE || between))
+                {
+                    list.Add(line.Key.chatInfo);
+                }
+            }
+        }
     }
 
     List<GamePlayer> teamOf(GamePlayer player)

@@ -155,6 +155,9 @@ public partial class GameServer
             case MSG.ChatSend:
                 chat(player, msg.request.chatSendRequest, list);
                 break;
+            case MSG.ChatList:
+                chatList(player, msg.request.chatListRequest, reply.response.chatListResponse.list);
+                break;
             case MSG.FriendList:
                 addFriends(player, reply.response.friendListResponse.list, player.friends);
                 break;
