@@ -27,7 +27,7 @@ public static class BattleScene
     {
         // Plain objects (not placeholders): a scene holds only what it holds (markers it lacks are not found), and
         // the hero references are set at run time. The map: a 40 x 20 background, one floor 40 wide at y = -5,
-        // revive points above it.
+        // revive points above it (a hero, 2 high, stands on it from y = -3.5).
         GameObject ground = child(root.gameObject, "foreGround").gameObject;
         ground.AddComponent<AudioSource>();
         child(ground, "bg").gameObject.AddComponent<BoxCollider2D>().size = new Vector2(40, 20);
@@ -36,7 +36,7 @@ public static class BattleScene
         floor.gameObject.AddComponent<MapInfo>().id = 1;
         floor.gameObject.AddComponent<BoxCollider2D>().size = new Vector2(40, 1);
         GameObject revive = child(ground, "revive").gameObject;
-        for (int i = 0; i < 10; i++) revive.AddComponent<CircleCollider2D>().offset = new Vector2(i % 2 == 0 ? -4 - i : 4 + i, -4);
+        for (int i = 0; i < 10; i++) revive.AddComponent<CircleCollider2D>().offset = new Vector2(i % 2 == 0 ? -4 - i : 4 + i, -3);
         ground.AddComponent<Map>();
 
         GameObject mzj = child(root.gameObject, "mzj").gameObject;

@@ -10,6 +10,8 @@ public partial class GameServer
     /// <summary>The player waiting for a match, by battle type.</summary>
     readonly Dictionary<BATTLE_TYPE, GamePlayer> waiting = new Dictionary<BATTLE_TYPE, GamePlayer>();
     const int aloneAfterMs = 5000;
+    /// <summary>The battle types whose mode the match draws (randBattleType, BattlePrepareProxy.onMatchBattleInfo).</summary>
+    static readonly List<BATTLE_TYPE> randomModes = new List<BATTLE_TYPE> { BATTLE_TYPE.MAX_RANK, BATTLE_TYPE.MATCH, BATTLE_TYPE.CLONE, BATTLE_TYPE.COMPETITION, BATTLE_TYPE.COMPETITION_V2 };
 
     void beginMatch(GamePlayer player, List<Message> list)
     {
@@ -66,7 +68,7 @@ public partial class GameServer
         MatchBattleInfoResponse info = push.response.matchBattleInfoResponse;
         TeamCreateRequest team = players[0].team ?? new TeamCreateRequest();
         info.battleType = team.battleType;
-        info.randBattleType = team.battleType;
+        info.randBattleType = randomModes.Contains(team.battleType) ? BATTLE_TYPE.FIVE_VS_FIVE : team.battleType;
         info.teamType = team.teamType;
         info.isBanPick = team.isBanPick;
         for (int i = 0; i < players.Count; i++)
