@@ -62,17 +62,6 @@ namespace UnityEngine
 
         [ThreadStatic] static List<Type> t_Filling;
 
-        // the battle's prefabs (heroes, monsters, npcs, bullets): the code adds their behaviours at run time and sets
-        // their links itself, so these get no blank children for their references
-        static readonly string[] s_LinkedAtRunTime = { "heroObj", "monsterObj", "npcObj", "bossObj", "bullet" };
-
-        static bool LinkedAtRunTime(Component c)
-        {
-            for (Transform t = c.transform; t != null; t = t.parent)
-                if (Array.Exists(s_LinkedAtRunTime, p => t.name.StartsWith(p, StringComparison.Ordinal))) return true;
-            return false;
-        }
-
         // a component added inside a placeholder: its null public references get blank children named after the field;
         // null public strings, arrays, lists and [Serializable] objects become empty ones, as a prefab holds them;
         // a blank Animator gets a controller with one blank clip, a blank SpriteRenderer a blank sprite
@@ -84,7 +73,9 @@ namespace UnityEngine
             if (c is SpriteRenderer spriteRenderer)
                 spriteRenderer.sprite = new Sprite { name = c.name };
             if (Object.IsStubType(type)) return;
-            bool links = !LinkedAtRunTime(c);
+            bool links = true;
+            for (Type t = type; t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
+                links &= !Says(c.transform.parent, c.name, "unlinked", t.Name);
             t_Filling ??= new List<Type>();
             if (t_Filling.Contains(type) || t_Filling.Count > 4) return;
             t_Filling.Add(type);
