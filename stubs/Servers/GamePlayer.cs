@@ -103,13 +103,13 @@ public partial class GamePlayer
     }
 
     /// <summary>
-    /// An owned hero as the client holds it: its base skin and star level.
+    /// An owned hero as the client holds it: its base skin, star level and medal page.
     /// </summary>
     public CommonHero hero(int heroId)
     {
         int star;
         heroStars.TryGetValue(heroId, out star);
-        return new CommonHero { HeroId = heroId, SkinId = heroSkins[heroId], IsBuy = true, StarLevel = star };
+        return new CommonHero { HeroId = heroId, SkinId = heroSkins[heroId], IsBuy = true, StarLevel = star, MedalPage = heroPages.GetValueOrDefault(heroId) };
     }
 
     /// <summary>

@@ -67,6 +67,48 @@ public partial class GameServer
             case MSG.MedalBatchPrice:
                 medalPrices(r.medalBatchPriceResponse);
                 break;
+            case MSG.MedalOpenPage:
+                medalOpenPage(p, r, q.medalOpenPageRequest, r.medalOpenPageResponse);
+                break;
+            case MSG.MedalPageBind:
+                p.heroPages[q.medalPageBindRequest.heroId] = q.medalPageBindRequest.pageId;
+                r.medalPageBindResponse.heroListUpdate.Add(p.hero(q.medalPageBindRequest.heroId));
+                r.medalPageBindResponse.commonMedalPage = medalPage(p, q.medalPageBindRequest.pageId, r.medalPageBindResponse.commonMedalAdornList);
+                break;
+            case MSG.MedalAdornList:
+                r.medalAdornListResponse.commonMedalPage = medalPage(p, p.heroPages.GetValueOrDefault(q.medalAdornListRequest.heroId), r.medalAdornListResponse.commonMedalAdornList);
+                break;
+            case MSG.MedalAdornBuy:
+                medalAdornBuy(p, r, q.medalAdornBuyRequest, r.medalAdornBuyResponse);
+                break;
+            case MSG.MedalUp:
+                r.medalUpResponse.commonMedalAdornList.Add(adorn(p, q.medalUpRequest.page, q.medalUpRequest.adornId, q.medalUpRequest.medalId));
+                break;
+            case MSG.MedalDown:
+                r.medalDownResponse.commonMedalAdornList.Add(adorn(p, q.medalDownRequest.page, q.medalDownRequest.adornId, 0));
+                r.medalDownResponse.commonMedalPage = medalPage(p, q.medalDownRequest.page, null);
+                break;
+            case MSG.MedalAllDown:
+                r.medalAllDownResponse.commonMedalPage = medalPage(p, q.medalAllDownRequest.page, null);
+                foreach (int adornId in new List<int>(p.medalAdorns[q.medalAllDownRequest.page].Keys))
+                {
+                    r.medalAllDownResponse.commonMedalAdornList.Add(adorn(p, q.medalAllDownRequest.page, adornId, 0));
+                }
+                break;
+            case MSG.MedalSkillActive:
+                // a skill costs 1000 medal money, as MedalSkillTipPanel checks
+                if (pay(p, r, r.medalSkillActiveResponse.commonUpdate, item(ITEM_TYPE.MEDAL_MONEY, 0, 1000)))
+                {
+                    medalPage(p, q.medalSkillActiveRequest.page, null).skillActiveList.Add(q.medalSkillActiveRequest.medalskillId);
+                }
+                r.medalSkillActiveResponse.commonMedalPage = medalPage(p, q.medalSkillActiveRequest.page, null);
+                break;
+            case MSG.MedalSkillEquip:
+                CommonMedalPage page = medalPage(p, q.medalSkillEquipRequest.page, null);
+                page.skill = q.medalSkillEquipRequest.medalSkillPos == 0 ? q.medalSkillEquipRequest.medalskillId : page.skill;
+                page.skill2 = q.medalSkillEquipRequest.medalSkillPos != 0 ? q.medalSkillEquipRequest.medalskillId : page.skill2;
+                r.medalSkillEquipResponse.commonMedalPage = page;
+                break;
             case MSG.StoreBuyInfo:
                 bought(p.storeBuys, r.storeBuyInfoResponse.list);
                 break;
@@ -219,6 +261,66 @@ public partial class GameServer
         }
     }
 
+    /// <summary>
+    /// A new medal page for the hero (paid as VariableBaseVo 25 says: diamonds|coins), bound to it.
+    /// </summary>
+    static void medalOpenPage(GamePlayer p, Response r, MedalOpenPageRequest q, MedalOpenPageResponse reply)
+    {
+        string[] prices = row("VariableBaseVo", 25)["stringValue"].Split('|');
+        if (pay(p, r, reply.commonUpdate, item(q.itemType, 0, int.Parse(prices[q.itemType == ITEM_TYPE.DIAM ? 0 : 1]))))
+        {
+            int pageId = 1;
+            while (p.medalPages.ContainsKey(pageId) || PlayerData.Of<LoginResponse>(MSG.Login).commonMedalPageList.Exists(g => g.page == pageId))
+            {
+                pageId++;
+            }
+            p.heroPages[q.heroId] = pageId;
+            reply.commonMedalPage = medalPage(p, pageId, reply.commonMedalAdornList);
+            reply.heroListUpdate.Add(p.hero(q.heroId));
+            reply.commonMedalUser = new CommonMedalUser { openPage = p.medalPages.Count, curPage = pageId };
+        }
+    }
+
+    /// <summary>A medal slot bought (MedalAdornBaseVo: Num in coins or gold, Diam in diamonds), empty.</summary>
+    static void medalAdornBuy(GamePlayer p, Response r, MedalAdornBuyRequest q, MedalAdornBuyResponse reply)
+    {
+        Dictionary<string, string> slot = row("MedalAdornBaseVo", q.adornId);
+        if (pay(p, r, reply.commonUpdate, item(q.itemType, 0, num(slot, q.itemType == ITEM_TYPE.DIAM ? "Diam" : "Num"))))
+        {
+            reply.commonMedalAdornList.Add(adorn(p, q.page, q.adornId, 0));
+        }
+    }
+
+    /// <summary>
+    /// A medal page (made on first use, named as the data file's login names it); its slots are
+    /// added to adorns when given. Page 0 (none) gives null.
+    /// </summary>
+    static CommonMedalPage medalPage(GamePlayer p, int pageId, List<CommonMedalAdorn> adorns)
+    {
+        if (pageId == 0)
+        {
+            return null;
+        }
+        if (!p.medalPages.ContainsKey(pageId))
+        {
+            p.medalPages[pageId] = PlayerData.Of<LoginResponse>(MSG.Login).commonMedalPageList.Find(g => g.page == pageId) ?? new CommonMedalPage { page = pageId, name = "勋章页" + pageId };
+            p.medalAdorns[pageId] = new Dictionary<int, int>();
+        }
+        foreach (KeyValuePair<int, int> kv in p.medalAdorns[pageId])
+        {
+            adorns?.Add(new CommonMedalAdorn { page = pageId, adornId = kv.Key, equipMedal = kv.Value });
+        }
+        return p.medalPages[pageId];
+    }
+
+    /// <summary>Puts a medal in a page's slot (0 empties it); returns the slot.</summary>
+    static CommonMedalAdorn adorn(GamePlayer p, int pageId, int adornId, int medalId)
+    {
+        medalPage(p, pageId, null);
+        p.medalAdorns[pageId][adornId] = medalId;
+        return new CommonMedalAdorn { page = pageId, adornId = adornId, equipMedal = medalId };
+    }
+
     /// <summary>A prop shop buy (StoreBaseVo), paid in the currency asked at its price in it.</summary>
     static void storeBuy(GamePlayer p, Response r, StoreBuyRequest q, CommonUpdate update)
     {
@@ -338,19 +440,22 @@ public partial class GameServer
 
     /// <summary>
     /// A fusion (ChipFuseBaseVo) times over: its pieces and its cost; each gives a piece of the next
-    /// tier. Ids above 8 are the special fusions, which fill the tier's luck meter.
+    /// tier. Ids above 8 are the special fusions, which fill the luck meter of the tier (ChipId).
     /// </summary>
     static void chipFuse(GamePlayer p, Response r, ChipFuseConvertRequest q, ChipFuseConvertResponse reply)
     {
         Dictionary<string, string> fuse = row("ChipFuseBaseVo", q.id);
         int chip = num(fuse, "ChipId");
-        if (pay(p, r, reply.commonUpdate, item(ITEM_TYPE.SUIPIAN, chip, num(fuse, "CostNum") * q.times), item((ITEM_TYPE)num(fuse, "CostType"), num(fuse, "CostItemId"), num(fuse, "CostNum1") * q.times)))
+        // the special fusions cost tickets (item 200) as ChipMixShopLayer checks, the others the row's cost
+        CommonItem cost = q.id > 8 ? item(ITEM_TYPE.ITEM, 200, num(fuse, "CostNum1")) : item((ITEM_TYPE)num(fuse, "CostType"), num(fuse, "CostItemId"), num(fuse, "CostNum1"));
+        cost.ItemNum *= q.times;
+        if (pay(p, r, reply.commonUpdate, item(ITEM_TYPE.SUIPIAN, chip, num(fuse, "CostNum") * q.times), cost))
         {
             give(p, reply.commonUpdate, ITEM_TYPE.SUIPIAN, chip % 8 + 1, q.times);
             if (q.id > 8)
             {
-                p.chipLuck[q.id] = p.chipLuck.GetValueOrDefault(q.id) + num(fuse, "Luck") * q.times;
-                reply.specialDrop = new CommonSpecialDrop { id = q.id, value = p.chipLuck[q.id] };
+                p.chipLuck[chip] = p.chipLuck.GetValueOrDefault(chip) + num(fuse, "Luck") * q.times;
+                reply.specialDrop = new CommonSpecialDrop { id = chip, value = p.chipLuck[chip] };
             }
         }
     }
@@ -473,8 +578,12 @@ public partial class GamePlayer
     public int crystalScore;
     /// <summary>When the last free crystal draw was.</summary>
     public long crystalDrawFree;
-    /// <summary>Luck per special fusion id.</summary>
+    /// <summary>Luck per fusion tier (ChipFuseBaseVo ChipId).</summary>
     public Dictionary<int, int> chipLuck = new Dictionary<int, int>();
+    /// <summary>Medal pages, their slots (slot id to the medal in it, 0 for none) and the page bound to each hero.</summary>
+    public Dictionary<int, CommonMedalPage> medalPages = new Dictionary<int, CommonMedalPage>();
+    public Dictionary<int, Dictionary<int, int>> medalAdorns = new Dictionary<int, Dictionary<int, int>>();
+    public Dictionary<int, int> heroPages = new Dictionary<int, int>();
     /// <summary>The hero battle rewards taken.</summary>
     public List<int> heroBattleRewards = new List<int>();
 }
