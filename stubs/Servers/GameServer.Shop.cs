@@ -26,28 +26,13 @@ public partial class GameServer
                 heroBuy(p, r, q.heroBuyRequest, r.heroBuyResponse);
                 break;
             case MSG.SkinBuy:
-                skinBuy(p, r, q.skinBuyRequest.skinId, r.skinBuyResponse.commonUpdate, true);
-                break;
-            case MSG.SkinBuyForFriend:
-                skinBuy(p, r, q.skinBuyForFriendRequest.skinId, r.skinBuyForFriendResponse.commonUpdate, false);
+                skinBuy(p, r, q.skinBuyRequest.skinId, r.skinBuyResponse.commonUpdate);
                 break;
             case MSG.HeroUpgradeStar:
                 r.heroUpgradeStarResponse.HeroListUpdate.Add(upStar(p, r, q.heroUpgradeStarRequest.heroId, q.heroUpgradeStarRequest.isUseUniversal, 1, r.heroUpgradeStarResponse.commonUpdate));
                 break;
             case MSG.HeroUpgradeStarQuick:
                 r.heroUpgradeStarQuickResponse.HeroListUpdate.Add(upStar(p, r, q.heroUpgradeStarQuickRequest.heroId, q.heroUpgradeStarQuickRequest.isUseUniversal, 10, r.heroUpgradeStarQuickResponse.commonUpdate));
-                break;
-            case MSG.ClientJsonGetHeroBattle:
-                // one battle a day, today's, for the first owned hero (dates as HeroPkPanel joins them)
-                string today = DateTime.Now.ToString("yyyy|MM|dd");
-                r.clientJsonGetHeroBattleResponse.list.Add(new CommonHeroBattle { Id = 1, HeroId = p.battleUser(1, 1).battleData.heroId, StartTime = today, Start = "00|00|00", EndTime = today, End = "23|59|59" });
-                break;
-            case MSG.HeroBattleInfo:
-                r.heroBattleInfoResponse.takeRewardIdList.AddRange(p.heroBattleRewards);
-                break;
-            case MSG.HeroBattleReward:
-                p.heroBattleRewards.Add(q.heroBattleRewardRequest.id);
-                gift(p, num(row("HeroBattleAwardBaseVo", q.heroBattleRewardRequest.id), "Gift"), r.heroBattleRewardResponse.commonUpdate);
                 break;
             case MSG.MedalDraw:
                 medalDraw(p, r, q.medalDrawRequest.id, r.medalDrawResponse.commonUpdate);
@@ -172,11 +157,11 @@ public partial class GameServer
         }
     }
 
-    /// <summary>A skin bought with diamonds, for the player or (toSelf false) as a present.</summary>
-    static void skinBuy(GamePlayer p, Response r, int skinId, CommonUpdate update, bool toSelf)
+    /// <summary>A skin bought with diamonds.</summary>
+    static void skinBuy(GamePlayer p, Response r, int skinId, CommonUpdate update)
     {
         int price = mysteryPrice(p, ITEM_TYPE.SKIN, skinId, num(row("SkinIdBaseVo", skinId), "Num1"));
-        if (pay(p, r, update, item(ITEM_TYPE.DIAM, 0, price)) && toSelf)
+        if (pay(p, r, update, item(ITEM_TYPE.DIAM, 0, price)))
         {
             give(p, update, ITEM_TYPE.SKIN, skinId, 1);
         }
@@ -460,18 +445,6 @@ public partial class GameServer
         }
     }
 
-    /// <summary>The items of a gift (GiftBaseVo rows of that Id).</summary>
-    static void gift(GamePlayer p, int giftId, CommonUpdate update)
-    {
-        foreach (Dictionary<string, string> g in rows("GiftBaseVo"))
-        {
-            if (num(g, "Id") == giftId)
-            {
-                give(p, update, (ITEM_TYPE)num(g, "ItemType"), num(g, "ItemId"), num(g, "ItemNum"));
-            }
-        }
-    }
-
     static void bought(Dictionary<int, int> counts, List<CommonShop> list)
     {
         foreach (KeyValuePair<int, int> kv in counts)
@@ -512,12 +485,13 @@ public partial class GameServer
         return true;
     }
 
-    /// <summary>Gives the player an item: a hero or skin becomes its own, anything else is counted.</summary>
+    /// <summary>Gives the player an item: a hero (with its base skin) or skin becomes its own, anything else is counted.</summary>
     static void give(GamePlayer p, CommonUpdate update, ITEM_TYPE type, int id, int count)
     {
         if (type == ITEM_TYPE.HERO)
         {
             p.heroSkins[id] = num(rows("SkinIdBaseVo").Find(s => s["HeroId"] == id.ToString() && s["Quality"] == "-1"), "Id");
+            update.addItemList.Add(item(ITEM_TYPE.SKIN, p.heroSkins[id], 1));
         }
         else if (type == ITEM_TYPE.SKIN)
         {
@@ -584,6 +558,4 @@ public partial class GamePlayer
     public Dictionary<int, CommonMedalPage> medalPages = new Dictionary<int, CommonMedalPage>();
     public Dictionary<int, Dictionary<int, int>> medalAdorns = new Dictionary<int, Dictionary<int, int>>();
     public Dictionary<int, int> heroPages = new Dictionary<int, int>();
-    /// <summary>The hero battle rewards taken.</summary>
-    public List<int> heroBattleRewards = new List<int>();
 }

@@ -146,8 +146,7 @@ public partial class GameServer
             case MSG.AstrologyInfo:
                 reply.response.astrologyInfoResponse.AstrologyIdList.AddRange(new[] { 1, 2, 3 });   // one per exchange slot (AstrologyBaseVo)
                 break;
-            case MSG.HeroBuy: case MSG.SkinBuy: case MSG.SkinBuyForFriend: case MSG.HeroUpgradeStar: case MSG.HeroUpgradeStarQuick:
-            case MSG.ClientJsonGetHeroBattle: case MSG.HeroBattleInfo: case MSG.HeroBattleReward:
+            case MSG.HeroBuy: case MSG.SkinBuy: case MSG.HeroUpgradeStar: case MSG.HeroUpgradeStarQuick:
             case MSG.MedalDraw: case MSG.MedalBuy: case MSG.MedalSell: case MSG.MedalSellBatch: case MSG.MedalBatchPrice:
             case MSG.MedalOpenPage: case MSG.MedalPageBind: case MSG.MedalAdornList: case MSG.MedalAdornBuy: case MSG.MedalUp:
             case MSG.MedalDown: case MSG.MedalAllDown: case MSG.MedalSkillActive: case MSG.MedalSkillEquip:
