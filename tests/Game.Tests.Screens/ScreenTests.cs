@@ -139,7 +139,6 @@ public class ScreenTests
         ["huaMulanActivityProxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
         ["huaZhaQingYuanActivityProxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
         ["huaiJinWoYuProxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
-        ["lateConfessionProxy"] = "opened by its EventDataInfo reply, its series reads the event type rows of LATE_CONFESSION, which the data lacks (LateConfessionLayer.cs:80)",
     };
 
     // Opens a screen the way its opener does.
@@ -277,7 +276,6 @@ public class ScreenTests
         ["longYueYeTanProxy"] = protocol.FEATURE_TIME_KEY.LONG_YUE_YE_TAN,
         ["huaZhaQingYuanActivityProxy"] = protocol.FEATURE_TIME_KEY.HUA_ZHA_QING_YUAN,
         ["huaiJinWoYuProxy"] = protocol.FEATURE_TIME_KEY.HUAI_JIN_WO_YU,
-        ["lateConfessionProxy"] = protocol.FEATURE_TIME_KEY.LATE_CONFESSION,
     };
 
     static void viaRequest(BaseUIProxy proxy, BaseRqst request)
