@@ -19,6 +19,10 @@ public partial class GameServer
         public Dictionary<(ITEM_TYPE, int), int> items = new Dictionary<(ITEM_TYPE, int), int>();
         public Dictionary<int, int> taken = new Dictionary<int, int>();
         public Dictionary<FEATURE_TIME_KEY, int> draws = new Dictionary<FEATURE_TIME_KEY, int>();
+        /// <summary>The chessboard square the piece stands on (ChessboardDrawBaseVo id).</summary>
+        public int square = 1;
+        /// <summary>The hero lottery's spins and the chessboard's rolls made.</summary>
+        public int spins, rolls;
     }
 
     readonly Dictionary<GamePlayer, EventState> eventStates = new Dictionary<GamePlayer, EventState>();
@@ -191,15 +195,60 @@ public partial class GameServer
         have.ItemNum -= price;
         state.items[(have.ItemType, have.ItemId)] = have.ItemNum;
         reply.commonUpdate.itemList.Add(have);
-        FEATURE_TIME_KEY turn = FEATURE_TIME_KEY.FEATURE_TIME_NONE;   // the spins made, kept with the activities' draws
-        state.draws.TryGetValue(turn, out int spins);
         for (int i = 0; i < asked.multi; i++)
         {
-            reply.idList.Add((spins + i) % 12 + (asked.lotteryType == LOTTERY_TYPE.DRAW_HERO ? 1 : 13));
+            reply.idList.Add(state.spins++ % 12 + (asked.lotteryType == LOTTERY_TYPE.DRAW_HERO ? 1 : 13));
             reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = ITEM_TYPE.ITEM, ItemId = 1, ItemNum = 1 });
         }
-        state.draws[turn] = spins + asked.multi;
-        reply.value = spins + asked.multi;
+        reply.value = state.spins;
+        gain(state, reply.commonUpdate.addItemList);
+    }
+
+    /// <summary>
+    /// The chessboard: the piece's square, and the dice gifts (ChessboardDiceBaseVo) each ready to take.
+    /// </summary>
+    void chessboardInfo(GamePlayer player, ChessboardDiceInfoResponse reply)
+    {
+        EventState state = eventState(player);
+        reply.chessboardId = state.square;
+        foreach (Dictionary<string, string> gift in table("ChessboardDiceBaseVo"))
+        {
+            int id = num(gift, "Id");
+            reply.list.Add(new CommonChessboardDiceInfo { Id = id, GainNum = 1, IsTake = state.taken.ContainsKey(id) });
+        }
+    }
+
+    /// <summary>A roll spends a die and moves the piece one to six squares, giving the square's reward.</summary>
+    void chessboardRoll(GamePlayer player, ChessboardDiceDoResponse reply)
+    {
+        EventState state = eventState(player);
+        CommonItem dice = held(state, ITEM_TYPE.CHESSBOARD_DICE, 1);
+        if (dice.ItemNum < 1)
+        {
+            return;
+        }
+        dice.ItemNum--;
+        state.items[(dice.ItemType, dice.ItemId)] = dice.ItemNum;
+        reply.commonUpdate.itemList.Add(dice);
+        List<Dictionary<string, string>> squares = table("ChessboardDrawBaseVo");
+        state.square = (state.square - 1 + state.rolls++ % 6 + 1) % squares.Count + 1;
+        Dictionary<string, string> square = squares.First(r => num(r, "Id") == state.square);
+        reply.chessboardId = state.square;
+        reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = (ITEM_TYPE)num(square, "RewardType"), ItemId = num(square, "RewardId"), ItemNum = num(square, "RewardNum") });
+        gain(state, reply.commonUpdate.addItemList);
+    }
+
+    /// <summary>A dice gift taken: its dice.</summary>
+    void chessboardGift(GamePlayer player, ChessboardDiceAwardRequest asked, ChessboardDiceAwardResponse reply)
+    {
+        EventState state = eventState(player);
+        Dictionary<string, string> gift = table("ChessboardDiceBaseVo").FirstOrDefault(r => num(r, "Id") == asked.id);
+        if (gift == null || state.taken.ContainsKey(asked.id))
+        {
+            return;
+        }
+        state.taken[asked.id] = 1;
+        reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = ITEM_TYPE.CHESSBOARD_DICE, ItemId = 1, ItemNum = num(gift, "DiceNum") });
         gain(state, reply.commonUpdate.addItemList);
     }
 

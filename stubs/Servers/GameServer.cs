@@ -134,7 +134,13 @@ public partial class GameServer
                 reply.response.eventNoviceInfoResponse.eventNoviceActiveDay = player.noviceDay;
                 break;
             case MSG.ChessboardDiceInfo:
-                reply.response.chessboardDiceInfoResponse.chessboardId = 1;   // on the first square (ChessboardDrawBaseVo 1)
+                chessboardInfo(player, reply.response.chessboardDiceInfoResponse);
+                break;
+            case MSG.ChessboardDiceDo:
+                chessboardRoll(player, reply.response.chessboardDiceDoResponse);
+                break;
+            case MSG.ChessboardDiceAward:
+                chessboardGift(player, msg.request.chessboardDiceAwardRequest, reply.response.chessboardDiceAwardResponse);
                 break;
             case MSG.HeroLotteryInfo:
                 for (int id = 1; id <= 24; id++)   // the wheel's twelve cells on each tab (hero, skin)
