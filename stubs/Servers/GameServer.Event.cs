@@ -177,7 +177,7 @@ public partial class GameServer
     {
         EventState state = eventState(player);
         reply.chessboardId = state.square;
-        foreach (Dictionary<string, string> gift in table("ChessboardDiceBaseVo"))
+        foreach (Dictionary<string, string> gift in rows("ChessboardDiceBaseVo"))
         {
             int id = num(gift, "Id");
             reply.list.Add(new CommonChessboardDiceInfo { Id = id, GainNum = 1, IsTake = state.taken.ContainsKey(id) });
@@ -196,7 +196,7 @@ public partial class GameServer
         dice.ItemNum--;
         state.items[(dice.ItemType, dice.ItemId)] = dice.ItemNum;
         reply.commonUpdate.itemList.Add(dice);
-        List<Dictionary<string, string>> squares = table("ChessboardDrawBaseVo");
+        List<Dictionary<string, string>> squares = rows("ChessboardDrawBaseVo");
         state.square = (state.square - 1 + state.rolls++ % 6 + 1) % squares.Count + 1;
         Dictionary<string, string> square = squares.First(r => num(r, "Id") == state.square);
         reply.chessboardId = state.square;
@@ -208,7 +208,7 @@ public partial class GameServer
     void chessboardGift(GamePlayer player, ChessboardDiceAwardRequest asked, ChessboardDiceAwardResponse reply)
     {
         EventState state = eventState(player);
-        Dictionary<string, string> gift = table("ChessboardDiceBaseVo").FirstOrDefault(r => num(r, "Id") == asked.id);
+        Dictionary<string, string> gift = rows("ChessboardDiceBaseVo").FirstOrDefault(r => num(r, "Id") == asked.id);
         if (gift == null || state.taken.ContainsKey(asked.id))
         {
             return;
