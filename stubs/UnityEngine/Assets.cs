@@ -87,9 +87,9 @@ namespace UnityEngine
                     else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
                     else if (!typeof(Object).IsAssignableFrom(ft) && ft.IsClass && ft.IsSerializable && ft.GetConstructor(Type.EmptyTypes) != null && !typeof(Delegate).IsAssignableFrom(ft))
                         f.SetValue(c, Activator.CreateInstance(ft));
-                    else if (ft == typeof(GameObject)) f.SetValue(c, c.transform.Find(f.Name).gameObject);
+                    else if (ft == typeof(GameObject)) f.SetValue(c, c.transform.Find(f.Name)?.gameObject);
                     else if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && !t_Filling.Contains(ft))
-                        f.SetValue(c, c.transform.Find(f.Name).gameObject.GetComponent(ft));
+                        f.SetValue(c, c.transform.Find(f.Name)?.gameObject.GetComponent(ft));
                 }
             }
             finally { t_Filling.Remove(type); }

@@ -77,6 +77,10 @@ public class SocialTests
 
         city.Click(Index + "/modelGrid/item(Clone)#3");   // the ranked season's tile
         Assert.True(city.RunUntil(() => Shows(Camera + "/BattleRankView/rank", "白银"), 3000), string.Join("\n", city.Errors));
+        city.Click(Camera + "/BattleRankView/Btn_shop");
+        city.Click(Camera + "/BattleRankView/BattleRankShopPanel/shopItems/shopGrid/item/btnBuy");   // the first of the season shop's goods
+        Assert.True(city.RunUntil(() => Proxy.battleRankProxy.getBuyNum(1) == 1 && Shows(Camera + "/RewardTipView", "1000"), 3000), string.Join("\n", city.Errors));
+        city.Click(Camera + "/RewardTipView");
         city.Click(Camera + "/BattleRankView/btnBack");
 
         city.Click(Index + "/normalBtnGrid/official");
