@@ -41,12 +41,12 @@ public class BattleServer
     /// <summary>
     /// Opens a battle for the matched players (called by the game server) and returns its id.
     /// </summary>
-    public long create(List<TeamBattleUser> members)
+    public long create(List<TeamBattleUser> members, bool banPick)
     {
         lock (battles)
         {
             long id = ++lastBattleId;
-            battles.Add(id, new Battle(id, members));
+            battles.Add(id, new Battle(id, members, banPick));
             return id;
         }
     }
@@ -126,9 +126,33 @@ public class BattleServer
                     send(peer, reply);
                     if (msg.type == MSG.BattleLogin && battle.status == BATTLE_STATUS.SEL && battle.all(battle.peers.Keys))
                     {
+                        if (battle.banPick)
+                        {
+                            battle.step = -1;
+                            battle.next();
+                        }
                         sendStatus(battle);
                     }
                     return;
+                case MSG.BattleBan:
+                case MSG.BattlePick:
+                case MSG.BattlePreReady:
+                    if (battle != null && battle.banPick)
+                    {
+                        draft(battle, peer, msg);
+                        send(peer, reply);
+                        sendStatus(battle);
+                        return;
+                    }
+                    break;
+                case MSG.BattleBanPickSwitch:
+                    if (battle != null)
+                    {
+                        reply.response.battleBanPickSwitchResponse.uid = peer.uid;
+                        broadcast(battle, reply);
+                        return;
+                    }
+                    break;
                 case MSG.BattleSync:
                     if (battle != null)
                     {
@@ -151,7 +175,7 @@ public class BattleServer
                     {
                         battle.confirmed.Add(peer.uid);
                         send(peer, reply);
-                        if (battle.status == BATTLE_STATUS.SEL && battle.all(battle.confirmed))
+                        if (battle.status == BATTLE_STATUS.SEL && battle.all(battle.confirmed, false))
                         {
                             battle.status = BATTLE_STATUS.LOADING;
                             sendStatus(battle);
@@ -172,7 +196,7 @@ public class BattleServer
                             }
                         }
                         send(peer, reply);
-                        if (battle.status == BATTLE_STATUS.LOADING && battle.all(loaded))
+                        if (battle.status == BATTLE_STATUS.LOADING && battle.all(loaded, false))
                         {
                             battle.status = BATTLE_STATUS.BEGIN;
                             battle.nextFrameAt = clock.ElapsedMilliseconds;
@@ -209,11 +233,50 @@ public class BattleServer
         send(peer, reply);
     }
 
+    /// <summary>A ban, a pick or a ready in a ban/pick battle: the step moves on once its players all acted.</summary>
+    static void draft(Battle battle, BattlePeer peer, Message msg)
+    {
+        BattleUser user = battle.user(peer.uid);
+        if (!battle.turn().Contains(peer.uid))
+        {
+            return;
+        }
+        if (msg.type == MSG.BattleBan)
+        {
+            battle.banned[user.tId] = msg.request.battleBanRequest.heroId;
+        }
+        else if (msg.type == MSG.BattlePick)
+        {
+            user.heroId = msg.request.battlePickRequest.heroId;
+            user.skinId = msg.request.battlePickRequest.skinId;
+            user.status = BATTLE_STATUS.SEL_SKIN;
+        }
+        battle.confirmed.Add(peer.uid);
+        if (!battle.turn().TrueForAll(battle.confirmed.Contains))
+        {
+            return;
+        }
+        if (msg.type == MSG.BattlePreReady)
+        {
+            battle.status = BATTLE_STATUS.LOADING;
+            return;
+        }
+        battle.next();
+    }
+
     void sendStatus(Battle battle)
     {
         Message status = Replies.Push(MSG.BattleReadyStatus);
         status.response.battleReadyStatusResponse.status = battle.status;
         status.response.battleReadyStatusResponse.userList.AddRange(battle.users);
+        if (battle.banPick)
+        {
+            status.response.battleReadyStatusResponse.banPickStep = battle.current;
+            foreach (KeyValuePair<int, int> ban in battle.banned)
+            {
+                status.response.battleReadyStatusResponse.heroIdBanMap.Add(new BattleReadyStatusResponse.HeroIdBanMapEntry { key = ban.Key, value = ban.Value });
+            }
+        }
         broadcast(battle, status);
     }
 

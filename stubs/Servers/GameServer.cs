@@ -18,7 +18,6 @@ public partial class GameServer
     readonly Dictionary<int, int> heroSkins;
     readonly Dictionary<string, GamePlayer> players = new Dictionary<string, GamePlayer>();
     readonly List<TcpClient> clients = new List<TcpClient>();
-    long lastTeamId;
     const int vipTiers = 9;
 
     public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
@@ -129,9 +128,16 @@ public partial class GameServer
                 break;
             case MSG.TeamCreate:
                 player.team = msg.request.teamCreateRequest;
-                reply.response.teamCreateResponse.teamId = Interlocked.Increment(ref lastTeamId);
-                list.Add(Replies.Push(MSG.TeamList));   // the team's users: the player alone, its leader
-                list[1].response.teamListResponse.userlist.Add(new TeamUser { uid = player.uid, name = player.name, tId = 1, pos = 1, isLeader = true });
+                reply.response.teamCreateResponse.teamId = createTeam(player, list);
+                break;
+            case MSG.TeamRobotAdd:
+            case MSG.TeamRobotRemove:
+            case MSG.TeamPosChange:
+            case MSG.TeamJoin:
+            case MSG.TeamApply:
+            case MSG.TeamExit:
+            case MSG.TeamReady:
+                changeTeam(player, msg, list);
                 break;
             case MSG.TeamBeginMatch:
                 beginMatch(player, list);
