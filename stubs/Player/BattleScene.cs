@@ -52,12 +52,15 @@ public static class BattleScene
         camera.AddComponent<CamareController>();
 
         // The hero prefab (the battle-effect bundle's "heroObj", loaded before the scene) held two box colliders; the
-        // second is the hero's body (HeroController.Awake), 1 x 2.
-        GameObject heroObj = View.scene.getBattleEffectAsset("heroObj");
-        if (heroObj.GetComponents<BoxCollider2D>().Length < 2)
+        // second is the hero's body (HeroController.Awake), 1 x 2. So did the monster and boss prefabs, heroes too.
+        foreach (string name in new[] { "heroObj", "monsterObj", "bossObj" })
         {
-            heroObj.AddComponent<BoxCollider2D>();
-            heroObj.AddComponent<BoxCollider2D>().size = new Vector2(1, 2);
+            GameObject heroObj = View.scene.getBattleEffectAsset(name);
+            if (heroObj.GetComponents<BoxCollider2D>().Length < 2)
+            {
+                heroObj.AddComponent<BoxCollider2D>();
+                heroObj.AddComponent<BoxCollider2D>().size = new Vector2(1, 2);
+            }
         }
 
         // Each hero's bullet prefab (HeroConfig.BulletResDic by skin, else GunController's "bullet_zdbq") held the
