@@ -2,7 +2,8 @@
 // 3 audience) and seat; robots are added and removed, players join, change seats, are kicked and leave, and every
 // change goes to the team's players as TeamList. TeamBeginMatch sends a team of more than one (or a room) into one
 // battle as it stands; a player alone is paired with one who matches the same battle type (one a side), and after
-// a few seconds alone it is matched alone.
+// a few seconds alone it is matched alone. The tournament (competition v2) takes sign-ups: its status lists the
+// players signed up, not yet started.
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
@@ -49,6 +50,36 @@ public partial class GameServer
     const int aloneAfterMs = 5000;
     /// <summary>The battle types whose mode the match draws (randBattleType, BattlePrepareProxy.onMatchBattleInfo).</summary>
     static readonly List<BATTLE_TYPE> randomModes = new List<BATTLE_TYPE> { BATTLE_TYPE.MAX_RANK, BATTLE_TYPE.MATCH, BATTLE_TYPE.CLONE, BATTLE_TYPE.COMPETITION, BATTLE_TYPE.COMPETITION_V2 };
+
+    /// <summary>The players signed up for the tournament.</summary>
+    readonly List<CompetitionPlayer> signedUp = new List<CompetitionPlayer>();
+
+    void competition(GamePlayer player, Message reply)
+    {
+        lock (signedUp)
+        {
+            switch (reply.type)
+            {
+                case MSG.CompetitionV2SignUp:
+                    if (!signedUp.Exists(p => p.Uid == player.uid))
+                    {
+                        signedUp.Add(new CompetitionPlayer { Uid = player.uid, Name = player.name, UTime = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
+                    }
+                    reply.response.competitionV2SignUpResponse.Success = true;
+                    break;
+                case MSG.CompetitionV2SignUpInfo:
+                    reply.response.competitionV2SignUpInfoResponse.PlayerNumber = signedUp.Count;
+                    break;
+                default:   // not started: the first round an hour ahead, of TopCompetitionBaseVo 1
+                    CompetitionV2StatusResponse status = reply.response.competitionV2StatusResponse;
+                    status.Id = 1;
+                    status.JsonCompetitionId = 1;
+                    status.StartTime = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600;
+                    status.List.AddRange(signedUp);
+                    break;
+            }
+        }
+    }
 
     long createTeam(GamePlayer player, List<Message> list)
     {

@@ -142,6 +142,11 @@ public partial class GameServer
             case MSG.TeamBeginMatch:
                 beginMatch(player, list);
                 break;
+            case MSG.CompetitionV2Status:
+            case MSG.CompetitionV2SignUp:
+            case MSG.CompetitionV2SignUpInfo:
+                competition(player, reply);
+                break;
             case MSG.TeamDelMatch:
                 cancelMatch(player);
                 break;
