@@ -237,7 +237,8 @@ public class BattleServer
     static void draft(Battle battle, BattlePeer peer, Message msg)
     {
         BattleUser user = battle.user(peer.uid);
-        if (!battle.turn().Contains(peer.uid))
+        BATTLE_BAN_PICK_STATUS step = msg.type == MSG.BattleBan ? BATTLE_BAN_PICK_STATUS.BAN : msg.type == MSG.BattlePick ? BATTLE_BAN_PICK_STATUS.PICK : BATTLE_BAN_PICK_STATUS.PER_READY;
+        if (battle.current.banPickStatus != step || !battle.turn().Contains(peer.uid))
         {
             return;
         }

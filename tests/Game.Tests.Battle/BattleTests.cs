@@ -7,42 +7,96 @@ using Xunit;
 [Collection("StandInServers")]
 public class BattleTests
 {
-    [Fact]
-    public void ABattleFromTheMainCityRelaysAndStepsFramesMovesTheHeroAndEndsOnBattleFinish()
+    Application.LogCallback log;
+
+    /// <summary>Starts the servers (battles of 2 s: 60 relayed frames, then BattleFinish) and the client, up to the main city; returns the errors logged.</summary>
+    List<string> start()
     {
         GameReset.Run();
         GameReset.NewPlayerFolder();
-        // a battle of 2 s: 60 relayed frames, then BattleFinish
         GameReset.StartServers(2);
+        Proxy.battlePrepareProxy = null;   // made again by this start's Proxy.init
         List<string> errors = new List<string>();
-        Application.LogCallback log = (text, stack, type) =>
+        log = (text, stack, type) =>
         {
             if (type == LogType.Exception || type == LogType.Error) errors.Add(text + "\n" + stack);
         };
         Application.logMessageReceived += log;
+        // the NetManager singleton outlives other tests of the collection: no change left pending from them
+        NetManager.Instance.gameServerConnectChanged = NetManager.Instance.battleServerConnectChanged = NetManager.Instance.isOfflineChanged = false;
+        BattleScene.Hook();
+        GameObject scene = new GameObject("Main");
+        scene.SetActive(false);
+        scene.AddComponent<NetWebManager>();
+        scene.AddComponent<Main>();
+        scene.SetActive(true);
+        Assert.True(EngineLoop.RunUntil(() => Proxy.battlePrepareProxy != null && Model.userVo?.commonUser != null, 3000), string.Join("\n", errors));
+        EngineLoop.RunUntil(() => false, 60);
+        return errors;
+    }
+
+    void stop()
+    {
+        Application.logMessageReceived -= log;
+        EngineLoop.RealTime = false;
+        StandInServers.Stop();
+        EngineLoop.Reset();
+    }
+
+    /// <summary>Prepare of the battle type, then goBattle: TeamCreate, TeamBeginMatch; alone, the stand-in matches it alone after a few seconds of real time.</summary>
+    static void match(Func<bool> matched, List<string> errors)
+    {
+        Proxy.battlePrepareProxy.show();
+        EngineLoop.RunUntil(() => false, 5);
+        EngineLoop.RealTime = true;
+        Proxy.battlePrepareProxy.view.goBattle();
+        Assert.True(EngineLoop.RunUntil(matched, 600), string.Join("\n", errors));
+        EngineLoop.RealTime = false;
+        EngineLoop.RunUntil(() => false, 10);
+    }
+
+    [Fact]
+    public void ABanPickBattleGoesThroughBanPickAndReadyToTheLoading()
+    {
+        List<string> errors = start();
         try
         {
-            // the NetManager singleton outlives other tests of the collection: no change left pending from them
-            NetManager.Instance.gameServerConnectChanged = NetManager.Instance.battleServerConnectChanged = NetManager.Instance.isOfflineChanged = false;
-            BattleScene.Hook();
-            GameObject scene = new GameObject("Main");
-            scene.SetActive(false);
-            scene.AddComponent<NetWebManager>();
-            scene.AddComponent<Main>();
-            scene.SetActive(true);
-            Assert.True(EngineLoop.RunUntil(() => Proxy.battlePrepareProxy != null && Model.userVo?.commonUser != null, 3000), string.Join("\n", errors));
-            EngineLoop.RunUntil(() => false, 60);
+            // the season mode drafts by ban/pick
+            Model.battleVo.setTheBattleType(protocol.BATTLE_TYPE.MAX_RANK, protocol.TEAM_TYPE.NORMAL__);
+            match(() => Proxy.battleBanProxy.view != null && Proxy.battleBanProxy.view.gameObject.activeInHierarchy
+                && Proxy.battleBanProxy.commonBanPickStep.banPickStatus == protocol.BATTLE_BAN_PICK_STATUS.BAN, errors);
+            errors.Clear();
+            // ban hero 2 as its item's click selects it, then the ban button: BattleBan; the other side bans too
+            Proxy.battleBanProxy.selectedHeroId = 2;
+            Proxy.battleBanProxy.selectedSkinId = Model.userVo.getBaseSkinId(2);
+            View.battleBanView.battleBanPreparePanel.btnForbidden.SendMessage("OnClick");
+            Assert.True(EngineLoop.RunUntil(() => Proxy.battleBanProxy.commonBanPickStep.banPickStatus == protocol.BATTLE_BAN_PICK_STATUS.PICK, 300), string.Join("\n", errors));
+            Assert.True(View.battleBanView.battleBanSelectPanel.gameObject.activeInHierarchy);
+            // pick hero 1: BattlePick
+            Proxy.battleBanProxy.selectedHeroId = 1;
+            View.battleBanView.battleBanSelectPanel.btnSure.SendMessage("OnClick");
+            Assert.True(EngineLoop.RunUntil(() => Proxy.battleBanProxy.commonBanPickStep.banPickStatus == protocol.BATTLE_BAN_PICK_STATUS.PER_READY, 300), string.Join("\n", errors));
+            Assert.Equal(1, Model.battleVo.getBattleUserVo(Model.userVo.uid).battleData.heroId);
+            // the gear skills chosen: BattlePreReady, then the loading
+            Proxy.battleBanProxy.changeArmySkill();
+            Assert.True(EngineLoop.RunUntil(() => Proxy.battleLoadingProxy.view != null && Proxy.battleLoadingProxy.view.gameObject.activeInHierarchy, 300), string.Join("\n", errors));
+            Assert.Empty(errors);
+        }
+        finally
+        {
+            stop();
+        }
+    }
 
+    [Fact]
+    public void ABattleFromTheMainCityRelaysAndStepsFramesMovesTheHeroAndEndsOnBattleFinish()
+    {
+        List<string> errors = start();
+        try
+        {
             // main city -> battle prepare -> goBattle (TeamCreate, TeamBeginMatch) -> select
             Model.battleVo.battleType = protocol.BATTLE_TYPE.ONE_VS_ONE;
-            Proxy.battlePrepareProxy.show();
-            EngineLoop.RunUntil(() => false, 5);
-            // alone, the stand-in matches it alone after a few seconds of real time
-            EngineLoop.RealTime = true;
-            Proxy.battlePrepareProxy.view.goBattle();
-            Assert.True(EngineLoop.RunUntil(() => Proxy.battleSelectProxy.view != null && Proxy.battleSelectProxy.view.gameObject.activeInHierarchy, 600), string.Join("\n", errors));
-            EngineLoop.RealTime = false;
-            EngineLoop.RunUntil(() => false, 10);
+            match(() => Proxy.battleSelectProxy.view != null && Proxy.battleSelectProxy.view.gameObject.activeInHierarchy, errors);
             errors.Clear();
             // pick hero 1 as its list item's click does (the blank prefab has no item template), then confirm
             Proxy.battleSelectProxy.setEquipSkinId(Model.userVo.getBaseSkinId(1));
@@ -83,10 +137,7 @@ public class BattleTests
         }
         finally
         {
-            Application.logMessageReceived -= log;
-            EngineLoop.RealTime = false;
-            StandInServers.Stop();
-            EngineLoop.Reset();
+            stop();
         }
     }
 }
