@@ -21,6 +21,8 @@ public class GamePlayer
     public Dictionary<int, int> heroSkins = new Dictionary<int, int>();
     /// <summary>The team request last made (TeamCreate), which a match uses.</summary>
     public TeamCreateRequest team;
+    /// <summary>PvE awards taken today, alone and in a team (of three a day).</summary>
+    public int[] pveTaken = new int[2];
     /// <summary>Sends a push to this player's connection.</summary>
     public Action<Message> send;
 

@@ -2,7 +2,8 @@
 // 3 audience) and seat; robots are added and removed, players join, change seats, are kicked and leave, and every
 // change goes to the team's players as TeamList. TeamBeginMatch sends a team of more than one (or a room) into one
 // battle as it stands; a player alone is paired with one who matches the same battle type (one a side), and after
-// a few seconds alone it is matched alone. The tournament (competition v2) takes sign-ups: its status lists the
+// a few seconds alone it is matched alone. PvE gives three awards a day, alone and in a team, each of a hero's
+// crystals for the round reached (DefAwardBaseVo). The tournament (competition v2) takes sign-ups: its status lists the
 // players signed up, not yet started.
 using System.Collections.Generic;
 using System.Threading;
@@ -79,6 +80,29 @@ public partial class GameServer
                     break;
             }
         }
+    }
+
+    void pveAward(GamePlayer player, Message msg, Message reply)
+    {
+        if (msg.type == MSG.PVEAwardInfo)
+        {
+            PVEAwardInfoResponse info = reply.response.pVEAwardInfoResponse;
+            List<int> heroes = new List<int>(heroSkins.Keys);
+            for (int i = 0; i < 3; i++)
+            {
+                info.heroIdList.Add(heroes[i % heroes.Count]);
+                info.roundList.Add(i + 1);
+            }
+            info.takeNum = player.pveTaken[msg.request.pVEAwardInfoRequest.isTeam ? 1 : 0];
+            return;
+        }
+        int tab = msg.request.receivePVEAwardRequest.isTeam ? 1 : 0;
+        if (player.pveTaken[tab] < 3)
+        {
+            player.pveTaken[tab]++;
+            reply.response.receivePVEAwardResponse.commonUpdate.addItemList.Add(new CommonItem { ItemType = ITEM_TYPE.COIN, ItemNum = 100 * player.pveTaken[tab] });
+        }
+        reply.response.receivePVEAwardResponse.takeNum = player.pveTaken[tab];
     }
 
     long createTeam(GamePlayer player, List<Message> list)

@@ -147,6 +147,10 @@ public partial class GameServer
             case MSG.CompetitionV2SignUpInfo:
                 competition(player, reply);
                 break;
+            case MSG.PVEAwardInfo:
+            case MSG.ReceivePVEAward:
+                pveAward(player, msg, reply);
+                break;
             case MSG.TeamDelMatch:
                 cancelMatch(player);
                 break;
