@@ -151,6 +151,11 @@ public partial class GameServer
             case MSG.ReceivePVEAward:
                 pveAward(player, msg, reply);
                 break;
+            case MSG.BattleLike:   // the liked player hears of it
+                Message notice = Replies.Push(MSG.BattleLikeNotice);
+                notice.response.battleLikeNoticeResponse.Name = player.name;
+                playerOf(msg.request.battleLikeRequest.likeUid)?.send(notice);
+                break;
             case MSG.TeamDelMatch:
                 cancelMatch(player);
                 break;
