@@ -42,6 +42,8 @@ public partial class GamePlayer
     public List<string> coinSent = new List<string>();
     /// <summary>The official rank, an OfficialBaseVo id (the first row's at the start).</summary>
     public int officialId = 1;
+    /// <summary>PvE awards taken today, alone and in a team (of three a day).</summary>
+    public int[] pveTaken = new int[2];
 
     public GamePlayer(string ptid, Dictionary<int, int> heroSkins)
     {

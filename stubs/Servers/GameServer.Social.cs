@@ -1,7 +1,6 @@
 // Stand-in for the game server's social part: chat lines relayed to the players of their channel,
-// friends among the server's players (search, apply, reply, delete, send coins) and team invitations
-// (TeamApply relayed as TeamByApply, TeamJoin putting the invited player in the inviter's team).
-// Pushes to another player go to the connection it logged in on.
+// friends among the server's players (search, apply, reply, delete, send coins); team invitations and joins are
+// the rooms' (GameServer.Battle.cs). Pushes to another player go to the connection it logged in on.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -137,19 +136,14 @@ public partial class GameServer
         }
     }
 
+    /// <summary>The players of the player's room (GameServer.Battle.cs), null when it is in none.</summary>
     List<GamePlayer> teamOf(GamePlayer player)
     {
-        lock (teams)
+        lock (rooms)
         {
-            foreach (List<GamePlayer> members in teams.Values)
-            {
-                if (members.Contains(player))
-                {
-                    return new List<GamePlayer>(members);
-                }
-            }
+            Team team;
+            return roomOf.TryGetValue(player.uid, out team) ? team.users.ConvertAll(u => find(u.uid)).FindAll(p => p != null) : null;
         }
-        return null;
     }
 
     /// <summary>A player as the friend lists show it.</summary>
@@ -219,62 +213,5 @@ public partial class GameServer
         {
             other.friends.Remove(asking.uid);
         }
-    }
-
-    /// <summary>
-    /// An invitation to the inviter's team reaches the invited player as TeamByApply; the team
-    /// is kept so that joining it puts both in one team.
-    /// </summary>
-    void invite(GamePlayer from, TeamApplyRequest request, List<Message> answers)
-    {
-        lock (teams)
-        {
-            if (!teams.ContainsKey(request.teamId))
-            {
-                teams[request.teamId] = new List<GamePlayer> { from };
-            }
-        }
-        GamePlayer target = find(request.byApplyUid);
-        if (target == null)
-        {
-            return;
-        }
-        Message push = Replies.Push(MSG.TeamByApply);
-        TeamByApplyResponse r = push.response.teamByApplyResponse;
-        r.teamId = request.teamId;
-        r.uid = from.uid;
-        r.name = from.name;
-        r.battleType = request.battleType;
-        r.teamType = request.teamType;
-        r.isBanPick = request.isBanPick;
-        relay(push, from, answers, new[] { target });
-    }
-
-    /// <summary>
-    /// Joining puts the player in the team with the team's request, and every member gets the
-    /// team's users (TeamList), the first its leader.
-    /// </summary>
-    void join(GamePlayer joining, TeamJoinRequest request, List<Message> answers)
-    {
-        List<GamePlayer> members;
-        lock (teams)
-        {
-            if (!teams.TryGetValue(request.teamId, out members))
-            {
-                return;
-            }
-            if (!members.Contains(joining))
-            {
-                members.Add(joining);
-            }
-            members = new List<GamePlayer>(members);
-        }
-        joining.team = members[0].team;
-        Message push = Replies.Push(MSG.TeamList);
-        for (int i = 0; i < members.Count; i++)
-        {
-            push.response.teamListResponse.userlist.Add(new TeamUser { uid = members[i].uid, name = members[i].name, tId = 1, pos = i + 1, isLeader = i == 0 });
-        }
-        relay(push, joining, answers, members);
     }
 }

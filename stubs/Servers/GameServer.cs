@@ -18,7 +18,6 @@ public partial class GameServer
     readonly Dictionary<int, int> heroSkins;
     readonly Dictionary<string, GamePlayer> players = new Dictionary<string, GamePlayer>();
     readonly List<TcpClient> clients = new List<TcpClient>();
-    long lastTeamId;
     const int vipTiers = 9;
 
     public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
@@ -134,12 +133,33 @@ public partial class GameServer
                 break;
             case MSG.TeamCreate:
                 player.team = msg.request.teamCreateRequest;
-                reply.response.teamCreateResponse.teamId = Interlocked.Increment(ref lastTeamId);
-                list.Add(Replies.Push(MSG.TeamList));   // the team's users: the player alone, its leader
-                list[1].response.teamListResponse.userlist.Add(new TeamUser { uid = player.uid, name = player.name, tId = 1, pos = 1, isLeader = true });
+                reply.response.teamCreateResponse.teamId = createTeam(player, list);
+                break;
+            case MSG.TeamRobotAdd:
+            case MSG.TeamRobotRemove:
+            case MSG.TeamPosChange:
+            case MSG.TeamJoin:
+            case MSG.TeamApply:
+            case MSG.TeamExit:
+            case MSG.TeamReady:
+                changeTeam(player, msg, list);
                 break;
             case MSG.TeamBeginMatch:
                 beginMatch(player, list);
+                break;
+            case MSG.CompetitionV2Status:
+            case MSG.CompetitionV2SignUp:
+            case MSG.CompetitionV2SignUpInfo:
+                competition(player, reply);
+                break;
+            case MSG.PVEAwardInfo:
+            case MSG.ReceivePVEAward:
+                pveAward(player, msg, reply);
+                break;
+            case MSG.BattleLike:   // the liked player hears of it
+                Message notice = Replies.Push(MSG.BattleLikeNotice);
+                notice.response.battleLikeNoticeResponse.Name = player.name;
+                find(msg.request.battleLikeRequest.likeUid)?.send(notice);
                 break;
             case MSG.TeamDelMatch:
                 cancelMatch(player);
@@ -242,12 +262,6 @@ public partial class GameServer
                 break;
             case MSG.NameSet:
                 player.name = msg.request.nameSetRequest.name;
-                break;
-            case MSG.TeamApply:
-                invite(player, msg.request.teamApplyRequest, list);
-                break;
-            case MSG.TeamJoin:
-                join(player, msg.request.teamJoinRequest, list);
                 break;
             case MSG.HeroBuy: case MSG.SkinBuy: case MSG.HeroUpgradeStar: case MSG.HeroUpgradeStarQuick:
             case MSG.MedalDraw: case MSG.MedalBuy: case MSG.MedalSell: case MSG.MedalSellBatch: case MSG.MedalBatchPrice:
