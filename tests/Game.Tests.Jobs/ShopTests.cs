@@ -1,0 +1,89 @@
+using protocol;
+using Xunit;
+
+/// <summary>
+/// Heroes, medals and shops from the main city: a buy or draw spends what the player holds and its reply shows.
+/// </summary>
+[Collection("MainCity")]
+public class ShopTests
+{
+    const string camera = "Main/UIRoot(Clone)/Camera/";
+    readonly MainCity city;
+
+    public ShopTests(MainCity city)
+    {
+        this.city = city;
+    }
+
+    /// <summary>
+    /// Back to the main city as the screens' back buttons go: each screen opened over it closes (the main city
+    /// shows again), and the reward tip.
+    /// </summary>
+    void back()
+    {
+        while (BaseUIProxy.currentOpeningModule != Proxy.indexSceneProxy)
+        {
+            BaseUIProxy.currentOpeningModule.hide();
+        }
+        Proxy.rewardTipProxy.hide();
+        city.Run(5);
+    }
+
+    string text(string path)
+    {
+        return city.Find(camera + path).GetComponent<UILabel>().text;
+    }
+
+    /// <summary>The name of the first item the reward tip shows, once it shows.</summary>
+    string reward()
+    {
+        return Proxy.rewardTipProxy.getView() != null && Proxy.rewardTipProxy.getView().gameObject.activeSelf ? text("RewardTipView/rewardGrid/item/baseRewardItem/labName") : null;
+    }
+
+    [Fact]
+    public void AHeroForSaleBoughtWithDiamondsIsOwned()
+    {
+        city.Errors.Clear();
+        int diam = Model.userVo.commonUser.diam;
+        city.Click(camera + "IndexSceneView/normalBtnGrid/hero");
+        city.Click(camera + "HeroView/heroPanel/heroItems/heroGrid/item/item#3/frame");
+        Assert.Equal("未拥有", text("HeroInfoView/heroBuyInfo/heroHadLabel"));
+        city.Click(camera + "HeroInfoView/heroBuyInfo/btnBuy");
+        city.Click(camera + "ShopTipView/shopTipPanel/btnGrid/btnDiamYellow");
+        Assert.True(city.RunUntil(() => reward() == "狙击手", 3000));
+        Assert.Equal("已拥有", text("HeroInfoView/heroBuyInfo/heroHadLabel"));
+        Assert.Equal(diam - 200, Model.userVo.commonUser.diam);
+        Assert.Empty(city.Errors);
+        back();
+    }
+
+    [Fact]
+    public void AMedalDrawSpendsItsTokenAndAnotherIsRefused()
+    {
+        city.Errors.Clear();
+        string buy = camera + "MedalView/medalDrawPanel/drawGrid/item/drawDetailGrid/item/btnBuy";
+        city.Click(camera + "IndexSceneView/normalBtnGrid/medal");
+        city.Click(camera + "MedalView/tab/tabGrid/item(Clone)#1");
+        city.Click(buy);
+        Assert.True(city.RunUntil(() => reward() == "勋章币", 3000));
+        Assert.Equal(0, Model.userVo.getItemValue(ITEM_TYPE.GRAIN));
+        city.Click(buy);
+        Assert.Equal("无不足！", text("TextTipView/textInfos/item/labText"));
+        Assert.Empty(city.Errors);
+        back();
+    }
+
+    [Fact]
+    public void APropShopBuyShowsTheGoodsAndCountsAgainstItsLimit()
+    {
+        city.Errors.Clear();
+        string row = camera + "ShopView/shopStorePanel/propItems/propGrid/item";
+        city.Click(camera + "IndexSceneView/normalBtnGrid/shop");
+        city.Click(camera + "ShopView/tab/tabGrid/item(Clone)#7");
+        city.Click(row + "/btnBuy");
+        Assert.True(city.RunUntil(() => reward() == "升星石", 3000));
+        Assert.Equal("每日限购[00ff2a](1/5)[-]", text("ShopView/shopStorePanel/propItems/propGrid/item/limit/labLimit"));
+        Assert.Empty(city.Errors);
+        back();
+    }
+}
