@@ -83,6 +83,7 @@ namespace UnityEngine
                     if (!f.IsPublic || f.IsInitOnly || f.IsNotSerialized || f.IsDefined(typeof(HideInInspector), true) || f.GetValue(c) != null) continue;
                     Type ft = f.FieldType;
                     if (ft == typeof(string)) f.SetValue(c, "");
+                    else if (ft == typeof(AnimationCurve)) f.SetValue(c, new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1))); // a curve the prefab set runs 0 to 1
                     else if (ft.IsArray && ft.GetArrayRank() == 1) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
                     else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
                     else if (!typeof(Object).IsAssignableFrom(ft) && ft.IsClass && ft.IsSerializable && ft.GetConstructor(Type.EmptyTypes) != null && !typeof(Delegate).IsAssignableFrom(ft))
