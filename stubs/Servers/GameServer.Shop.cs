@@ -90,8 +90,9 @@ public partial class GameServer
                 break;
             case MSG.MedalSkillEquip:
                 CommonMedalPage page = medalPage(p, q.medalSkillEquipRequest.page, null);
-                page.skill = q.medalSkillEquipRequest.medalSkillPos == 0 ? q.medalSkillEquipRequest.medalskillId : page.skill;
-                page.skill2 = q.medalSkillEquipRequest.medalSkillPos != 0 ? q.medalSkillEquipRequest.medalskillId : page.skill2;
+                // slot 1 is the page's skill, any other its skill2 (MedalPageVo.getSkill)
+                page.skill = q.medalSkillEquipRequest.medalSkillPos == 1 ? q.medalSkillEquipRequest.medalskillId : page.skill;
+                page.skill2 = q.medalSkillEquipRequest.medalSkillPos != 1 ? q.medalSkillEquipRequest.medalskillId : page.skill2;
                 r.medalSkillEquipResponse.commonMedalPage = page;
                 break;
             case MSG.StoreBuyInfo:
