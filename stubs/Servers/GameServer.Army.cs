@@ -85,7 +85,7 @@ public partial class GameServer
                     guildLine(guild, player, CHAT_INFO_TYPE.ARMY_SYSTEM, CHAT_ARMY_TYPE.JOIN, null, list);
                     break;
                 case MSG.ArmyUserList:
-                    rs.armyUserListResponse.armyUserList.AddRange(guild.members.ConvertAll(m => new CommonArmyUser { uid = m.player.uid, name = m.player.name, level = m.player.level, commander = m.job }));
+                    rs.armyUserListResponse.armyUserList.AddRange(guild.members.ConvertAll(m => new CommonArmyUser { uid = m.player.uid, name = m.player.name, level = m.player.level, commander = m.job, rankId = 1 }));
                     break;
                 case MSG.ArmyExit:
                     guild.members.Remove(me);
