@@ -1,5 +1,6 @@
 // Stand-in for the game server's part in the daily screens: a player's deleted mails stay gone from
-// its mail list, and the events hub's limited actions run from a day ago to a week ahead.
+// its mail list; the events hub's limited actions run from a day ago to a week ahead, and its level
+// awards (LevelAwardList, which the client never asks for) come with the hub's list.
 using System;
 using System.Collections.Generic;
 using protocol;
@@ -37,5 +38,12 @@ public partial class GameServer
             action.startUnix = now - 86400;
             action.endUnix = now + 7 * 86400;
         }
+    }
+
+    static Message levelAwards()
+    {
+        Message push = Replies.Push(MSG.LevelAwardList);
+        PlayerData.Merge(push);
+        return push;
     }
 }

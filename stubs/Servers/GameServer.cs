@@ -191,6 +191,7 @@ public partial class GameServer
                 break;
             case MSG.LimitActionList:
                 limitActions(reply.response.limitActionListResponse);
+                list.Add(levelAwards());   // the hub's level awards come with it
                 break;
             case MSG.UserInfoBase:
                 GamePlayer asked;   // a known player's profile: its name and level
