@@ -1,6 +1,7 @@
 // Stand-in for the game server's part in the daily screens: a player's deleted mails stay gone from
 // its mail list; the events hub's limited actions run from a day ago to a week ahead, and its level
-// awards (LevelAwardList, which the client never asks for) come with the hub's list.
+// awards (LevelAwardList, which the client never asks for) come with the hub's list; of the data file's
+// conditions and action boxes, an action gets its own: the boxes go to the box action (actId 2).
 using System;
 using System.Collections.Generic;
 using protocol;
@@ -45,5 +46,20 @@ public partial class GameServer
         Message push = Replies.Push(MSG.LevelAwardList);
         PlayerData.Merge(push);
         return push;
+    }
+
+    const int boxAction = 2;
+
+    static void actionConditions(int actId, ActionConditionListResponse list)
+    {
+        if (actId == boxAction)
+        {
+            list.actionConditionList.Clear();
+        }
+        else
+        {
+            list.commonActionBox.Clear();
+            list.commonActionBoxSlot.Clear();
+        }
     }
 }

@@ -193,6 +193,9 @@ public partial class GameServer
                 limitActions(reply.response.limitActionListResponse);
                 list.Add(levelAwards());   // the hub's level awards come with it
                 break;
+            case MSG.ActionConditionList:
+                actionConditions(msg.request.actionConditionListRequest.actId, reply.response.actionConditionListResponse);
+                break;
             case MSG.UserInfoBase:
                 GamePlayer asked;   // a known player's profile: its name and level
                 lock (players)
