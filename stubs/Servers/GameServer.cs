@@ -310,6 +310,10 @@ public partial class GameServer
                 break;
             case MSG.LimitActionList:
                 limitActions(reply.response.limitActionListResponse);
+                list.Add(levelAwards());   // the hub's level awards come with it
+                break;
+            case MSG.ActionConditionList:
+                actionConditions(msg.request.actionConditionListRequest.actId, reply.response.actionConditionListResponse);
                 break;
             case MSG.EventDataInfo:
                 eventDataInfo(player, msg.request.eventDataInfoRequest, reply.response.eventDataInfoResponse);
