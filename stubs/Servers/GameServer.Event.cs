@@ -23,6 +23,9 @@ public partial class GameServer
         public int square = 1;
         /// <summary>The hero lottery's spins and the chessboard's rolls made.</summary>
         public int spins, rolls;
+        /// <summary>Astrology: free tries left; the drops of the round in play.</summary>
+        public int freeTries = 1;
+        public List<CommonItemDrop> round = new List<CommonItemDrop>();
     }
 
     readonly Dictionary<GamePlayer, EventState> eventStates = new Dictionary<GamePlayer, EventState>();
@@ -249,6 +252,73 @@ public partial class GameServer
         }
         state.taken[asked.id] = 1;
         reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = ITEM_TYPE.CHESSBOARD_DICE, ItemId = 1, ItemNum = num(gift, "DiceNum") });
+        gain(state, reply.commonUpdate.addItemList);
+    }
+
+    /// <summary>Astrology: the free tries left, the next free try an hour ahead.</summary>
+    void astrologyInfo(GamePlayer player, AstrologyInfoResponse reply)
+    {
+        reply.FreeTimes = eventState(player).freeTries;
+        reply.NextResetTimeUnix = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600;
+    }
+
+    /// <summary>
+    /// Astrology: a round (Confirm 0) spends a free try or VariableBaseVo 96's count of item 11 and deals three normal
+    /// drops of the star board (DropBaseVo type 20000); its end (Confirm 1 or 2) gives their items.
+    /// </summary>
+    void astrologyAward(GamePlayer player, AstrologyAwardRequest asked, AstrologyAwardResponse reply)
+    {
+        EventState state = eventState(player);
+        if (asked.Confirm != 0)
+        {
+            reply.commonUpdate.addItemList.AddRange(state.round.Select(d => d.Item));
+            state.round.Clear();
+            gain(state, reply.commonUpdate.addItemList);
+        }
+        else if (state.freeTries > 0)
+        {
+            state.freeTries--;
+        }
+        else
+        {
+            int price = int.Parse(table("VariableBaseVo").First(r => r["Id"] == "96")["stringValue"].Split(',')[0]);
+            CommonItem have = held(state, ITEM_TYPE.ITEM, 11);
+            if (have.ItemNum < price)
+            {
+                return;
+            }
+            have.ItemNum -= price;
+            state.items[(have.ItemType, have.ItemId)] = have.ItemNum;
+            reply.commonUpdate.itemList.Add(have);
+        }
+        if (asked.Confirm == 0)
+        {
+            state.round = table("DropBaseVo").Where(d => d["Type"] == "20000" && d["IsSpecial"] == "0").Take(3)
+                .Select(d => new CommonItemDrop { DropId = num(d, "Id"), Item = new CommonItem { ItemType = (ITEM_TYPE)num(d, "ItemType"), ItemId = num(d, "ItemId"), ItemNum = num(d, "ItemNumMin") } }).ToList();
+            reply.commonAstrologyInfo.ItemList.AddRange(state.round);
+        }
+        reply.FreeTimes = state.freeTries;
+        reply.NextResetTimeUnix = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600;
+    }
+
+    /// <summary>Astrology's exchange: the AstrologyBaseVo row's price for its item.</summary>
+    void astrologyExchange(GamePlayer player, AstrologyExchangeRequest asked, AstrologyExchangeResponse reply)
+    {
+        EventState state = eventState(player);
+        Dictionary<string, string> row = table("AstrologyBaseVo").FirstOrDefault(r => num(r, "Id") == asked.AstrologyId);
+        if (row == null)
+        {
+            return;
+        }
+        CommonItem have = held(state, (ITEM_TYPE)num(row, "CostType"), num(row, "Num"));
+        if (have.ItemNum < num(row, "CostNum"))
+        {
+            return;
+        }
+        have.ItemNum -= num(row, "CostNum");
+        state.items[(have.ItemType, have.ItemId)] = have.ItemNum;
+        reply.commonUpdate.itemList.Add(have);
+        reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = (ITEM_TYPE)num(row, "ItemType"), ItemId = num(row, "ItemId"), ItemNum = num(row, "ItemNum") });
         gain(state, reply.commonUpdate.addItemList);
     }
 

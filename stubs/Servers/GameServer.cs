@@ -151,6 +151,7 @@ public partial class GameServer
                 break;
             case MSG.AstrologyInfo:
                 reply.response.astrologyInfoResponse.AstrologyIdList.AddRange(new[] { 1, 2, 3 });   // one per exchange slot (AstrologyBaseVo)
+                astrologyInfo(player, reply.response.astrologyInfoResponse);
                 break;
             case MSG.EventDataInfo:
                 eventDataInfo(player, msg.request.eventDataInfoRequest, reply.response.eventDataInfoResponse);
@@ -163,6 +164,12 @@ public partial class GameServer
                 break;
             case MSG.HeroLotteryReward:
                 heroLottery(player, msg.request.heroLotteryRewardRequest, reply.response.heroLotteryRewardResponse);
+                break;
+            case MSG.AstrologyAward:
+                astrologyAward(player, msg.request.astrologyAwardRequest, reply.response.astrologyAwardResponse);
+                break;
+            case MSG.AstrologyExchange:
+                astrologyExchange(player, msg.request.astrologyExchangeRequest, reply.response.astrologyExchangeResponse);
                 break;
             case MSG.UserInfoBase:
                 GamePlayer asked;   // a known player's profile: its name and level

@@ -1,4 +1,3 @@
-using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -22,10 +21,10 @@ public class SeasonalTests
         city.Errors.Clear();
         // LUO_ZI_WU_HUI (54): built by Proxy.init now, opened by its EventDataInfo reply
         city.Click(Camera + "IndexSceneView/activityBtnGrid/activityBtn54");
-        Assert.True(city.RunUntil(() => !string.IsNullOrEmpty(label(Camera + "LuoZiWuHuiLayer/Txt_propNum")), 300), string.Join("\n", city.Errors));
-        int tokens = int.Parse(label(Camera + "LuoZiWuHuiLayer/Txt_propNum"));
+        Assert.True(city.RunUntil(() => !string.IsNullOrEmpty(tokens()), 300), string.Join("\n", city.Errors));
+        int before = int.Parse(tokens());
         city.Click(Camera + "LuoZiWuHuiLayer/btnNotice");
-        Assert.True(city.RunUntil(() => label(Camera + "LuoZiWuHuiLayer/Txt_propNum") == (tokens - 1).ToString(), 300), string.Join("\n", city.Errors));
+        Assert.True(city.RunUntil(() => tokens() == (before - 1).ToString(), 300), string.Join("\n", city.Errors));
         Assert.Empty(city.Errors);
         city.Home();
     }
@@ -44,9 +43,10 @@ public class SeasonalTests
         city.Home();
     }
 
-    string label(string path)
+    // The draw item count LuoZiWuHuiLayer shows.
+    static string tokens()
     {
-        GameObject found = city.Find(path);
-        return found == null ? null : found.GetComponent<UILabel>().text;
+        LuoZiWuHuiLayer view = Proxy.luoZiWuHuiProxy.view;
+        return view == null || !view.gameObject.activeInHierarchy ? null : Utils.FindChildByType<UILabel>(view.transform, "Txt_propNum").text;
     }
 }
