@@ -26,6 +26,8 @@ public partial class GameServer
         /// <summary>Astrology: free tries left; the drops of the round in play.</summary>
         public int freeTries = 1;
         public List<CommonItemDrop> round = new List<CommonItemDrop>();
+        /// <summary>The arrow draw's prizes shot (NoPutBackLotteryBaseVo ids).</summary>
+        public List<int> shot = new List<int>();
     }
 
     readonly Dictionary<GamePlayer, EventState> eventStates = new Dictionary<GamePlayer, EventState>();
@@ -319,6 +321,35 @@ public partial class GameServer
         state.items[(have.ItemType, have.ItemId)] = have.ItemNum;
         reply.commonUpdate.itemList.Add(have);
         reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = (ITEM_TYPE)num(row, "ItemType"), ItemId = num(row, "ItemId"), ItemNum = num(row, "ItemNum") });
+        gain(state, reply.commonUpdate.addItemList);
+    }
+
+    /// <summary>The arrow draw: the prizes of the current group (0) not shot yet.</summary>
+    void arrowInfo(GamePlayer player, ArrowDrawInfoResponse reply)
+    {
+        EventState state = eventState(player);
+        reply.idList.AddRange(table("NoPutBackLotteryBaseVo").Where(r => r["Group"] == "0").Select(r => num(r, "Id")).Where(id => !state.shot.Contains(id)));
+    }
+
+    /// <summary>An arrow spends the next draw's cost (NoPutBackCostBaseVo) of item 40 and wins the next prize left.</summary>
+    void arrowDraw(GamePlayer player, ArrowDrawResponse reply)
+    {
+        EventState state = eventState(player);
+        ArrowDrawInfoResponse left = new ArrowDrawInfoResponse();
+        arrowInfo(player, left);
+        Dictionary<string, string> cost = table("NoPutBackCostBaseVo").FirstOrDefault(r => num(r, "Id") == state.shot.Count + 1);
+        CommonItem have = held(state, ITEM_TYPE.ITEM, 40);
+        if (left.idList.Count == 0 || cost == null || have.ItemNum < num(cost, "Cost"))
+        {
+            return;
+        }
+        have.ItemNum -= num(cost, "Cost");
+        state.items[(have.ItemType, have.ItemId)] = have.ItemNum;
+        reply.commonUpdate.itemList.Add(have);
+        Dictionary<string, string> prize = table("NoPutBackLotteryBaseVo").First(r => num(r, "Id") == left.idList[0]);
+        state.shot.Add(left.idList[0]);
+        reply.lotteryId = left.idList[0];
+        reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = (ITEM_TYPE)num(prize, "ItemType"), ItemId = num(prize, "ItemId"), ItemNum = num(prize, "ItemNum") });
         gain(state, reply.commonUpdate.addItemList);
     }
 

@@ -171,6 +171,12 @@ public partial class GameServer
             case MSG.AstrologyExchange:
                 astrologyExchange(player, msg.request.astrologyExchangeRequest, reply.response.astrologyExchangeResponse);
                 break;
+            case MSG.ArrowDrawInfo:
+                arrowInfo(player, reply.response.arrowDrawInfoResponse);
+                break;
+            case MSG.ArrowDraw:
+                arrowDraw(player, reply.response.arrowDrawResponse);
+                break;
             case MSG.UserInfoBase:
                 GamePlayer asked;   // a known player's profile: its name and level
                 lock (players)
