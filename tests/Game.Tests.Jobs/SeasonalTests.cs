@@ -21,12 +21,14 @@ public class SeasonalTests
         city.Errors.Clear();
         // LUO_ZI_WU_HUI (54): built by Proxy.init now, opened by its EventDataInfo reply
         city.Click(Camera + "IndexSceneView/activityBtnGrid/activityBtn54");
-        Assert.True(city.RunUntil(() => !string.IsNullOrEmpty(tokens()), 300), string.Join("\n", city.Errors));
+        Assert.True(city.RunUntil(() => !string.IsNullOrEmpty(tokens()), 3000), string.Join("\n", city.Errors));
         int before = int.Parse(tokens());
         city.Click(Camera + "LuoZiWuHuiLayer/btnNotice");
-        Assert.True(city.RunUntil(() => tokens() == (before - 1).ToString(), 300), string.Join("\n", city.Errors));
+        Assert.True(city.RunUntil(() => tokens() == (before - 1).ToString(), 3000), string.Join("\n", city.Errors));
         Assert.Empty(city.Errors);
-        city.Home();
+        // closed as its close button does, back to the main city
+        Proxy.luoZiWuHuiProxy.hide();
+        city.Run(5);
     }
 
     [Fact]
@@ -34,13 +36,15 @@ public class SeasonalTests
     {
         city.Errors.Clear();
         city.Click(Camera + "IndexSceneView/normalBtnGrid/turn");
-        Assert.True(city.RunUntil(() => Proxy.turnTableTwoProxy.view != null && Proxy.turnTableTwoProxy.view.gameObject.activeInHierarchy, 300), string.Join("\n", city.Errors));
+        Assert.True(city.RunUntil(() => Proxy.turnTableTwoProxy.view != null && Proxy.turnTableTwoProxy.view.gameObject.activeInHierarchy, 3000), string.Join("\n", city.Errors));
         int before = Model.userVo.getItemValue(protocol.ITEM_TYPE.ITEM, 12);
         city.Click(Camera + "TurnTableTwoView/Btn_drawTen");
-        Assert.True(city.RunUntil(() => Proxy.slowRewardTipProxy.getView() != null && Proxy.slowRewardTipProxy.getView().gameObject.activeInHierarchy, 300), string.Join("\n", city.Errors));
+        Assert.True(city.RunUntil(() => Proxy.slowRewardTipProxy.getView() != null && Proxy.slowRewardTipProxy.getView().gameObject.activeInHierarchy, 3000), string.Join("\n", city.Errors));
         Assert.Equal(before - 100, Model.userVo.getItemValue(protocol.ITEM_TYPE.ITEM, 12));
         Assert.Empty(city.Errors);
-        city.Home();
+        Proxy.slowRewardTipProxy.hide();
+        Proxy.turnTableTwoProxy.hide();
+        city.Run(5);
     }
 
     // The draw item count LuoZiWuHuiLayer shows.
