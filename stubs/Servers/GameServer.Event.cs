@@ -227,7 +227,7 @@ public partial class GameServer
     void chessboardRoll(GamePlayer player, ChessboardDiceDoResponse reply)
     {
         EventState state = eventState(player);
-        CommonItem dice = held(state, ITEM_TYPE.CHESSBOARD_DICE, 1);
+        CommonItem dice = held(state, ITEM_TYPE.CHESSBOARD_DICE, 0);
         if (dice.ItemNum < 1)
         {
             return;
@@ -253,7 +253,7 @@ public partial class GameServer
             return;
         }
         state.taken[asked.id] = 1;
-        reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = ITEM_TYPE.CHESSBOARD_DICE, ItemId = 1, ItemNum = num(gift, "DiceNum") });
+        reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = ITEM_TYPE.CHESSBOARD_DICE, ItemId = 0, ItemNum = num(gift, "DiceNum") });
         gain(state, reply.commonUpdate.addItemList);
     }
 
