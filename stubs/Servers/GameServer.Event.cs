@@ -28,6 +28,8 @@ public partial class GameServer
         public List<CommonItemDrop> round = new List<CommonItemDrop>();
         /// <summary>The arrow draw's prizes shot (NoPutBackLotteryBaseVo ids).</summary>
         public List<int> shot = new List<int>();
+        /// <summary>The hourly red packets opened.</summary>
+        public int packets;
     }
 
     readonly Dictionary<GamePlayer, EventState> eventStates = new Dictionary<GamePlayer, EventState>();
@@ -350,6 +352,19 @@ public partial class GameServer
         state.shot.Add(left.idList[0]);
         reply.lotteryId = left.idList[0];
         reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = (ITEM_TYPE)num(prize, "ItemType"), ItemId = num(prize, "ItemId"), ItemNum = num(prize, "ItemNum") });
+        gain(state, reply.commonUpdate.addItemList);
+    }
+
+    /// <summary>The hourly red packet: one opened gives VariableBaseVo 94's gift (its last part).</summary>
+    void hourlyAward(GamePlayer player, HourlyActivityAwardResponse reply)
+    {
+        EventState state = eventState(player);
+        string gift = table("VariableBaseVo").First(r => r["Id"] == "94")["stringValue"].Split(';').Last();
+        foreach (Dictionary<string, string> row in table("GiftBaseVo").Where(g => g["Id"] == gift))
+        {
+            reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = (ITEM_TYPE)num(row, "ItemType"), ItemId = num(row, "ItemId"), ItemNum = num(row, "ItemNum") });
+        }
+        reply.awardTimes = ++state.packets;
         gain(state, reply.commonUpdate.addItemList);
     }
 

@@ -177,6 +177,12 @@ public partial class GameServer
             case MSG.ArrowDraw:
                 arrowDraw(player, reply.response.arrowDrawResponse);
                 break;
+            case MSG.HourlyActivityInfo:
+                reply.response.hourlyActivityInfoResponse.awardTimes = eventState(player).packets;
+                break;
+            case MSG.HourlyActivityAward:
+                hourlyAward(player, reply.response.hourlyActivityAwardResponse);
+                break;
             case MSG.UserInfoBase:
                 GamePlayer asked;   // a known player's profile: its name and level
                 lock (players)
