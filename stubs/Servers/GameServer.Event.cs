@@ -20,6 +20,13 @@ public partial class GameServer
         public int square = 1;
         /// <summary>The hero lottery's spins and the chessboard's rolls made.</summary>
         public int spins, rolls;
+        /// <summary>Astrology: free tries left; the drops of the round in play.</summary>
+        public int freeTries = 1;
+        public List<CommonItemDrop> round = new List<CommonItemDrop>();
+        /// <summary>The arrow draw's prizes shot (NoPutBackLotteryBaseVo ids).</summary>
+        public List<int> shot = new List<int>();
+        /// <summary>The hourly red packets opened.</summary>
+        public int packets;
     }
 
     readonly Dictionary<GamePlayer, EventState> eventStates = new Dictionary<GamePlayer, EventState>();
@@ -188,7 +195,7 @@ public partial class GameServer
     void chessboardRoll(GamePlayer player, ChessboardDiceDoResponse reply)
     {
         EventState state = eventState(player);
-        CommonItem dice = held(state, ITEM_TYPE.CHESSBOARD_DICE, 1);
+        CommonItem dice = held(state, ITEM_TYPE.CHESSBOARD_DICE, 0);
         if (dice.ItemNum < 1)
         {
             return;
@@ -214,7 +221,116 @@ public partial class GameServer
             return;
         }
         state.taken[asked.id] = 1;
-        reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = ITEM_TYPE.CHESSBOARD_DICE, ItemId = 1, ItemNum = num(gift, "DiceNum") });
+        reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = ITEM_TYPE.CHESSBOARD_DICE, ItemId = 0, ItemNum = num(gift, "DiceNum") });
+        gain(state, reply.commonUpdate.addItemList);
+    }
+
+    /// <summary>Astrology: the free tries left, the next free try an hour ahead.</summary>
+    void astrologyInfo(GamePlayer player, AstrologyInfoResponse reply)
+    {
+        reply.FreeTimes = eventState(player).freeTries;
+        reply.NextResetTimeUnix = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600;
+    }
+
+    /// <summary>
+    /// Astrology: a round (Confirm 0) spends a free try or VariableBaseVo 96's count of item 11 and deals three normal
+    /// drops of the star board (DropBaseVo type 20000); its end (Confirm 1 or 2) gives their items.
+    /// </summary>
+    void astrologyAward(GamePlayer player, AstrologyAwardRequest asked, AstrologyAwardResponse reply)
+    {
+        EventState state = eventState(player);
+        if (asked.Confirm != 0)
+        {
+            reply.commonUpdate.addItemList.AddRange(state.round.Select(d => d.Item));
+            state.round.Clear();
+            gain(state, reply.commonUpdate.addItemList);
+        }
+        else if (state.freeTries > 0)
+        {
+            state.freeTries--;
+        }
+        else
+        {
+            int price = int.Parse(table("VariableBaseVo").First(r => r["Id"] == "96")["stringValue"].Split(',')[0]);
+            CommonItem have = held(state, ITEM_TYPE.ITEM, 11);
+            if (have.ItemNum < price)
+            {
+                return;
+            }
+            have.ItemNum -= price;
+            state.items[(have.ItemType, have.ItemId)] = have.ItemNum;
+            reply.commonUpdate.itemList.Add(have);
+        }
+        if (asked.Confirm == 0)
+        {
+            state.round = table("DropBaseVo").Where(d => d["Type"] == "20000" && d["IsSpecial"] == "0").Take(3)
+                .Select(d => new CommonItemDrop { DropId = num(d, "Id"), Item = new CommonItem { ItemType = (ITEM_TYPE)num(d, "ItemType"), ItemId = num(d, "ItemId"), ItemNum = num(d, "ItemNumMin") } }).ToList();
+            reply.commonAstrologyInfo.ItemList.AddRange(state.round);
+        }
+        reply.FreeTimes = state.freeTries;
+        reply.NextResetTimeUnix = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600;
+    }
+
+    /// <summary>Astrology's exchange: the AstrologyBaseVo row's price for its item.</summary>
+    void astrologyExchange(GamePlayer player, AstrologyExchangeRequest asked, AstrologyExchangeResponse reply)
+    {
+        EventState state = eventState(player);
+        Dictionary<string, string> row = table("AstrologyBaseVo").FirstOrDefault(r => num(r, "Id") == asked.AstrologyId);
+        if (row == null)
+        {
+            return;
+        }
+        CommonItem have = held(state, (ITEM_TYPE)num(row, "CostType"), num(row, "Num"));
+        if (have.ItemNum < num(row, "CostNum"))
+        {
+            return;
+        }
+        have.ItemNum -= num(row, "CostNum");
+        state.items[(have.ItemType, have.ItemId)] = have.ItemNum;
+        reply.commonUpdate.itemList.Add(have);
+        reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = (ITEM_TYPE)num(row, "ItemType"), ItemId = num(row, "ItemId"), ItemNum = num(row, "ItemNum") });
+        gain(state, reply.commonUpdate.addItemList);
+    }
+
+    /// <summary>The arrow draw: the prizes of the current group (0) not shot yet.</summary>
+    void arrowInfo(GamePlayer player, ArrowDrawInfoResponse reply)
+    {
+        EventState state = eventState(player);
+        reply.idList.AddRange(table("NoPutBackLotteryBaseVo").Where(r => r["Group"] == "0").Select(r => num(r, "Id")).Where(id => !state.shot.Contains(id)));
+    }
+
+    /// <summary>An arrow spends the next draw's cost (NoPutBackCostBaseVo) of item 40 and wins the next prize left.</summary>
+    void arrowDraw(GamePlayer player, ArrowDrawResponse reply)
+    {
+        EventState state = eventState(player);
+        ArrowDrawInfoResponse left = new ArrowDrawInfoResponse();
+        arrowInfo(player, left);
+        Dictionary<string, string> cost = table("NoPutBackCostBaseVo").FirstOrDefault(r => num(r, "Id") == state.shot.Count + 1);
+        CommonItem have = held(state, ITEM_TYPE.ITEM, 40);
+        if (left.idList.Count == 0 || cost == null || have.ItemNum < num(cost, "Cost"))
+        {
+            return;
+        }
+        have.ItemNum -= num(cost, "Cost");
+        state.items[(have.ItemType, have.ItemId)] = have.ItemNum;
+        reply.commonUpdate.itemList.Add(have);
+        Dictionary<string, string> prize = table("NoPutBackLotteryBaseVo").First(r => num(r, "Id") == left.idList[0]);
+        state.shot.Add(left.idList[0]);
+        reply.lotteryId = left.idList[0];
+        reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = (ITEM_TYPE)num(prize, "ItemType"), ItemId = num(prize, "ItemId"), ItemNum = num(prize, "ItemNum") });
+        gain(state, reply.commonUpdate.addItemList);
+    }
+
+    /// <summary>The hourly red packet: one opened gives VariableBaseVo 94's gift (its last part).</summary>
+    void hourlyAward(GamePlayer player, HourlyActivityAwardResponse reply)
+    {
+        EventState state = eventState(player);
+        string gift = table("VariableBaseVo").First(r => r["Id"] == "94")["stringValue"].Split(';').Last();
+        foreach (Dictionary<string, string> row in table("GiftBaseVo").Where(g => g["Id"] == gift))
+        {
+            reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = (ITEM_TYPE)num(row, "ItemType"), ItemId = num(row, "ItemId"), ItemNum = num(row, "ItemNum") });
+        }
+        reply.awardTimes = ++state.packets;
         gain(state, reply.commonUpdate.addItemList);
     }
 

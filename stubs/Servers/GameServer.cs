@@ -210,6 +210,7 @@ public partial class GameServer
                 break;
             case MSG.AstrologyInfo:
                 reply.response.astrologyInfoResponse.AstrologyIdList.AddRange(new[] { 1, 2, 3 });   // one per exchange slot (AstrologyBaseVo)
+                astrologyInfo(player, reply.response.astrologyInfoResponse);
                 break;
             case MSG.ChatSend:   // a guild line goes to the guild (GameServer.Army.cs)
                 if (msg.request.chatSendRequest.chatType == CHAT_Type.ARMY_)
@@ -326,6 +327,24 @@ public partial class GameServer
                 break;
             case MSG.HeroLotteryReward:
                 heroLottery(player, msg.request.heroLotteryRewardRequest, reply.response.heroLotteryRewardResponse);
+                break;
+            case MSG.AstrologyAward:
+                astrologyAward(player, msg.request.astrologyAwardRequest, reply.response.astrologyAwardResponse);
+                break;
+            case MSG.AstrologyExchange:
+                astrologyExchange(player, msg.request.astrologyExchangeRequest, reply.response.astrologyExchangeResponse);
+                break;
+            case MSG.ArrowDrawInfo:
+                arrowInfo(player, reply.response.arrowDrawInfoResponse);
+                break;
+            case MSG.ArrowDraw:
+                arrowDraw(player, reply.response.arrowDrawResponse);
+                break;
+            case MSG.HourlyActivityInfo:
+                reply.response.hourlyActivityInfoResponse.awardTimes = eventState(player).packets;
+                break;
+            case MSG.HourlyActivityAward:
+                hourlyAward(player, reply.response.hourlyActivityAwardResponse);
                 break;
             case MSG.UserInfoBase:
                 GamePlayer asked;   // a known player's profile: its name and level
