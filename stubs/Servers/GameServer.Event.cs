@@ -251,7 +251,7 @@ public partial class GameServer
         }
         else
         {
-            int price = int.Parse(table("VariableBaseVo").First(r => r["Id"] == "96")["stringValue"].Split(',')[0]);
+            int price = int.Parse(rows("VariableBaseVo").First(r => r["Id"] == "96")["stringValue"].Split(',')[0]);
             CommonItem have = held(state, ITEM_TYPE.ITEM, 11);
             if (have.ItemNum < price)
             {
@@ -263,7 +263,7 @@ public partial class GameServer
         }
         if (asked.Confirm == 0)
         {
-            state.round = table("DropBaseVo").Where(d => d["Type"] == "20000" && d["IsSpecial"] == "0").Take(3)
+            state.round = rows("DropBaseVo").Where(d => d["Type"] == "20000" && d["IsSpecial"] == "0").Take(3)
                 .Select(d => new CommonItemDrop { DropId = num(d, "Id"), Item = new CommonItem { ItemType = (ITEM_TYPE)num(d, "ItemType"), ItemId = num(d, "ItemId"), ItemNum = num(d, "ItemNumMin") } }).ToList();
             reply.commonAstrologyInfo.ItemList.AddRange(state.round);
         }
@@ -275,7 +275,7 @@ public partial class GameServer
     void astrologyExchange(GamePlayer player, AstrologyExchangeRequest asked, AstrologyExchangeResponse reply)
     {
         EventState state = eventState(player);
-        Dictionary<string, string> row = table("AstrologyBaseVo").FirstOrDefault(r => num(r, "Id") == asked.AstrologyId);
+        Dictionary<string, string> row = rows("AstrologyBaseVo").FirstOrDefault(r => num(r, "Id") == asked.AstrologyId);
         if (row == null)
         {
             return;
@@ -296,7 +296,7 @@ public partial class GameServer
     void arrowInfo(GamePlayer player, ArrowDrawInfoResponse reply)
     {
         EventState state = eventState(player);
-        reply.idList.AddRange(table("NoPutBackLotteryBaseVo").Where(r => r["Group"] == "0").Select(r => num(r, "Id")).Where(id => !state.shot.Contains(id)));
+        reply.idList.AddRange(rows("NoPutBackLotteryBaseVo").Where(r => r["Group"] == "0").Select(r => num(r, "Id")).Where(id => !state.shot.Contains(id)));
     }
 
     /// <summary>An arrow spends the next draw's cost (NoPutBackCostBaseVo) of item 40 and wins the next prize left.</summary>
@@ -305,7 +305,7 @@ public partial class GameServer
         EventState state = eventState(player);
         ArrowDrawInfoResponse left = new ArrowDrawInfoResponse();
         arrowInfo(player, left);
-        Dictionary<string, string> cost = table("NoPutBackCostBaseVo").FirstOrDefault(r => num(r, "Id") == state.shot.Count + 1);
+        Dictionary<string, string> cost = rows("NoPutBackCostBaseVo").FirstOrDefault(r => num(r, "Id") == state.shot.Count + 1);
         CommonItem have = held(state, ITEM_TYPE.ITEM, 40);
         if (left.idList.Count == 0 || cost == null || have.ItemNum < num(cost, "Cost"))
         {
@@ -314,7 +314,7 @@ public partial class GameServer
         have.ItemNum -= num(cost, "Cost");
         state.items[(have.ItemType, have.ItemId)] = have.ItemNum;
         reply.commonUpdate.itemList.Add(have);
-        Dictionary<string, string> prize = table("NoPutBackLotteryBaseVo").First(r => num(r, "Id") == left.idList[0]);
+        Dictionary<string, string> prize = rows("NoPutBackLotteryBaseVo").First(r => num(r, "Id") == left.idList[0]);
         state.shot.Add(left.idList[0]);
         reply.lotteryId = left.idList[0];
         reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = (ITEM_TYPE)num(prize, "ItemType"), ItemId = num(prize, "ItemId"), ItemNum = num(prize, "ItemNum") });
@@ -325,8 +325,8 @@ public partial class GameServer
     void hourlyAward(GamePlayer player, HourlyActivityAwardResponse reply)
     {
         EventState state = eventState(player);
-        string gift = table("VariableBaseVo").First(r => r["Id"] == "94")["stringValue"].Split(';').Last();
-        foreach (Dictionary<string, string> row in table("GiftBaseVo").Where(g => g["Id"] == gift))
+        string gift = rows("VariableBaseVo").First(r => r["Id"] == "94")["stringValue"].Split(';').Last();
+        foreach (Dictionary<string, string> row in rows("GiftBaseVo").Where(g => g["Id"] == gift))
         {
             reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = (ITEM_TYPE)num(row, "ItemType"), ItemId = num(row, "ItemId"), ItemNum = num(row, "ItemNum") });
         }

@@ -188,6 +188,7 @@ public partial class GameServer
             case MSG.HourlyActivityInfo:   // the main city's first show asks it: the yuan-star bag goes on sale
                 list.Add(Replies.Push(MSG.HeroYUANStarBag));
                 PlayerData.Merge(list[1]);
+                reply.response.hourlyActivityInfoResponse.awardTimes = eventState(player).packets;
                 break;
             case MSG.EventNoviceInfo:
                 reply.response.eventNoviceInfoResponse.eventNoviceActiveDay = player.noviceDay;
@@ -339,9 +340,6 @@ public partial class GameServer
                 break;
             case MSG.ArrowDraw:
                 arrowDraw(player, reply.response.arrowDrawResponse);
-                break;
-            case MSG.HourlyActivityInfo:
-                reply.response.hourlyActivityInfoResponse.awardTimes = eventState(player).packets;
                 break;
             case MSG.HourlyActivityAward:
                 hourlyAward(player, reply.response.hourlyActivityAwardResponse);
