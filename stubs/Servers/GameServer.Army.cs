@@ -82,14 +82,14 @@ public partial class GameServer
                     guild.members.Add(new Member { player = player, job = 4 });
                     rs.armyJoinResponse.army = shown(guild);
                     rs.armyJoinResponse.myCommander = 4;
-                    guildLine(guild, player, CHAT_INFO_TYPE.ARMY_SYSTEM, CHAT_ARMY_TYPE.JOIN, null, list);
+                    guildLine(guild, player, new ChatInfo { infoType = CHAT_INFO_TYPE.ARMY_SYSTEM, armyType = CHAT_ARMY_TYPE.JOIN }, list);
                     break;
                 case MSG.ArmyUserList:
                     rs.armyUserListResponse.armyUserList.AddRange(guild.members.ConvertAll(m => new CommonArmyUser { uid = m.player.uid, name = m.player.name, level = m.player.level, commander = m.job, rankId = 1 }));
                     break;
                 case MSG.ArmyExit:
                     guild.members.Remove(me);
-                    guildLine(guild, player, CHAT_INFO_TYPE.ARMY_SYSTEM, CHAT_ARMY_TYPE.EXIT, null, list);
+                    guildLine(guild, player, new ChatInfo { infoType = CHAT_INFO_TYPE.ARMY_SYSTEM, armyType = CHAT_ARMY_TYPE.EXIT }, list);
                     break;
                 case MSG.ArmyCommanderSet:
                     guild.members.Find(m => m.player.uid == rq.armyCommanderSetRequest.setUid).job = rq.armyCommanderSetRequest.commander;
@@ -118,12 +118,12 @@ public partial class GameServer
                 case MSG.ArmySignIn:
                     me.signIn = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                     rs.armySignInResponse.rank = 1;
-                    guildLine(guild, player, CHAT_INFO_TYPE.ARMY_SYSTEM, CHAT_ARMY_TYPE.SIGN_IN, null, list);
+                    guildLine(guild, player, new ChatInfo { infoType = CHAT_INFO_TYPE.ARMY_SYSTEM, armyType = CHAT_ARMY_TYPE.SIGN_IN }, list);
                     break;
                 case MSG.ChatSend:
                     if (rq.chatSendRequest.chatType == CHAT_Type.ARMY_ && guild != null)
                     {
-                        guildLine(guild, player, CHAT_INFO_TYPE.NORMAL_, CHAT_ARMY_TYPE.JOIN, null, list, rq.chatSendRequest.text);
+                        guildLine(guild, player, new ChatInfo { text = rq.chatSendRequest.text }, list);
                     }
                     break;
                 case MSG.ArmyChatInfoList:
@@ -136,8 +136,7 @@ public partial class GameServer
                     rs.armyShopRefreshResponse.refreshUnix = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600;
                     break;
                 case MSG.ArmyRequest:
-                    ChatInfo asking = guildLine(guild, player, CHAT_INFO_TYPE.ARMY_REQUEST, CHAT_ARMY_TYPE.JOIN, null, list);
-                    asking.armyRequest = new CommonArmyRequest { goodId = rq.armyRequestRequest.armyGoodId };
+                    guildLine(guild, player, new ChatInfo { infoType = CHAT_INFO_TYPE.ARMY_REQUEST, armyRequest = new CommonArmyRequest { goodId = rq.armyRequestRequest.armyGoodId } }, list);
                     break;
                 case MSG.ArmyRequestHelp:
                     CommonArmyRequest helped = guild.chat.Find(c => c.id == rq.armyRequestHelpRequest.id).armyRequest;
@@ -153,7 +152,7 @@ public partial class GameServer
                     break;
                 case MSG.ArmyRedSend:
                     CommonArmyRed red = new CommonArmyRed { money = 100 * rq.armyRedSendRequest.index, redNum = 5, armyRedType = ARMY_RED_TYPE.COIN_RED };
-                    guildLine(guild, player, CHAT_INFO_TYPE.RED_BAG, CHAT_ARMY_TYPE.FIRST_RED, red, list);
+                    guildLine(guild, player, new ChatInfo { infoType = CHAT_INFO_TYPE.RED_BAG, red = red }, list);
                     break;
                 case MSG.ArmyRedGet:
                     CommonArmyRed grabbed = guild.chat.Find(c => c.id == rq.armyRedGetRequest.id).red;
@@ -246,19 +245,29 @@ public partial class GameServer
     }
 
     /// <summary>
-    /// A guild chat line: kept in the guild's chat and pushed to its members as ChatAsyn.
+    /// A member's guild chat line, made whole (from whom, when), kept and pushed to the members as ChatAsyn.
     /// </summary>
-    ChatInfo guildLine(Guild guild, GamePlayer from, CHAT_INFO_TYPE type, CHAT_ARMY_TYPE armyType, CommonArmyRed red, List<Message> answers, string text = null)
+    void guildLine(Guild guild, GamePlayer from, ChatInfo line, List<Message> answers)
     {
-        ChatInfo line = new ChatInfo { id = ++lastGuildLine, infoType = type, armyType = armyType, red = red, text = text, uid = from.uid, name = from.name, level = from.level, dateline = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
-        Member member = guild.members.Find(m => m.player == from);
-        line.commander = member == null ? 0 : member.job;
-        guild.chat.Add(line);
+        line.uid = from.uid;
+        line.name = from.name;
+        line.level = from.level;
+        line.dateline = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         Message push = Replies.Push(MSG.ChatAsyn);
         push.response.chatAsynResponse.chatType = CHAT_Type.ARMY_;
         push.response.chatAsynResponse.chatInfo = line;
-        relay(push, from, answers, guild.members.ConvertAll(m => m.player));
-        return line;
+        relay(push, from, answers, kept(guild, from, line));
+    }
+
+    /// <summary>
+    /// Keeps a member's line in the guild's chat (with its id and the member's job); the guild's players, to push it to.
+    /// </summary>
+    List<GamePlayer> kept(Guild guild, GamePlayer from, ChatInfo line)
+    {
+        line.id = ++lastGuildLine;
+        line.commander = guild.members.Find(m => m.player == from)?.job ?? 0;
+        guild.chat.Add(line);
+        return guild.members.ConvertAll(m => m.player);
     }
 
     static List<CommonArmyRequestHelpInfo> helpers(Guild guild, CommonArmyRequest request)
