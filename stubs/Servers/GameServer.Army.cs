@@ -50,6 +50,11 @@ public partial class GameServer
         {
             Guild guild = guildOf(player);
             Member me = guild == null ? null : guild.members.Find(m => m.player == player);
+            bool forMembers = msg.type != MSG.ArmyInfo && msg.type != MSG.ArmyList && msg.type != MSG.ArmySearch && msg.type != MSG.ArmyCreate && msg.type != MSG.ArmyJoin;
+            if (guild == null && forMembers)
+            {
+                return;   // not in a guild: the echo
+            }
             switch (msg.type)
             {
                 case MSG.ArmyInfo:
@@ -79,6 +84,10 @@ public partial class GameServer
                     break;
                 case MSG.ArmyJoin:
                     guild = guilds.Find(g => g.army.id == rq.armyJoinRequest.armyId);
+                    if (guild == null)
+                    {
+                        break;
+                    }
                     guild.members.Add(new Member { player = player, job = 4 });
                     rs.armyJoinResponse.army = shown(guild);
                     rs.armyJoinResponse.myCommander = 4;
@@ -121,7 +130,7 @@ public partial class GameServer
                     guildLine(guild, player, new ChatInfo { infoType = CHAT_INFO_TYPE.ARMY_SYSTEM, armyType = CHAT_ARMY_TYPE.SIGN_IN }, list);
                     break;
                 case MSG.ChatSend:
-                    if (rq.chatSendRequest.chatType == CHAT_Type.ARMY_ && guild != null)
+                    if (rq.chatSendRequest.chatType == CHAT_Type.ARMY_)
                     {
                         guildLine(guild, player, new ChatInfo { text = rq.chatSendRequest.text }, list);
                     }
