@@ -29,6 +29,7 @@ public partial class GameServer
 
     readonly List<Guild> guilds = new List<Guild> { madeUpGuild(1, "铁血军团", "20000001"), madeUpGuild(2, "星火军团", "20000002") };
     int lastGuildLine;
+    int lastWarehouseItem = 2;   // the made-up guilds hold items 1 and 2
 
     static Guild madeUpGuild(int id, string name, string commanderUid)
     {
@@ -179,7 +180,7 @@ public partial class GameServer
                     rs.armyWarehouseListResponse.commonWarehouseItemList.AddRange(guild.warehouse);
                     break;
                 case MSG.ArmyWarehouseDonate:
-                    CommonWarehouseItem given = new CommonWarehouseItem { id = guild.warehouse.Count + 1, warehouseItemId = rq.armyWarehouseDonateRequest.id, fromType = ARMY_WAREHOUSE_FROM_TYPE.FROM_DONATE, fromUid = player.uid, fromName = player.name, createUnix = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
+                    CommonWarehouseItem given = new CommonWarehouseItem { id = ++lastWarehouseItem, warehouseItemId = rq.armyWarehouseDonateRequest.id, fromType = ARMY_WAREHOUSE_FROM_TYPE.FROM_DONATE, fromUid = player.uid, fromName = player.name, createUnix = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
                     guild.warehouse.Add(given);
                     rs.armyWarehouseDonateResponse.commonWarehouseItem = given;
                     break;
