@@ -1,5 +1,5 @@
 // Stand-in for the game server's part in the daily screens: a player's deleted mails stay gone from
-// its mail list; the events hub's limited actions run from a day ago to a week ahead, and its level
+// its mail list, its claimed sign-in day, daily tasks and weekly chests stay claimed; the events hub's limited actions run from a day ago to a week ahead, and its level
 // awards (LevelAwardList, which the client never asks for) come with the hub's list; of the data file's
 // conditions and action boxes, an action gets its own: the boxes go to the box action (actId 2).
 using System;
@@ -27,6 +27,45 @@ public partial class GameServer
             else
             {
                 reply.response.mailListResponse.list.RemoveAll(m => deleted.Contains(m.id));
+            }
+        }
+    }
+
+    /// <summary>What each player claimed, by uid: "sign", "task<id>", "chest<id>".</summary>
+    readonly Dictionary<string, HashSet<string>> claimed = new Dictionary<string, HashSet<string>>();
+
+    void claims(Message msg, GamePlayer player, Message reply)
+    {
+        lock (claimed)
+        {
+            if (!claimed.ContainsKey(player.uid))
+            {
+                claimed[player.uid] = new HashSet<string>();
+            }
+            HashSet<string> taken = claimed[player.uid];
+            switch (msg.type)
+            {
+                case MSG.SignReward:
+                    taken.Add("sign");
+                    break;
+                case MSG.TaskDailyReward:
+                    taken.Add("task" + msg.request.taskDailyRewardRequest.id);
+                    break;
+                case MSG.TaskWeeklyAcReward:
+                    taken.Add("chest" + msg.request.taskWeeklyAcRewardRequest.id);
+                    break;
+                case MSG.SignList:
+                    CommonDayReward today = reply.response.signListResponse.signRewardList.Find(d => d.state == 0);
+                    if (taken.Contains("sign") && today != null)
+                    {
+                        today.state = 1;
+                        reply.response.signListResponse.allDays++;
+                    }
+                    break;
+                case MSG.TaskDailyList:
+                    reply.response.taskDailyListResponse.list.FindAll(t => taken.Contains("task" + t.id)).ForEach(t => t.rewardState = true);
+                    reply.response.taskDailyListResponse.taskWeeklyAc.list.FindAll(c => taken.Contains("chest" + c.id)).ForEach(c => c.rewardState = true);
+                    break;
             }
         }
     }

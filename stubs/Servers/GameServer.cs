@@ -189,6 +189,13 @@ public partial class GameServer
             case MSG.MailDel:
                 mail(msg, player, reply);   // deleted mails stay gone (GameServer.Daily.cs)
                 break;
+            case MSG.SignList:
+            case MSG.SignReward:
+            case MSG.TaskDailyList:
+            case MSG.TaskDailyReward:
+            case MSG.TaskWeeklyAcReward:
+                claims(msg, player, reply);   // what the player claimed stays claimed (GameServer.Daily.cs)
+                break;
             case MSG.LimitActionList:
                 limitActions(reply.response.limitActionListResponse);
                 list.Add(levelAwards());   // the hub's level awards come with it
