@@ -1,50 +1,34 @@
 // Stand-in for the game server's part in the daily screens: a player's deleted mails stay gone from
-// its mail list, its claimed sign-in day, daily tasks and weekly chests stay claimed; the events hub's limited actions run from a day ago to a week ahead, and its level
-// awards (LevelAwardList, which the client never asks for) come with the hub's list; of the data file's
-// conditions and action boxes, an action gets its own: the boxes go to the box action (actId 2).
+// its mail list, its claimed sign-in day, daily tasks and weekly chests stay claimed; the events hub's
+// limited actions run from a day ago to a week ahead, its level awards (LevelAwardList, which the client
+// never asks for) come with the hub's list, and of the data file's conditions and action boxes an
+// action gets its own: the boxes go to the box action (actId 2).
 using System;
 using System.Collections.Generic;
 using protocol;
 
 public partial class GameServer
 {
-    /// <summary>The mails each player deleted, by uid.</summary>
-    readonly Dictionary<string, List<int>> deletedMails = new Dictionary<string, List<int>>();
+    /// <summary>What each player did, by uid: "mail<id>" deleted, "sign", "task<id>", "chest<id>" claimed.</summary>
+    readonly Dictionary<string, HashSet<string>> done = new Dictionary<string, HashSet<string>>();
 
-    void mail(Message msg, GamePlayer player, Message reply)
+    void daily(Message msg, GamePlayer player, Message reply)
     {
-        lock (deletedMails)
+        lock (done)
         {
-            if (!deletedMails.ContainsKey(player.uid))
+            if (!done.ContainsKey(player.uid))
             {
-                deletedMails[player.uid] = new List<int>();
+                done[player.uid] = new HashSet<string>();
             }
-            List<int> deleted = deletedMails[player.uid];
-            if (msg.type == MSG.MailDel)
-            {
-                deleted.AddRange(msg.request.mailDelRequest.mailIdList);
-            }
-            else
-            {
-                reply.response.mailListResponse.list.RemoveAll(m => deleted.Contains(m.id));
-            }
-        }
-    }
-
-    /// <summary>What each player claimed, by uid: "sign", "task<id>", "chest<id>".</summary>
-    readonly Dictionary<string, HashSet<string>> claimed = new Dictionary<string, HashSet<string>>();
-
-    void claims(Message msg, GamePlayer player, Message reply)
-    {
-        lock (claimed)
-        {
-            if (!claimed.ContainsKey(player.uid))
-            {
-                claimed[player.uid] = new HashSet<string>();
-            }
-            HashSet<string> taken = claimed[player.uid];
+            HashSet<string> taken = done[player.uid];
             switch (msg.type)
             {
+                case MSG.MailDel:
+                    msg.request.mailDelRequest.mailIdList.ForEach(id => taken.Add("mail" + id));
+                    break;
+                case MSG.MailList:
+                    reply.response.mailListResponse.list.RemoveAll(m => taken.Contains("mail" + m.id));
+                    break;
                 case MSG.SignReward:
                     taken.Add("sign");
                     break;

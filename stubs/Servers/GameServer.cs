@@ -187,14 +187,12 @@ public partial class GameServer
                 break;
             case MSG.MailList:
             case MSG.MailDel:
-                mail(msg, player, reply);   // deleted mails stay gone (GameServer.Daily.cs)
-                break;
             case MSG.SignList:
             case MSG.SignReward:
             case MSG.TaskDailyList:
             case MSG.TaskDailyReward:
             case MSG.TaskWeeklyAcReward:
-                claims(msg, player, reply);   // what the player claimed stays claimed (GameServer.Daily.cs)
+                daily(msg, player, reply);   // deleted mails stay gone, claims stay claimed (GameServer.Daily.cs)
                 break;
             case MSG.LimitActionList:
                 limitActions(reply.response.limitActionListResponse);
