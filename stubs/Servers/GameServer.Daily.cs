@@ -1,32 +1,55 @@
 // Stand-in for the game server's part in the daily screens: a player's deleted mails stay gone from
-// its mail list; the events hub's limited actions run from a day ago to a week ahead, and its level
-// awards (LevelAwardList, which the client never asks for) come with the hub's list; of the data file's
-// conditions and action boxes, an action gets its own: the boxes go to the box action (actId 2).
+// its mail list, its claimed sign-in day, daily tasks and weekly chests stay claimed; the events hub's
+// limited actions run from a day ago to a week ahead, its level awards (LevelAwardList, which the client
+// never asks for) come with the hub's list, and of the data file's conditions and action boxes an
+// action gets its own: the boxes go to the box action (actId 2).
 using System;
 using System.Collections.Generic;
 using protocol;
 
 public partial class GameServer
 {
-    /// <summary>The mails each player deleted, by uid.</summary>
-    readonly Dictionary<string, List<int>> deletedMails = new Dictionary<string, List<int>>();
+    /// <summary>What each player did, by uid: "mail<id>" deleted, "sign", "task<id>", "chest<id>" claimed.</summary>
+    readonly Dictionary<string, HashSet<string>> done = new Dictionary<string, HashSet<string>>();
 
-    void mail(Message msg, GamePlayer player, Message reply)
+    void daily(Message msg, GamePlayer player, Message reply)
     {
-        lock (deletedMails)
+        lock (done)
         {
-            if (!deletedMails.ContainsKey(player.uid))
+            if (!done.ContainsKey(player.uid))
             {
-                deletedMails[player.uid] = new List<int>();
+                done[player.uid] = new HashSet<string>();
             }
-            List<int> deleted = deletedMails[player.uid];
-            if (msg.type == MSG.MailDel)
+            HashSet<string> taken = done[player.uid];
+            switch (msg.type)
             {
-                deleted.AddRange(msg.request.mailDelRequest.mailIdList);
-            }
-            else
-            {
-                reply.response.mailListResponse.list.RemoveAll(m => deleted.Contains(m.id));
+                case MSG.MailDel:
+                    msg.request.mailDelRequest.mailIdList.ForEach(id => taken.Add("mail" + id));
+                    break;
+                case MSG.MailList:
+                    reply.response.mailListResponse.list.RemoveAll(m => taken.Contains("mail" + m.id));
+                    break;
+                case MSG.SignReward:
+                    taken.Add("sign");
+                    break;
+                case MSG.TaskDailyReward:
+                    taken.Add("task" + msg.request.taskDailyRewardRequest.id);
+                    break;
+                case MSG.TaskWeeklyAcReward:
+                    taken.Add("chest" + msg.request.taskWeeklyAcRewardRequest.id);
+                    break;
+                case MSG.SignList:
+                    CommonDayReward today = reply.response.signListResponse.signRewardList.Find(d => d.state == 0);
+                    if (taken.Contains("sign") && today != null)
+                    {
+                        today.state = 1;
+                        reply.response.signListResponse.allDays++;
+                    }
+                    break;
+                case MSG.TaskDailyList:
+                    reply.response.taskDailyListResponse.list.FindAll(t => taken.Contains("task" + t.id)).ForEach(t => t.rewardState = true);
+                    reply.response.taskDailyListResponse.taskWeeklyAc.list.FindAll(c => taken.Contains("chest" + c.id)).ForEach(c => c.rewardState = true);
+                    break;
             }
         }
     }

@@ -73,11 +73,18 @@ public class MainCity : IDisposable
         EngineLoop.RunUntil(() => false, frames);
     }
 
-    /// <summary>Closes the screens a test opened (and the pop-ups their closing brings up), back to the main city.</summary>
+    /// <summary>
+    /// Back to the main city as the back buttons go: the modules opened over it close newest first (each shows the
+    /// one beneath), then the other screens a test opened and the pop-ups their closing brings up.
+    /// </summary>
     public void Home()
     {
         for (int round = 0; round < 10; round++)
         {
+            while (BaseUIProxy.currentOpeningModule != null && !openAtStart.Contains(BaseUIProxy.currentOpeningModule.getView()))
+            {
+                BaseUIProxy.currentOpeningModule.hide();
+            }
             List<BaseUIProxy> open = openScreens().Where(p => !openAtStart.Contains(p.getView())).ToList();
             if (open.Count == 0)
             {
