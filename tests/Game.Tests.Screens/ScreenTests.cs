@@ -111,12 +111,7 @@ public class ScreenTests
         ["qqBlueProxy"] = "needs the server's lucky activity info (Model.luckyActivityVo.commonQQAwardTabs)",
         ["weDuanProxy"] = "needs the server's lucky activity info (Model.luckyActivityVo.commonQQAwardTabs)",
         ["lookForPersonV2Proxy"] = "opened by its EventDataInfo reply (SEARCH_NOTICE_v2), updateTask reads LimitActivityBaseDataArr[0], which the stand-in reply leaves empty",
-        ["happyCraneMachineProxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
-        ["luckWheelV2Proxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
         ["limitActivity64Proxy"] = "opened by its EventDataInfo reply, updateChessPos indexes chess cells that come from prefab children",
-        ["limitActivity65Proxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
-        ["candyFightProxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
-        ["generalV2Proxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
     };
 
     // Opens a screen the way its opener does.
@@ -196,6 +191,15 @@ public class ScreenTests
                 break;
             case "chipMixShopProxy": // IndexSceneView "chipMixShop"
                 viaRequest(proxy, new BaseRqst(protocol.MSG.ChipFuseInfo));
+                break;
+            case "generalV2Proxy": // IndexSceneView, the activity keys' buttons
+                viaRequest(proxy, new EventDataInfoRqst(protocol.FEATURE_TIME_KEY.LVBU_FESTIVAL));
+                break;
+            case "happyCraneMachineProxy": // their key, from the event type row each proxy reads
+            case "luckWheelV2Proxy":
+            case "candyFightProxy":
+            case "limitActivity65Proxy":
+                viaRequest(proxy, new EventDataInfoRqst((protocol.FEATURE_TIME_KEY)proxy.GetType().GetField("FeatureTimeKey").GetValue(proxy)));
                 break;
             default:
                 proxy.show();
