@@ -109,12 +109,7 @@ public class ScreenTests
         ["newPassportProxy"] = "its opener is the PassportInfo reply of term 4 only (IndexSceneView.onPassportInfo); read directly, the primary grade's passport level rows are empty",
         ["qqBlueProxy"] = "needs the server's lucky activity info (Model.luckyActivityVo.commonQQAwardTabs)",
         ["lookForPersonV2Proxy"] = "opened by its EventDataInfo reply (SEARCH_NOTICE_v2), updateTask reads LimitActivityBaseDataArr[0], which the stand-in reply leaves empty",
-        ["happyCraneMachineProxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
-        ["luckWheelV2Proxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
         ["limitActivity64Proxy"] = "opened by its EventDataInfo reply, updateChessPos indexes chess cells that come from prefab children",
-        ["limitActivity65Proxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
-        ["candyFightProxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
-        ["generalV2Proxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
         ["heroSpringDrawProxy"] = "opened by its SpringDrawInfo reply, its hero model asks UI.getSpineAsset for spine id 0 (UI.cs:167): no hero row behind its draw",
         ["zhongQiuProxy"] = "opened by its EventDataInfo reply, ZhongQiuLayer.updateExchangeTxt indexes counters 53-60 that come from prefab children (ZhongQiuLayer.cs:165)",
         ["pickUpRubbishProxy"] = "opened by its EventDataInfo reply, PickUpRubbishLayer.updateExchangeTxt indexes counters that come from prefab children (PickUpRubbishLayer.cs:163)",
@@ -234,6 +229,15 @@ public class ScreenTests
                 break;
             case "weDuanProxy": // IndexSceneMyUserItem "btnWD"
                 viaRequest(proxy, new BaseRqst(protocol.MSG.ClientJsonGetWeAward));
+                break;
+            case "generalV2Proxy": // IndexSceneView, the activity keys' buttons
+                viaRequest(proxy, new EventDataInfoRqst(protocol.FEATURE_TIME_KEY.LVBU_FESTIVAL));
+                break;
+            case "happyCraneMachineProxy": // their key, from the event type row each proxy reads
+            case "luckWheelV2Proxy":
+            case "candyFightProxy":
+            case "limitActivity65Proxy":
+                viaRequest(proxy, new EventDataInfoRqst((protocol.FEATURE_TIME_KEY)proxy.GetType().GetField("FeatureTimeKey").GetValue(proxy)));
                 break;
             default:
                 if (SeasonalKeys.ContainsKey(name)) // IndexSceneView, the activity's button
