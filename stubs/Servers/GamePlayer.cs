@@ -21,7 +21,7 @@ public class GamePlayer
     public TeamCreateRequest team;
     /// <summary>The connection the player is logged in on (null once it closes), for pushes from other players.</summary>
     public System.IO.Stream connection;
-    /// <summary>Uids of the player's friends, of those who asked to be its friend, of its recent private partners (newest first) and of the friends it sent coins to.</summary>
+    /// <summary>Uids of the player's friends, of those who asked to be its friend, of its recent partners (private chat, newest first) and of the friends it sent coins to.</summary>
     public List<string> friends = new List<string>();
     public List<string> applicants = new List<string>();
     public List<string> recent = new List<string>();

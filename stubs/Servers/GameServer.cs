@@ -167,6 +167,9 @@ public partial class GameServer
             case MSG.ChatPrivateRecentList:
                 addFriends(player, reply.response.chatPrivateRecentListResponse.list, player.recent);
                 break;
+            case MSG.RecentContactList:
+                addFriends(player, reply.response.recentContactListResponse.list, player.recent);
+                break;
             case MSG.FriendAddSearch:
                 search(player, msg.request.friendAddSearchRequest.keyword, reply.response.friendAddSearchResponse.list);
                 break;
