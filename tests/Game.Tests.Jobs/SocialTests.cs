@@ -62,11 +62,12 @@ public class SocialTests
     {
         city.Errors.Clear();
 
+        string name = Model.userVo.commonUser.name;
         city.Click(Index + "/indexSceneMyUserItem");
-        city.Click(Camera + "/UserView/userDataPanel/btn/btnChangeName");
-        Player::Program.Run("type " + Camera + "/UserView/userDataPanel/userChangeNamePanel/inputName/inputName 新名字", 0);
-        city.Click(Camera + "/UserView/userDataPanel/userChangeNamePanel/btnSure");
+        Rename("新名字");
         Assert.True(city.RunUntil(() => Model.userVo.commonUser.name == "新名字" && Shows(Camera + "/UserView/userDataPanel", "新名字"), 3000), string.Join("\n", city.Errors));
+        Rename(name);   // back to the name the other tests know
+        Assert.True(city.RunUntil(() => Model.userVo.commonUser.name == name, 3000));
         city.Click(Camera + "/UserView/btnBack");
 
         city.Click(Index + "/normalBtnGrid/rank");
@@ -107,6 +108,13 @@ public class SocialTests
         Assert.True(city.RunUntil(() => Shows(back, "当前已绑定：玩家召回人"), 3000), string.Join("\n", city.Errors));
         Assert.Empty(city.Errors);
         city.Click(Camera + "/OlderRecallView/btnBack");
+    }
+
+    void Rename(string name)
+    {
+        city.Click(Camera + "/UserView/userDataPanel/btn/btnChangeName");
+        Player::Program.Run("type " + Camera + "/UserView/userDataPanel/userChangeNamePanel/inputName/inputName " + name, 0);
+        city.Click(Camera + "/UserView/userDataPanel/userChangeNamePanel/btnSure");
     }
 
     /// <summary>Whether an active label under the object at the path shows the text.</summary>
