@@ -83,6 +83,10 @@ public class Battle
     public void next()
     {
         confirmed.Clear();
+        if (step >= 0 && current.banPickStatus == BATTLE_BAN_PICK_STATUS.PICK)
+        {
+            users.FindAll(u => u.isRobot && u.tId == current.tId).ForEach(u => u.status = BATTLE_STATUS.SEL_SKIN);
+        }
         step++;
         while (step < steps.Count - 1 && turn().Count == 0)
         {
