@@ -276,6 +276,7 @@ public class ScreenTests
         ["longYueYeTanProxy"] = protocol.FEATURE_TIME_KEY.LONG_YUE_YE_TAN,
         ["huaZhaQingYuanActivityProxy"] = protocol.FEATURE_TIME_KEY.HUA_ZHA_QING_YUAN,
         ["huaiJinWoYuProxy"] = protocol.FEATURE_TIME_KEY.HUAI_JIN_WO_YU,
+        ["lateConfessionProxy"] = protocol.FEATURE_TIME_KEY.LATE_CONFESSION,
     };
 
     static void viaRequest(BaseUIProxy proxy, BaseRqst request)
