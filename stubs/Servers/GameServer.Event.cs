@@ -368,6 +368,23 @@ public partial class GameServer
         gain(state, reply.commonUpdate.addItemList);
     }
 
+    /// <summary>The hero lottery's exclusive exchange: the ExclusiveExchangeBaseVo row's item for its cost in item 43.</summary>
+    void exclusiveExchange(GamePlayer player, HeroExclusiveExchangeRequest asked, HeroExclusiveExchangeResponse reply)
+    {
+        EventState state = eventState(player);
+        Dictionary<string, string> row = table("ExclusiveExchangeBaseVo").FirstOrDefault(r => num(r, "Id") == asked.id);
+        CommonItem have = held(state, ITEM_TYPE.ITEM, 43);
+        if (row == null || have.ItemNum < num(row, "ExchangeCost"))
+        {
+            return;
+        }
+        have.ItemNum -= num(row, "ExchangeCost");
+        state.items[(have.ItemType, have.ItemId)] = have.ItemNum;
+        reply.commonUpdate.itemList.Add(have);
+        reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = (ITEM_TYPE)num(row, "ItemType"), ItemId = num(row, "ItemId"), ItemNum = num(row, "ItemNum") });
+        gain(state, reply.commonUpdate.addItemList);
+    }
+
     /// <summary>Items given count towards the player's activity items.</summary>
     void gain(EventState state, List<CommonItem> given)
     {

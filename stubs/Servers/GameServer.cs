@@ -183,6 +183,9 @@ public partial class GameServer
             case MSG.HourlyActivityAward:
                 hourlyAward(player, reply.response.hourlyActivityAwardResponse);
                 break;
+            case MSG.HeroExclusiveExchange:
+                exclusiveExchange(player, msg.request.heroExclusiveExchangeRequest, reply.response.heroExclusiveExchangeResponse);
+                break;
             case MSG.UserInfoBase:
                 GamePlayer asked;   // a known player's profile: its name and level
                 lock (players)
