@@ -78,6 +78,18 @@ public partial class GameServer
         return int.Parse(row[column]);
     }
 
+    /// <summary>The item a table row gives, from its type, id and count columns.</summary>
+    static CommonItem item(Dictionary<string, string> row, string count = "ItemNum", string type = "ItemType", string id = "ItemId")
+    {
+        return new CommonItem { ItemType = (ITEM_TYPE)num(row, type), ItemId = num(row, id), ItemNum = num(row, count) };
+    }
+
+    /// <summary>The items of the gifts (GiftBaseVo rows of each id).</summary>
+    static IEnumerable<CommonItem> giftItems(IEnumerable<string> gifts)
+    {
+        return gifts.SelectMany(gift => table("GiftBaseVo").Where(g => g["Id"] == gift)).Select(row => item(row));
+    }
+
     /// <summary>The activity's event type rows (EventTypeBaseVo param is its key), by id.</summary>
     static List<Dictionary<string, string>> eventTypes(FEATURE_TIME_KEY key)
     {
@@ -95,6 +107,20 @@ public partial class GameServer
     {
         state.items.TryGetValue((type, id), out int count);
         return new CommonItem { ItemType = type, ItemId = id, ItemNum = count };
+    }
+
+    /// <summary>Spends a count of an item, its count left in the update; false, spending nothing, when fewer are held.</summary>
+    bool spend(EventState state, ITEM_TYPE type, int id, int count, CommonUpdate update)
+    {
+        CommonItem have = held(state, type, id);
+        if (have.ItemNum < count)
+        {
+            return false;
+        }
+        have.ItemNum -= count;
+        state.items[(type, id)] = have.ItemNum;
+        update.itemList.Add(have);
+        return true;
     }
 
     void eventDataInfo(GamePlayer player, EventDataInfoRequest asked, EventDataInfoResponse reply)
@@ -130,14 +156,10 @@ public partial class GameServer
         }
         int times = asked.multi ? 10 : 1;
         CommonItem price = drawItem(type);
-        CommonItem have = held(state, price.ItemType, price.ItemId);
-        if (have.ItemNum < price.ItemNum * times)
+        if (!spend(state, price.ItemType, price.ItemId, price.ItemNum * times, reply.commonUpdate))
         {
             return;
         }
-        have.ItemNum -= price.ItemNum * times;
-        state.items[(have.ItemType, have.ItemId)] = have.ItemNum;
-        reply.commonUpdate.itemList.Add(have);
         // the activity's drops in turn, draw after draw
         int dropType = num(type, "DropType") != 0 ? num(type, "DropType") : num(type, "Id");
         List<Dictionary<string, string>> drops = table("DropBaseVo").Where(d => num(d, "Type") == dropType).OrderBy(d => num(d, "Id")).ToList();
@@ -146,7 +168,7 @@ public partial class GameServer
         {
             Dictionary<string, string> drop = drops[(draws + i) % drops.Count];
             reply.drawId = num(drop, "Id");
-            reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = (ITEM_TYPE)num(drop, "ItemType"), ItemId = num(drop, "ItemId"), ItemNum = num(drop, "ItemNumMin") });
+            reply.commonUpdate.addItemList.Add(item(drop, "ItemNumMin"));
         }
         state.draws[asked.featureTimeKey] = draws + times;
         reply.specialValue = (draws + times) * 10;
@@ -164,25 +186,15 @@ public partial class GameServer
         if (eventTypes(asked.featureTimeKey).Any(t => num(t, "MonNum") == asked.taskId))
         {
             // the activity's exchange: the task's price is spent
-            CommonItem have = held(state, (ITEM_TYPE)num(task, "MonType"), num(task, "MonId"));
-            if (have.ItemNum < num(task, "MonNum"))
+            if (!spend(state, (ITEM_TYPE)num(task, "MonType"), num(task, "MonId"), num(task, "MonNum"), reply.commonUpdate))
             {
                 return;
             }
-            have.ItemNum -= num(task, "MonNum");
-            state.items[(have.ItemType, have.ItemId)] = have.ItemNum;
-            reply.commonUpdate.itemList.Add(have);
         }
         state.taken.TryGetValue(asked.taskId, out int taken);
         state.taken[asked.taskId] = taken + 1;
         string gifts = asked.SelectGiftId != 0 ? asked.SelectGiftId.ToString() : task["GiftId"];
-        foreach (string gift in gifts.Split(',').Where(g => g.Length > 0))
-        {
-            foreach (Dictionary<string, string> row in table("GiftBaseVo").Where(g => g["Id"] == gift))
-            {
-                reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = (ITEM_TYPE)num(row, "ItemType"), ItemId = num(row, "ItemId"), ItemNum = num(row, "ItemNum") });
-            }
-        }
+        reply.commonUpdate.addItemList.AddRange(giftItems(gifts.Split(',')));
         gain(state, reply.commonUpdate.addItemList);
     }
 
@@ -194,14 +206,10 @@ public partial class GameServer
     {
         EventState state = eventState(player);
         int price = num(table("VariableBaseVo").First(r => r["Id"] == "16"), "intValue") * asked.multi;
-        CommonItem have = held(state, ITEM_TYPE.ITEM, 12);
-        if (have.ItemNum < price)
+        if (!spend(state, ITEM_TYPE.ITEM, 12, price, reply.commonUpdate))
         {
             return;
         }
-        have.ItemNum -= price;
-        state.items[(have.ItemType, have.ItemId)] = have.ItemNum;
-        reply.commonUpdate.itemList.Add(have);
         for (int i = 0; i < asked.multi; i++)
         {
             reply.idList.Add(state.spins++ % 12 + (asked.lotteryType == LOTTERY_TYPE.DRAW_HERO ? 1 : 13));
@@ -229,19 +237,15 @@ public partial class GameServer
     void chessboardRoll(GamePlayer player, ChessboardDiceDoResponse reply)
     {
         EventState state = eventState(player);
-        CommonItem dice = held(state, ITEM_TYPE.CHESSBOARD_DICE, 0);
-        if (dice.ItemNum < 1)
+        if (!spend(state, ITEM_TYPE.CHESSBOARD_DICE, 0, 1, reply.commonUpdate))
         {
             return;
         }
-        dice.ItemNum--;
-        state.items[(dice.ItemType, dice.ItemId)] = dice.ItemNum;
-        reply.commonUpdate.itemList.Add(dice);
         List<Dictionary<string, string>> squares = table("ChessboardDrawBaseVo");
         state.square = (state.square - 1 + state.rolls++ % 6 + 1) % squares.Count + 1;
         Dictionary<string, string> square = squares.First(r => num(r, "Id") == state.square);
         reply.chessboardId = state.square;
-        reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = (ITEM_TYPE)num(square, "RewardType"), ItemId = num(square, "RewardId"), ItemNum = num(square, "RewardNum") });
+        reply.commonUpdate.addItemList.Add(item(square, "RewardNum", "RewardType", "RewardId"));
         gain(state, reply.commonUpdate.addItemList);
     }
 
@@ -286,19 +290,15 @@ public partial class GameServer
         else
         {
             int price = int.Parse(table("VariableBaseVo").First(r => r["Id"] == "96")["stringValue"].Split(',')[0]);
-            CommonItem have = held(state, ITEM_TYPE.ITEM, 11);
-            if (have.ItemNum < price)
+            if (!spend(state, ITEM_TYPE.ITEM, 11, price, reply.commonUpdate))
             {
                 return;
             }
-            have.ItemNum -= price;
-            state.items[(have.ItemType, have.ItemId)] = have.ItemNum;
-            reply.commonUpdate.itemList.Add(have);
         }
         if (asked.Confirm == 0)
         {
             state.round = table("DropBaseVo").Where(d => d["Type"] == "20000" && d["IsSpecial"] == "0").Take(3)
-                .Select(d => new CommonItemDrop { DropId = num(d, "Id"), Item = new CommonItem { ItemType = (ITEM_TYPE)num(d, "ItemType"), ItemId = num(d, "ItemId"), ItemNum = num(d, "ItemNumMin") } }).ToList();
+                .Select(d => new CommonItemDrop { DropId = num(d, "Id"), Item = item(d, "ItemNumMin") }).ToList();
             reply.commonAstrologyInfo.ItemList.AddRange(state.round);
         }
         reply.FreeTimes = state.freeTries;
@@ -314,15 +314,11 @@ public partial class GameServer
         {
             return;
         }
-        CommonItem have = held(state, (ITEM_TYPE)num(row, "CostType"), num(row, "Num"));
-        if (have.ItemNum < num(row, "CostNum"))
+        if (!spend(state, (ITEM_TYPE)num(row, "CostType"), num(row, "Num"), num(row, "CostNum"), reply.commonUpdate))
         {
             return;
         }
-        have.ItemNum -= num(row, "CostNum");
-        state.items[(have.ItemType, have.ItemId)] = have.ItemNum;
-        reply.commonUpdate.itemList.Add(have);
-        reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = (ITEM_TYPE)num(row, "ItemType"), ItemId = num(row, "ItemId"), ItemNum = num(row, "ItemNum") });
+        reply.commonUpdate.addItemList.Add(item(row));
         gain(state, reply.commonUpdate.addItemList);
     }
 
@@ -340,18 +336,14 @@ public partial class GameServer
         ArrowDrawInfoResponse left = new ArrowDrawInfoResponse();
         arrowInfo(player, left);
         Dictionary<string, string> cost = table("NoPutBackCostBaseVo").FirstOrDefault(r => num(r, "Id") == state.shot.Count + 1);
-        CommonItem have = held(state, ITEM_TYPE.ITEM, 40);
-        if (left.idList.Count == 0 || cost == null || have.ItemNum < num(cost, "Cost"))
+        if (left.idList.Count == 0 || cost == null || !spend(state, ITEM_TYPE.ITEM, 40, num(cost, "Cost"), reply.commonUpdate))
         {
             return;
         }
-        have.ItemNum -= num(cost, "Cost");
-        state.items[(have.ItemType, have.ItemId)] = have.ItemNum;
-        reply.commonUpdate.itemList.Add(have);
         Dictionary<string, string> prize = table("NoPutBackLotteryBaseVo").First(r => num(r, "Id") == left.idList[0]);
         state.shot.Add(left.idList[0]);
         reply.lotteryId = left.idList[0];
-        reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = (ITEM_TYPE)num(prize, "ItemType"), ItemId = num(prize, "ItemId"), ItemNum = num(prize, "ItemNum") });
+        reply.commonUpdate.addItemList.Add(item(prize));
         gain(state, reply.commonUpdate.addItemList);
     }
 
@@ -360,10 +352,7 @@ public partial class GameServer
     {
         EventState state = eventState(player);
         string gift = table("VariableBaseVo").First(r => r["Id"] == "94")["stringValue"].Split(';').Last();
-        foreach (Dictionary<string, string> row in table("GiftBaseVo").Where(g => g["Id"] == gift))
-        {
-            reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = (ITEM_TYPE)num(row, "ItemType"), ItemId = num(row, "ItemId"), ItemNum = num(row, "ItemNum") });
-        }
+        reply.commonUpdate.addItemList.AddRange(giftItems(new[] { gift }));
         reply.awardTimes = ++state.packets;
         gain(state, reply.commonUpdate.addItemList);
     }
@@ -373,15 +362,11 @@ public partial class GameServer
     {
         EventState state = eventState(player);
         Dictionary<string, string> row = table("ExclusiveExchangeBaseVo").FirstOrDefault(r => num(r, "Id") == asked.id);
-        CommonItem have = held(state, ITEM_TYPE.ITEM, 43);
-        if (row == null || have.ItemNum < num(row, "ExchangeCost"))
+        if (row == null || !spend(state, ITEM_TYPE.ITEM, 43, num(row, "ExchangeCost"), reply.commonUpdate))
         {
             return;
         }
-        have.ItemNum -= num(row, "ExchangeCost");
-        state.items[(have.ItemType, have.ItemId)] = have.ItemNum;
-        reply.commonUpdate.itemList.Add(have);
-        reply.commonUpdate.addItemList.Add(new CommonItem { ItemType = (ITEM_TYPE)num(row, "ItemType"), ItemId = num(row, "ItemId"), ItemNum = num(row, "ItemNum") });
+        reply.commonUpdate.addItemList.Add(item(row));
         gain(state, reply.commonUpdate.addItemList);
     }
 
