@@ -79,7 +79,11 @@ namespace UnityEngine
             Component found = GetComponentNoAdd(type);
             if (found == null && m_IsPlaceholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !m_Destroyed
                 && !Placeholders.Says(m_Transform.m_Parent, name, "no", type.Name))
-                return AddComponent(type);
+            {
+                found = AddComponent(type);
+                if (found is Behaviour behaviour && Placeholders.Says(m_Transform.m_Parent, name, "disabled", type.Name))
+                    behaviour.enabled = false;
+            }
             return found;
         }
         internal Component GetComponentNoAdd(Type type)
