@@ -521,9 +521,9 @@ public partial class GameServer
         {
             string[] cells = lines[i].Split('\t');
             Dictionary<string, string> cellsByName = new Dictionary<string, string>();
-            for (int c = 0; c < columns.Length && cells.Length == columns.Length; c++)
+            for (int c = 0; c < columns.Length && lines[i].Length > 0; c++)
             {
-                cellsByName[columns[c].Split(':')[0]] = cells[c];
+                cellsByName[columns[c].Split(':')[0]] = c < cells.Length ? cells[c] : "";
             }
             if (cellsByName.Count > 0)
             {
