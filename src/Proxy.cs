@@ -43,9 +43,9 @@ public class Proxy
 	public static AchievementProxy achievementProxy;
 	
 	/// <summary>
-	/// init does not assign this field, nor several others declared here (for example
-	/// turnTableProxy, springLuckBagPrxoy, the festival handlers from yearCelebrateProxy through
-	/// luckWheelProxy); they hold their default until set outside init.
+	/// init does not assign this field, nor a few others declared here (for example
+	/// turnTableProxy, luckWheelProxy, and generalProxy, whose key GeneralV2Proxy serves);
+	/// they hold their default until set outside init.
 	/// </summary>
 	public static LuckProxy luckProxy;
 	
