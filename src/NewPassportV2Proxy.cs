@@ -55,7 +55,14 @@ public class NewPassportV2Proxy : UIProxy<NewPassportV2View>
 
         this.commonPassportShops = new List<CommonPassportShop>();
         this.commonPassportTasks = new List<CommonPassportTask>();
+    }
 
+    public void onPassportInfo(GameEventArgs e)
+    {
+        // initPassport reads termId, so this response must be stored before that call.
+        this.passportInfoResponse = (e.data as Message).response.passportInfoResponse;
+        // The pass's replies are heard once this pass is shown (a set keeps one of each): added in the constructor,
+        // they were taken for term 4's pass too, NewPassportProxy's, twice counting its shop buys and rewards.
         MsgManager.Instance.addEventListener(MSG.PassportBuyLevel, new GluffyEvent(onPassportBuyLevel), 0);
         MsgManager.Instance.addEventListener(MSG.PassportPromotion, new GluffyEvent(onPassportPromotion), 0);
         MsgManager.Instance.addEventListener(MSG.PassportPromotionForFriend, new GluffyEvent(onPassportPromotionForFriend), 0);
@@ -64,12 +71,6 @@ public class NewPassportV2Proxy : UIProxy<NewPassportV2View>
         MsgManager.Instance.addEventListener(MSG.PassportShopBuy, new GluffyEvent(onPassportShopBuy), 0);
         MsgManager.Instance.addEventListener(MSG.PassportTaskList, new GluffyEvent(onPassportTaskList), 0);
         MsgManager.Instance.addEventListener(MSG.PassportGradeGet, new GluffyEvent(onPassportGradeGet), 0);
-    }
-
-    public void onPassportInfo(GameEventArgs e)
-    {
-        // initPassport reads termId, so this response must be stored before that call.
-        this.passportInfoResponse = (e.data as Message).response.passportInfoResponse;
         initPassport();
         show();
     }

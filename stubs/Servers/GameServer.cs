@@ -355,6 +355,10 @@ public partial class GameServer
             case MSG.HeroExclusiveExchange:
                 exclusiveExchange(player, msg.request.heroExclusiveExchangeRequest, reply.response.heroExclusiveExchangeResponse);
                 break;
+            case MSG.PassportInfo: case MSG.PassportBuyLevel: case MSG.PassportPromotion: case MSG.PassportLvAwardQuickGet:
+            case MSG.PassportShopInfo: case MSG.PassportShopBuy: case MSG.PassportTaskList:
+                passport(msg, reply.response, player);   // GameServer.Passport.cs
+                break;
             case MSG.UserInfoBase:
                 GamePlayer asked;   // a known player's profile: its name and level
                 lock (players)

@@ -1,8 +1,8 @@
 using Xunit;
 
 /// <summary>
-/// Draws and passes, and the seasonal activities: opened from the main city's button, a draw or a spin whose reply
-/// changes the tokens or items on screen.
+/// Draws and passes, and the seasonal activities: opened from the main city's button, a draw, a spin or a pass level
+/// bought whose reply changes what the screen shows.
 /// </summary>
 [Collection("MainCity")]
 public class SeasonalTests
@@ -13,6 +13,23 @@ public class SeasonalTests
     public SeasonalTests(MainCity city)
     {
         this.city = city;
+        city.Home();
+    }
+
+    [Fact]
+    public void ThePassOpensFromItsButtonAndALevelBoughtShowsOnIt()
+    {
+        city.Errors.Clear();
+        // PassportInfo's term 4 (the data file) opens NewPassportView
+        city.Click(Camera + "IndexSceneView/activityBtnGrid/passport");
+        Assert.True(city.RunUntil(() => passLevel() != null, 3000), string.Join("\n", city.Errors));
+        int before = int.Parse(passLevel());
+        city.Click(Camera + "NewPassportView/passportRewardPanel/btnBuy");
+        int bought = int.Parse(Proxy.newPassportProxy.view.passportRewardPanel.passportBuyLevelPanel.inputInfo.value);
+        city.Click(Camera + "NewPassportView/passportRewardPanel/passportBuyLevelPanel/btnBuy");
+        Assert.True(city.RunUntil(() => passLevel() == (before + bought).ToString(), 3000), string.Join("\n", city.Errors));
+        Assert.Empty(city.Errors);
+        city.Home();
     }
 
     [Fact]
@@ -29,6 +46,7 @@ public class SeasonalTests
         // closed as its close button does, back to the main city
         Proxy.luoZiWuHuiProxy.hide();
         city.Run(5);
+        city.Home();
     }
 
     [Fact]
@@ -45,6 +63,14 @@ public class SeasonalTests
         Proxy.slowRewardTipProxy.hide();
         Proxy.turnTableTwoProxy.hide();
         city.Run(5);
+        city.Home();
+    }
+
+    // The level the pass's reward panel shows.
+    static string passLevel()
+    {
+        NewPassportView view = Proxy.newPassportProxy.view;
+        return view == null || !view.gameObject.activeInHierarchy ? null : view.passportRewardPanel.labLevel.text;
     }
 
     // The draw item count LuoZiWuHuiLayer shows.

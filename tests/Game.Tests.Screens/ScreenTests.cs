@@ -106,7 +106,6 @@ public class ScreenTests
         ["pvpCountdownTipProxy"] = "needs the competition info from the server's competition reply",
         ["matchBoardTipProxy"] = "needs the competition info from the server's competition reply",
         ["competitionGambleTipProxy"] = "needs the competition info from the server's competition reply",
-        ["newPassportProxy"] = "its opener is the PassportInfo reply of term 4 only (IndexSceneView.onPassportInfo); read directly, the primary grade's passport level rows are empty",
         ["qqBlueProxy"] = "needs the server's lucky activity info (Model.luckyActivityVo.commonQQAwardTabs)",
         ["lookForPersonV2Proxy"] = "opened by its EventDataInfo reply (SEARCH_NOTICE_v2), updateTask reads LimitActivityBaseDataArr[0], which the stand-in reply leaves empty",
         ["limitActivity64Proxy"] = "opened by its EventDataInfo reply, updateChessPos indexes chess cells that come from prefab children",
@@ -197,8 +196,12 @@ public class ScreenTests
             case "turnTableTwoProxy": // IndexSceneView "turn"
                 viaRequest(proxy, new BaseRqst(protocol.MSG.HeroLotteryInfo));
                 break;
-            case "newPassportV2Proxy": // IndexSceneView.openPassportView
+            case "newPassportProxy": // IndexSceneView.openPassportView: the stand-in server's pass is of term 4
                 viaRequest(proxy, new BaseRqst(protocol.MSG.PassportInfo));
+                break;
+            case "newPassportV2Proxy": // IndexSceneView.onPassportInfo: a pass of another term
+                protocol.Message pass = new protocol.Message { type = protocol.MSG.PassportInfo, response = new protocol.Response { passportInfoResponse = new protocol.PassportInfoResponse { lv = 1 } } };
+                Proxy.newPassportV2Proxy.onPassportInfo(new GameEventArgs(protocol.MSG.PassportInfo.ToString(), pass));
                 break;
             case "bigStomachV2Proxy": // IndexSceneView, other activity keys
                 viaRequest(proxy, new EventDataInfoRqst(protocol.FEATURE_TIME_KEY.BIG_STOMACH_KING_V2));
