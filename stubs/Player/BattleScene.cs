@@ -52,7 +52,7 @@ public static class BattleScene
         camera.AddComponent<CamareController>();
 
         // The hero prefab (the battle-effect bundle's "heroObj", loaded before the scene) held two box colliders; the
-        // second is the hero's body (HeroController.Awake), 1 x 2. So did the monster and boss prefabs, heroes too.
+        // second is the hero's body (HeroController.Awake), 1 x 2; the monster and boss prefabs, heroes too, held the same.
         foreach (string name in new[] { "heroObj", "monsterObj", "bossObj" })
         {
             GameObject heroObj = View.scene.getBattleEffectAsset(name);
