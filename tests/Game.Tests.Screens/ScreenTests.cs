@@ -128,9 +128,6 @@ public class ScreenTests
         ["moonlightCleanProxy"] = "opened by its EventDataInfo reply, MoonlightCleanLayer.init reads a prefab child the placeholder does not make (Utils.setUiItemWithSameName)",
         ["dragonLookingUpProxy"] = "opened by its EventDataInfo reply, DragonLookingUpLayer.init reads a prefab child the placeholder does not make (Utils.setUiItemWithSameName)",
         ["longYueYeTanProxy"] = "opened by its EventDataInfo reply, ScrollViewReset.reset reads the UIPanel its scroll view's prefab held (ScrollViewReset.cs:43)",
-        ["huaMulanActivityProxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
-        ["huaZhaQingYuanActivityProxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
-        ["huaiJinWoYuProxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
     };
 
     // Opens a screen the way its opener does.
@@ -233,15 +230,6 @@ public class ScreenTests
             case "weDuanProxy": // IndexSceneMyUserItem "btnWD"
                 viaRequest(proxy, new BaseRqst(protocol.MSG.ClientJsonGetWeAward));
                 break;
-            case "generalV2Proxy": // IndexSceneView, the activity keys' buttons
-                viaRequest(proxy, new EventDataInfoRqst(protocol.FEATURE_TIME_KEY.LVBU_FESTIVAL));
-                break;
-            case "happyCraneMachineProxy": // their key, from the event type row each proxy reads
-            case "luckWheelV2Proxy":
-            case "candyFightProxy":
-            case "limitActivity65Proxy":
-                viaRequest(proxy, new EventDataInfoRqst((protocol.FEATURE_TIME_KEY)proxy.GetType().GetField("FeatureTimeKey").GetValue(proxy)));
-                break;
             default:
                 if (SeasonalKeys.ContainsKey(name)) // IndexSceneView, the activity's button
                 {
@@ -287,6 +275,11 @@ public class ScreenTests
         ["longYueYeTanProxy"] = protocol.FEATURE_TIME_KEY.LONG_YUE_YE_TAN,
         ["huaZhaQingYuanActivityProxy"] = protocol.FEATURE_TIME_KEY.HUA_ZHA_QING_YUAN,
         ["huaiJinWoYuProxy"] = protocol.FEATURE_TIME_KEY.HUAI_JIN_WO_YU,
+        ["generalV2Proxy"] = protocol.FEATURE_TIME_KEY.LVBU_FESTIVAL,
+        ["happyCraneMachineProxy"] = protocol.FEATURE_TIME_KEY.SUPER_DOLL_MACHINE,
+        ["luckWheelV2Proxy"] = protocol.FEATURE_TIME_KEY.WHELL_OF_FURTUNE,
+        ["candyFightProxy"] = protocol.FEATURE_TIME_KEY.CANDY_FIGHT,
+        ["limitActivity65Proxy"] = protocol.FEATURE_TIME_KEY.ZONG_QING_DAN_ZHOU,
         ["lateConfessionProxy"] = protocol.FEATURE_TIME_KEY.LATE_CONFESSION,
     };
 
