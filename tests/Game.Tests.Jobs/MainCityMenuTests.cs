@@ -2,7 +2,7 @@ using Xunit;
 
 /// <summary>
 /// The main city as its Awake builds it: its battle tiles, and a menu button that opens its screen by click, whose
-/// list shows a slot per hero.
+/// list's row shows a slot per hero.
 /// </summary>
 [Collection("MainCity")]
 public class MainCityMenuTests
@@ -23,7 +23,8 @@ public class MainCityMenuTests
         city.Click(City + "/normalBtnGrid/hero");
         HeroView view = Proxy.heroProxy.getView() as HeroView;
         Assert.True(view != null && view.gameObject.activeInHierarchy);
-        Assert.Equal(view.heroPanel.heroList.Count, view.heroPanel.GetComponentsInChildren<HeroItem>().Length);
+        // the wrap content's one row shows the first five
+        Assert.Equal(System.Math.Min(5, view.heroPanel.heroList.Count), view.heroPanel.GetComponentsInChildren<HeroItem>().Length);
         Assert.NotEmpty(view.heroPanel.heroList);
         city.Click("Main/UIRoot(Clone)/Camera/HeroView/btnBack");
         Assert.True(Proxy.indexSceneProxy.view.gameObject.activeInHierarchy);
