@@ -1,3 +1,4 @@
+using System;
 using protocol;
 using Xunit;
 
@@ -5,7 +6,7 @@ using Xunit;
 /// Heroes, medals and shops from the main city: a buy or draw spends what the player holds and its reply shows.
 /// </summary>
 [Collection("MainCity")]
-public class ShopTests
+public class ShopTests : IDisposable
 {
     const string camera = "Main/UIRoot(Clone)/Camera/";
     readonly MainCity city;
@@ -16,10 +17,10 @@ public class ShopTests
     }
 
     /// <summary>
-    /// Back to the main city as the screens' back buttons go: each screen opened over it closes (the main city
-    /// shows again), and the reward tip.
+    /// After each test, back to the main city as the screens' back buttons go: each screen opened over it closes (the
+    /// main city shows again), and the reward tip.
     /// </summary>
-    void back()
+    public void Dispose()
     {
         while (BaseUIProxy.currentOpeningModule != Proxy.indexSceneProxy)
         {
@@ -54,7 +55,6 @@ public class ShopTests
         Assert.Equal("已拥有", text("HeroInfoView/heroBuyInfo/heroHadLabel"));
         Assert.Equal(diam - 200, Model.userVo.commonUser.diam);
         Assert.Empty(city.Errors);
-        back();
     }
 
     [Fact]
@@ -70,7 +70,6 @@ public class ShopTests
         city.Click(buy);
         Assert.Equal("无不足！", text("TextTipView/textInfos/item/labText"));
         Assert.Empty(city.Errors);
-        back();
     }
 
     [Fact]
@@ -84,6 +83,5 @@ public class ShopTests
         Assert.True(city.RunUntil(() => reward() == "升星石", 3000));
         Assert.Equal("每日限购[00ff2a](1/5)[-]", text("ShopView/shopStorePanel/propItems/propGrid/item/limit/labLimit"));
         Assert.Empty(city.Errors);
-        back();
     }
 }
