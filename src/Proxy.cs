@@ -43,9 +43,9 @@ public class Proxy
 	public static AchievementProxy achievementProxy;
 	
 	/// <summary>
-	/// init does not assign this field, nor several others declared here (for example
-	/// turnTableProxy, springLuckBagPrxoy, the festival handlers from yearCelebrateProxy through
-	/// luckWheelProxy); they hold their default until set outside init.
+	/// init does not assign this field, nor a few others declared here (for example
+	/// turnTableProxy, luckWheelProxy, and generalProxy, whose key GeneralV2Proxy serves);
+	/// they hold their default until set outside init.
 	/// </summary>
 	public static LuckProxy luckProxy;
 	
@@ -494,6 +494,42 @@ public class Proxy
 		Proxy.candyFightProxy = new CandyFightProxy();
 		Proxy.limitActivity64Proxy = new LimitActivity64Proxy();
 		Proxy.limitActivity65Proxy = new LimitActivity65Proxy();
+		Proxy.yearCelebrateProxy = new YearCelebrateProxy();
+		Proxy.valentineProxy = new ValentineProxy();
+		Proxy.carnivalProxy = new CarnivalProxy();
+		Proxy.obonProxy = new ObonProxy();
+		Proxy.zhongQiuProxy = new ZhongQiuProxy();
+		Proxy.guoQingProxy = new GuoQingProxy();
+		Proxy.pickUpRubbishProxy = new PickUpRubbishProxy();
+		Proxy.halloweenProxy = new HalloweenProxy();
+		Proxy.doubleElevenProxy = new DoubleElevenProxy();
+		Proxy.revelEncoreProxy = new RevelEncoreProxy();
+		Proxy.thanksgivingProxy = new ThanksgivingProxy();
+		Proxy.interstellarSpyProxy = new InterstellarSpyProxy();
+		Proxy.doubleTwelveProxy = new DoubleTwelveProxy();
+		Proxy.christmasProxy = new ChristmasProxy();
+		Proxy.newYearDayProxy = new NewYearDayProxy();
+		Proxy.labaFestivalProxy = new LabaFestivalProxy();
+		Proxy.endofPeriodWishProxy = new EndofPeriodWishProxy();
+		Proxy.springActListProxy = new SpringActListProxy();
+		Proxy.moonlightCleanProxy = new MoonlightCleanProxy();
+		Proxy.shuKingdomGeneralProxy = new ShuKingdomGeneralProxy();
+		Proxy.springRedpackProxy = new SpringRedpackProxy();
+		Proxy.welcomThegodProxy = new WelcomThegodProxy();
+		Proxy.micegetTreasureProxy = new MicegetTreasureProxy();
+		Proxy.lanternFestivalProxy = new LanternFestivalProxy();
+		Proxy.valentineDayProxy = new ValentineDayProxy();
+		Proxy.dragonLookingUpProxy = new DragonLookingUpProxy();
+		Proxy.jiangZiyaActivityProxy = new JiangZiyaActivityProxy();
+		Proxy.luoZiWuHuiProxy = new LuoZiWuHuiProxy();
+		Proxy.huaMulanActivityProxy = new HuaMulanActivityProxy();
+		Proxy.longYueYeTanProxy = new LongYueYeTanProxy();
+		Proxy.huaZhaQingYuanActivityProxy = new HuaZhaQingYuanActivityProxy();
+		Proxy.huaiJinWoYuProxy = new HuaiJinWoYuProxy();
+		Proxy.lateConfessionProxy = new LateConfessionProxy();
+		Proxy.springLuckBagPrxoy = new SpringLuckBagProxy();
+		Proxy.springTreeProxy = new SpringTreeProxy();
+		Proxy.heroSpringDrawProxy = new HeroSpringDrawProxy();
 		Proxy.limitActivityCommonShopPanelProxy = new LimitActivityCommonShopPanelProxy();
 		Proxy.limitActivityCommonBuyGiftProxy = new LimitActivityCommonBuyGiftProxy();
 		Proxy.limitActivityCommonExchangeAwardPanelProxy = new LimitActivityCommonExchangeAwardPanelProxy();

@@ -2,7 +2,9 @@
 // blank placeholder root, so this builds, under that root, the objects the battle code finds in them, with the
 // fewest objects: "foreGround" (Map, with one floor, revive points and the "bg" bounds), "mzj" (MzjController),
 // the camera tagged MainCamera (Camera, CamareController) and the object driving the battle (AppDelegate, HeroManger);
-// and the two box colliders the hero prefab held.
+// and, of the battle-effect prefabs, the two box colliders the hero prefab held and each hero's bullet controller.
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -25,7 +27,7 @@ public static class BattleScene
     {
         // Plain objects (not placeholders): a scene holds only what it holds (markers it lacks are not found), and
         // the hero references are set at run time. The map: a 40 x 20 background, one floor 40 wide at y = -5,
-        // revive points above it.
+        // revive points above it (a hero, 2 high, stands on it from y = -3.5).
         GameObject ground = child(root.gameObject, "foreGround").gameObject;
         ground.AddComponent<AudioSource>();
         child(ground, "bg").gameObject.AddComponent<BoxCollider2D>().size = new Vector2(40, 20);
@@ -34,7 +36,7 @@ public static class BattleScene
         floor.gameObject.AddComponent<MapInfo>().id = 1;
         floor.gameObject.AddComponent<BoxCollider2D>().size = new Vector2(40, 1);
         GameObject revive = child(ground, "revive").gameObject;
-        for (int i = 0; i < 10; i++) revive.AddComponent<CircleCollider2D>().offset = new Vector2(i % 2 == 0 ? -4 - i : 4 + i, -4);
+        for (int i = 0; i < 10; i++) revive.AddComponent<CircleCollider2D>().offset = new Vector2(i % 2 == 0 ? -4 - i : 4 + i, -3);
         ground.AddComponent<Map>();
 
         GameObject mzj = child(root.gameObject, "mzj").gameObject;
@@ -50,18 +52,44 @@ public static class BattleScene
         camera.AddComponent<CamareController>();
 
         // The hero prefab (the battle-effect bundle's "heroObj", loaded before the scene) held two box colliders; the
-        // second is the hero's body (HeroController.Awake), 1 x 2.
-        GameObject heroObj = View.scene.getBattleEffectAsset("heroObj");
-        if (heroObj.GetComponents<BoxCollider2D>().Length < 2)
+        // second is the hero's body (HeroController.Awake), 1 x 2; the monster and boss prefabs, heroes too, held the same.
+        foreach (string name in new[] { "heroObj", "monsterObj", "bossObj" })
         {
-            heroObj.AddComponent<BoxCollider2D>();
-            heroObj.AddComponent<BoxCollider2D>().size = new Vector2(1, 2);
+            GameObject heroObj = View.scene.getBattleEffectAsset(name);
+            if (heroObj.GetComponents<BoxCollider2D>().Length < 2)
+            {
+                heroObj.AddComponent<BoxCollider2D>();
+                heroObj.AddComponent<BoxCollider2D>().size = new Vector2(1, 2);
+            }
+        }
+
+        // Each hero's bullet prefab (HeroConfig.BulletResDic by skin, else GunController's "bullet_zdbq") held the
+        // controller GunController.fire casts the bullet's AttackController to, by hero, and a round trigger.
+        foreach (BattleUserVo user in Model.battleVo.uid2BattleUserVo.Values)
+        {
+            string name;
+            if (!HeroConfig.BulletResDic.TryGetValue(user.battleData.skinId, out name)) name = "bullet_zdbq";
+            GameObject bullet = PrefabManager.Instance.getPrefabObj(name);
+            if (bullet == null || bullet.GetComponents<AttackController>().Length > 0) continue;
+            Type controller;
+            if (!BulletControllers.TryGetValue(user.battleData.heroId, out controller)) controller = typeof(BulletController);
+            bullet.AddComponent(controller);
+            bullet.AddComponent<CircleCollider2D>().radius = 0.2f;
         }
 
         GameObject battle = child(root.gameObject, "AppDelegate").gameObject;
         battle.AddComponent<HeroManger>();
         battle.AddComponent<AppDelegate>();
     }
+
+    // GunController.fire's casts by hero id; other heroes' bullets are BulletControllers
+    static readonly Dictionary<int, Type> BulletControllers = new Dictionary<int, Type>
+    {
+        { 4, typeof(RocketController) }, { 5, typeof(FireController) }, { 13, typeof(HlbController) },
+        { 19, typeof(FireController) }, { 37, typeof(DLController) }, { 40, typeof(DCZJController) },
+        { 42, typeof(TJController) }, { 44, typeof(LxbBulletController) }, { 70, typeof(SeaSoilderBulletController) },
+        { 79, typeof(ThirdDragonPrinceBulletController) },
+    };
 
     static Transform child(GameObject parent, string name)
     {

@@ -9,6 +9,8 @@ public partial class GamePlayer
     public string uid;
     public string name;
     public int level;
+    public int exp;
+    const int maxLevel = 30;
     public int gold;
     public int coin;
     public int diam;
@@ -26,6 +28,22 @@ public partial class GamePlayer
     public Dictionary<int, int> heroSkins = new Dictionary<int, int>();
     /// <summary>The team request last made (TeamCreate), which a match uses.</summary>
     public TeamCreateRequest team;
+    /// <summary>Bought or taken for diamonds: the one-buy, VIP gifts (tiers), VIP funds (levels), daily-recharge awards (ids).</summary>
+    public bool onePayBought;
+    public HashSet<int> vipGifts = new HashSet<int>();
+    public HashSet<int> vipStones = new HashSet<int>();
+    public List<int> chargeTaken = new List<int>();
+    /// <summary>The connection the player is logged in on (null once it closes), for pushes from other players.</summary>
+    public System.IO.Stream connection;
+    /// <summary>Uids of the player's friends, of those who asked to be its friend, of its recent partners (private chat, newest first) and of the friends it sent coins to.</summary>
+    public List<string> friends = new List<string>();
+    public List<string> applicants = new List<string>();
+    public List<string> recent = new List<string>();
+    public List<string> coinSent = new List<string>();
+    /// <summary>The official rank, an OfficialBaseVo id (the first row's at the start).</summary>
+    public int officialId = 1;
+    /// <summary>PvE awards taken today, alone and in a team (of three a day).</summary>
+    public int[] pveTaken = new int[2];
 
     public GamePlayer(string ptid, Dictionary<int, int> heroSkins)
     {
@@ -60,6 +78,7 @@ public partial class GamePlayer
         r.now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         r.commonUser.name = name;
         r.commonUser.level = level;
+        r.commonUser.exp = exp;
         r.commonUser.gold = gold;
         r.commonUser.coin = coin;
         r.commonUser.diam = diam;
@@ -100,6 +119,16 @@ public partial class GamePlayer
         r.eventNoviceActiveDay = noviceDay;
         r.crystalDrawFreeUnix = crystalDrawFree;
         isNewUser = false;
+    }
+
+    /// <summary>Sends a push to the connection the player is logged in on, if any.</summary>
+    public void send(Message msg)
+    {
+        System.IO.Stream c = connection;
+        if (c != null)
+        {
+            GameServer.send(c, msg);
+        }
     }
 
     /// <summary>
@@ -163,5 +192,24 @@ public partial class GamePlayer
             break;
         }
         return user;
+    }
+
+    /// <summary>
+    /// A battle's gains: experience (a level up at 100 a level, as ExpBaseVo's rows) and coins, more for a win; the
+    /// reply carries them and the player's level after them.
+    /// </summary>
+    public void battleEnd(BattleEndRequest end, BattleEndResponse r)
+    {
+        r.addExp = end.isWin ? 60 : 30;
+        r.addCoin = end.isWin ? 100 : 50;
+        coin += r.addCoin;
+        exp += r.addExp;
+        while (level < maxLevel && exp >= level * 100)
+        {
+            exp -= level * 100;
+            level++;
+        }
+        r.userLevelUpdate = new CommonUserLevel { level = level, exp = exp };
+        r.commonUpdate.itemList.Add(new CommonItem { ItemType = ITEM_TYPE.COIN, ItemId = 0, ItemNum = coin });
     }
 }

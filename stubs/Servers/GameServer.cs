@@ -1,7 +1,7 @@
 // Stand-in for the game server: TCP on 127.0.0.1 with SocketClient's framing. Each request Message
 // gets the reply of the same MSG (Replies), filled from the request and the connection's in-memory
 // player; TeamBeginMatch is followed by the MatchBattleInfo push that sends the client to the
-// battle server.
+// battle server (GameServer.Battle.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,7 +18,6 @@ public partial class GameServer
     readonly Dictionary<int, int> heroSkins;
     readonly Dictionary<string, GamePlayer> players = new Dictionary<string, GamePlayer>();
     readonly List<TcpClient> clients = new List<TcpClient>();
-    long lastTeamId;
     const int vipTiers = 9;
 
     public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
@@ -83,9 +82,11 @@ public partial class GameServer
                 }
                 foreach (Message answer in answers(msg, ref player))
                 {
-                    MemoryStream bytes = new MemoryStream();
-                    Serializer.Serialize(bytes, answer);
-                    SocketClient.WriteFrame(stream, bytes.ToArray(), 0);
+                    send(stream, answer);
+                }
+                if (player != null)
+                {
+                    player.connection = stream;   // pushes from other players' requests
                 }
             }
         }
@@ -95,11 +96,25 @@ public partial class GameServer
         catch (ObjectDisposedException)
         {
         }
+        if (player != null && player.connection == stream)
+        {
+            player.connection = null;
+        }
         lock (clients)
         {
             clients.Remove(client);
         }
         client.Close();
+    }
+
+    internal static void send(Stream stream, Message answer)
+    {
+        MemoryStream bytes = new MemoryStream();
+        Serializer.Serialize(bytes, answer);
+        lock (stream)
+        {
+            SocketClient.WriteFrame(stream, bytes.ToArray(), 0);
+        }
     }
 
     List<Message> answers(Message msg, ref GamePlayer player)
@@ -111,30 +126,81 @@ public partial class GameServer
             case MSG.Login:
                 player = login(msg.request.loginRequest.ptid);
                 player.fillLogin(reply.response.loginResponse);
+                reply.response.loginResponse.limitBoxState.minExpireUnix = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 43200;   // the limit box ending first (LimitBoxInfo)
                 break;
             case MSG.Heartbeat:
                 reply.response.heartbeatResponse.now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                 break;
             case MSG.TeamCreate:
                 player.team = msg.request.teamCreateRequest;
-                reply.response.teamCreateResponse.teamId = Interlocked.Increment(ref lastTeamId);
-                list.Add(Replies.Push(MSG.TeamList));   // the team's users: the player alone, its leader
-                list[1].response.teamListResponse.userlist.Add(new TeamUser { uid = player.uid, name = player.name, tId = 1, pos = 1, isLeader = true });
+                reply.response.teamCreateResponse.teamId = createTeam(player, list);
+                break;
+            case MSG.TeamRobotAdd:
+            case MSG.TeamRobotRemove:
+            case MSG.TeamPosChange:
+            case MSG.TeamJoin:
+            case MSG.TeamApply:
+            case MSG.TeamExit:
+            case MSG.TeamReady:
+                changeTeam(player, msg, list);
                 break;
             case MSG.TeamBeginMatch:
-                list.Add(match(player));
+                beginMatch(player, list);
+                break;
+            case MSG.CompetitionV2Status:
+            case MSG.CompetitionV2SignUp:
+            case MSG.CompetitionV2SignUpInfo:
+                competition(player, reply);
+                break;
+            case MSG.PVEAwardInfo:
+            case MSG.ReceivePVEAward:
+                pveAward(player, msg, reply);
+                break;
+            case MSG.BattleLike:   // the liked player hears of it
+                Message notice = Replies.Push(MSG.BattleLikeNotice);
+                notice.response.battleLikeNoticeResponse.Name = player.name;
+                find(msg.request.battleLikeRequest.likeUid)?.send(notice);
+                break;
+            case MSG.TeamDelMatch:
+                cancelMatch(player);
+                break;
+            case MSG.BattleEnd:
+                player.battleEnd(msg.request.battleEndRequest, reply.response.battleEndResponse);
                 break;
             case MSG.VipInfo:
                 for (int tier = 0; tier < vipTiers; tier++)   // one entry per VIPFelfareBaseVo tier, indexed by tier
                 {
-                    reply.response.vipInfoResponse.vipInfoList.Add(new CommonVip { vipLevel = tier });
+                    reply.response.vipInfoResponse.vipInfoList.Add(new CommonVip { vipLevel = tier, giftRewardState = player.vipGifts.Contains(tier) });
                 }
+                break;
+            case MSG.ClientJsonGetLuckRecharge:
+            case MSG.OnePayInfo:
+            case MSG.OnePayBuy:
+            case MSG.HeroYUANStarBagBuy:
+            case MSG.FourHeroGiftBuy:
+            case MSG.VipReward:
+            case MSG.VipStoneInfo:
+            case MSG.VipStoneBuy:
+            case MSG.EveryChargeInfo:
+            case MSG.EveryChargeAward:
+                pay(msg, reply.response, player);   // GameServer.Payment.cs
+                break;
+            case MSG.HourlyActivityInfo:   // the main city's first show asks it: the yuan-star bag goes on sale
+                list.Add(Replies.Push(MSG.HeroYUANStarBag));
+                PlayerData.Merge(list[1]);
+                reply.response.hourlyActivityInfoResponse.awardTimes = eventState(player).packets;
                 break;
             case MSG.EventNoviceInfo:
                 reply.response.eventNoviceInfoResponse.eventNoviceActiveDay = player.noviceDay;
                 break;
             case MSG.ChessboardDiceInfo:
-                reply.response.chessboardDiceInfoResponse.chessboardId = 1;   // on the first square (ChessboardDrawBaseVo 1)
+                chessboardInfo(player, reply.response.chessboardDiceInfoResponse);
+                break;
+            case MSG.ChessboardDiceDo:
+                chessboardRoll(player, reply.response.chessboardDiceDoResponse);
+                break;
+            case MSG.ChessboardDiceAward:
+                chessboardGift(player, msg.request.chessboardDiceAwardRequest, reply.response.chessboardDiceAwardResponse);
                 break;
             case MSG.HeroLotteryInfo:
                 for (int id = 1; id <= 24; id++)   // the wheel's twelve cells on each tab (hero, skin)
@@ -145,6 +211,62 @@ public partial class GameServer
                 break;
             case MSG.AstrologyInfo:
                 reply.response.astrologyInfoResponse.AstrologyIdList.AddRange(new[] { 1, 2, 3 });   // one per exchange slot (AstrologyBaseVo)
+                astrologyInfo(player, reply.response.astrologyInfoResponse);
+                break;
+            case MSG.ChatSend:   // a guild line goes to the guild (GameServer.Army.cs)
+                if (msg.request.chatSendRequest.chatType == CHAT_Type.ARMY_)
+                {
+                    army(msg, player, reply, list);
+                }
+                else
+                {
+                    chat(player, msg.request.chatSendRequest, list);
+                }
+                break;
+            case MSG.ChatList:
+                chatList(player, msg.request.chatListRequest, reply.response.chatListResponse.list);
+                break;
+            case MSG.FriendList:
+                addFriends(player, reply.response.friendListResponse.list, player.friends);
+                break;
+            case MSG.FriendApplyList:
+                addFriends(player, reply.response.friendApplyListResponse.list, player.applicants);
+                break;
+            case MSG.ChatPrivateRecentList:
+                addFriends(player, reply.response.chatPrivateRecentListResponse.list, player.recent);
+                break;
+            case MSG.RecentContactList:
+                addFriends(player, reply.response.recentContactListResponse.list, player.recent);
+                break;
+            case MSG.FriendAddSearch:
+                search(player, msg.request.friendAddSearchRequest.keyword, reply.response.friendAddSearchResponse.list);
+                break;
+            case MSG.FriendApply:
+                apply(player, msg.request.friendApplyRequest.friendUid);
+                break;
+            case MSG.FriendReply:
+                friendReply(player, msg.request.friendReplyRequest);
+                break;
+            case MSG.FriendDelete:
+                unfriend(player, msg.request.friendDeleteRequest.friendUid);
+                break;
+            case MSG.FriendSendCoin:
+                player.coinSent.Add(msg.request.friendSendCoinRequest.uid);
+                break;
+            case MSG.EmoticonBuy:   // the set bought, as an item the chat counts as open
+                reply.response.emoticonBuyResponse.commonUpdate.addItemList.Add(new CommonItem { ItemType = ITEM_TYPE.EMOTICON, ItemId = msg.request.emoticonBuyRequest.EmoticonId, ItemNum = 1 });
+                break;
+            case MSG.SeasonInfo:   // the season ends a month from now
+                reply.response.seasonInfoResponse.seasonEndUnix = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 30 * 86400;
+                break;
+            case MSG.OfficialInfo:
+                reply.response.officialInfoResponse.officialId = player.officialId;
+                break;
+            case MSG.UpOfficial:   // the rank asked for (the reply echoes it)
+                player.officialId = msg.request.upOfficialRequest.officialId;
+                break;
+            case MSG.NameSet:
+                player.name = msg.request.nameSetRequest.name;
                 break;
             case MSG.HeroBuy: case MSG.SkinBuy: case MSG.HeroUpgradeStar: case MSG.HeroUpgradeStarQuick:
             case MSG.MedalDraw: case MSG.MedalBuy: case MSG.MedalSell: case MSG.MedalSellBatch: case MSG.MedalBatchPrice:
@@ -154,6 +276,88 @@ public partial class GameServer
             case MSG.MysteryStoreInfo: case MSG.MysteryStoreDis: case MSG.CrystalShopInfo: case MSG.CrystalShopFresh:
             case MSG.CrystalShopBuy: case MSG.CrystalDraw: case MSG.ChipFuseInfo: case MSG.ChipFuseConvert:
                 shop(msg, reply.response, player);   // GameServer.Shop.cs
+                break;
+            case MSG.ArmyInfo:
+            case MSG.ArmyList:
+            case MSG.ArmySearch:
+            case MSG.ArmyCreate:
+            case MSG.ArmyJoin:
+            case MSG.ArmyUserList:
+            case MSG.ArmyExit:
+            case MSG.ArmyCommanderSet:
+            case MSG.ArmyTransfer:
+            case MSG.ArmyKick:
+            case MSG.ArmyRename:
+            case MSG.ArmyNoticeSet:
+            case MSG.ArmySetIconText:
+            case MSG.ArmyRankIdSet:
+            case MSG.ArmySignIn:
+            case MSG.ArmyChatInfoList:
+            case MSG.ArmyShopList:
+            case MSG.ArmyShopRefresh:
+            case MSG.ArmyRequest:
+            case MSG.ArmyRequestHelp:
+            case MSG.ArmyRequestInfo:
+            case MSG.ArmyRedBagList:
+            case MSG.ArmyRedSend:
+            case MSG.ArmyRedGet:
+            case MSG.ArmyRedInfo:
+            case MSG.ArmyWarehouseList:
+            case MSG.ArmyWarehouseDonate:
+            case MSG.ArmyWarehouseRetrieve:
+            case MSG.ArmyBossInfo:
+            case MSG.ArmyBossUpgrade:
+                army(msg, player, reply, list);   // the guilds (GameServer.Army.cs)
+                break;
+            case MSG.MailList:
+            case MSG.MailDel:
+            case MSG.SignList:
+            case MSG.SignReward:
+            case MSG.TaskDailyList:
+            case MSG.TaskDailyReward:
+            case MSG.TaskWeeklyAcReward:
+                daily(msg, player, reply);   // deleted mails stay gone, claims stay claimed (GameServer.Daily.cs)
+                break;
+            case MSG.LimitActionList:
+                limitActions(reply.response.limitActionListResponse);
+                list.Add(levelAwards());   // the hub's level awards come with it
+                break;
+            case MSG.ActionConditionList:
+                actionConditions(msg.request.actionConditionListRequest.actId, reply.response.actionConditionListResponse);
+                break;
+            case MSG.EventDataInfo:
+                eventDataInfo(player, msg.request.eventDataInfoRequest, reply.response.eventDataInfoResponse);
+                break;
+            case MSG.EventDraw:
+                eventDraw(player, msg.request.eventDrawRequest, reply.response.eventDrawResponse);
+                break;
+            case MSG.EventTaskTake:
+                eventTaskTake(player, msg.request.eventTaskTakeRequest, reply.response.EventTaskTakeResponse);
+                break;
+            case MSG.HeroLotteryReward:
+                heroLottery(player, msg.request.heroLotteryRewardRequest, reply.response.heroLotteryRewardResponse);
+                break;
+            case MSG.AstrologyAward:
+                astrologyAward(player, msg.request.astrologyAwardRequest, reply.response.astrologyAwardResponse);
+                break;
+            case MSG.AstrologyExchange:
+                astrologyExchange(player, msg.request.astrologyExchangeRequest, reply.response.astrologyExchangeResponse);
+                break;
+            case MSG.ArrowDrawInfo:
+                arrowInfo(player, reply.response.arrowDrawInfoResponse);
+                break;
+            case MSG.ArrowDraw:
+                arrowDraw(player, reply.response.arrowDrawResponse);
+                break;
+            case MSG.HourlyActivityAward:
+                hourlyAward(player, reply.response.hourlyActivityAwardResponse);
+                break;
+            case MSG.HeroExclusiveExchange:
+                exclusiveExchange(player, msg.request.heroExclusiveExchangeRequest, reply.response.heroExclusiveExchangeResponse);
+                break;
+            case MSG.PassportInfo: case MSG.PassportBuyLevel: case MSG.PassportPromotion: case MSG.PassportLvAwardQuickGet:
+            case MSG.PassportShopInfo: case MSG.PassportShopBuy: case MSG.PassportTaskList:
+                passport(msg, reply.response, player);   // GameServer.Passport.cs
                 break;
             case MSG.UserInfoBase:
                 GamePlayer asked;   // a known player's profile: its name and level
@@ -183,24 +387,5 @@ public partial class GameServer
             }
             return player;
         }
-    }
-
-    /// <summary>
-    /// Matches the player at once into a battle of its own team, on the battle server.
-    /// </summary>
-    Message match(GamePlayer player)
-    {
-        Message push = Replies.Push(MSG.MatchBattleInfo);
-        MatchBattleInfoResponse info = push.response.matchBattleInfoResponse;
-        TeamCreateRequest team = player.team ?? new TeamCreateRequest();
-        info.battleType = team.battleType;
-        info.randBattleType = team.battleType;
-        info.teamType = team.teamType;
-        info.isBanPick = team.isBanPick;
-        info.userlist.Add(player.battleUser(1, 1));
-        info.ip = "127.0.0.1";
-        info.port = battleServer.Port;
-        info.battleId = battleServer.create(info.userlist);
-        return push;
     }
 }

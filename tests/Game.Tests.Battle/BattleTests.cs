@@ -7,39 +7,97 @@ using Xunit;
 [Collection("StandInServers")]
 public class BattleTests
 {
-    [Fact]
-    public void ABattleFromTheMainCityRelaysAndStepsFramesMovesTheHeroAndEndsOnBattleFinish()
+    Application.LogCallback log;
+
+    /// <summary>Starts the servers (battles of 2 s: 60 relayed frames, then BattleFinish) and the client, up to the main city; returns the errors logged.</summary>
+    List<string> start()
     {
         GameReset.Run();
         GameReset.NewPlayerFolder();
-        // a battle of 2 s: 60 relayed frames, then BattleFinish
         GameReset.StartServers(2);
+        Proxy.battlePrepareProxy = null;   // made again by this start's Proxy.init
         List<string> errors = new List<string>();
-        Application.LogCallback log = (text, stack, type) =>
+        log = (text, stack, type) =>
         {
-            if (type == LogType.Exception) errors.Add(text + "\n" + stack);
+            if (type == LogType.Exception || type == LogType.Error) errors.Add(text + "\n" + stack);
         };
         Application.logMessageReceived += log;
+        // the NetManager singleton outlives other tests of the collection: no change left pending from them
+        NetManager.Instance.gameServerConnectChanged = NetManager.Instance.battleServerConnectChanged = NetManager.Instance.isOfflineChanged = false;
+        BattleScene.Hook();
+        GameObject scene = new GameObject("Main");
+        scene.SetActive(false);
+        scene.AddComponent<NetWebManager>();
+        scene.AddComponent<Main>();
+        scene.SetActive(true);
+        Assert.True(EngineLoop.RunUntil(() => Proxy.battlePrepareProxy != null && Model.userVo?.commonUser != null, 3000), string.Join("\n", errors));
+        EngineLoop.RunUntil(() => false, 60);
+        return errors;
+    }
+
+    void stop()
+    {
+        Application.logMessageReceived -= log;
+        EngineLoop.RealTime = false;
+        StandInServers.Stop();
+        EngineLoop.Reset();
+    }
+
+    /// <summary>Prepare of the battle type, then goBattle: TeamCreate, TeamBeginMatch; alone, the stand-in matches it alone after a few seconds of real time.</summary>
+    static void match(Func<bool> matched, List<string> errors)
+    {
+        Proxy.battlePrepareProxy.show();
+        EngineLoop.RunUntil(() => false, 5);
+        EngineLoop.RealTime = true;
+        Proxy.battlePrepareProxy.view.goBattle();
+        Assert.True(EngineLoop.RunUntil(matched, 600), string.Join("\n", errors));
+        EngineLoop.RealTime = false;
+        EngineLoop.RunUntil(() => false, 10);
+    }
+
+    [Fact]
+    public void ABanPickBattleGoesThroughBanPickAndReadyToTheLoading()
+    {
+        List<string> errors = start();
         try
         {
-            // the NetManager singleton outlives other tests of the collection: no change left pending from them
-            NetManager.Instance.gameServerConnectChanged = NetManager.Instance.battleServerConnectChanged = NetManager.Instance.isOfflineChanged = false;
-            BattleScene.Hook();
-            GameObject scene = new GameObject("Main");
-            scene.SetActive(false);
-            scene.AddComponent<NetWebManager>();
-            scene.AddComponent<Main>();
-            scene.SetActive(true);
-            Assert.True(EngineLoop.RunUntil(() => Proxy.battlePrepareProxy != null && Model.userVo?.commonUser != null, 3000), string.Join("\n", errors));
-            EngineLoop.RunUntil(() => false, 60);
+            // the season mode drafts by ban/pick
+            Model.battleVo.setTheBattleType(protocol.BATTLE_TYPE.MAX_RANK, protocol.TEAM_TYPE.NORMAL__);
+            match(() => Proxy.battleBanProxy.view != null && Proxy.battleBanProxy.view.gameObject.activeInHierarchy
+                && Proxy.battleBanProxy.commonBanPickStep.banPickStatus == protocol.BATTLE_BAN_PICK_STATUS.BAN, errors);
+            errors.Clear();
+            // ban hero 2 as its item's click selects it, then the ban button: BattleBan; the other side bans too
+            Proxy.battleBanProxy.selectedHeroId = 2;
+            Proxy.battleBanProxy.selectedSkinId = Model.userVo.getBaseSkinId(2);
+            View.battleBanView.battleBanPreparePanel.btnForbidden.SendMessage("OnClick");
+            Assert.True(EngineLoop.RunUntil(() => Proxy.battleBanProxy.commonBanPickStep.banPickStatus == protocol.BATTLE_BAN_PICK_STATUS.PICK, 300), string.Join("\n", errors));
+            Assert.True(View.battleBanView.battleBanSelectPanel.gameObject.activeInHierarchy);
+            // pick hero 1: BattlePick
+            Proxy.battleBanProxy.selectedHeroId = 1;
+            View.battleBanView.battleBanSelectPanel.btnSure.SendMessage("OnClick");
+            Assert.True(EngineLoop.RunUntil(() => Proxy.battleBanProxy.commonBanPickStep.banPickStatus == protocol.BATTLE_BAN_PICK_STATUS.PER_READY, 300), string.Join("\n", errors));
+            Assert.Equal(1, Model.battleVo.getBattleUserVo(Model.userVo.uid).battleData.heroId);
+            // the gear skills chosen: BattlePreReady, then the loading
+            Proxy.battleBanProxy.changeArmySkill();
+            Assert.True(EngineLoop.RunUntil(() => Proxy.battleLoadingProxy.view != null && Proxy.battleLoadingProxy.view.gameObject.activeInHierarchy, 300), string.Join("\n", errors));
+            Assert.Empty(errors);
+        }
+        finally
+        {
+            stop();
+        }
+    }
 
+    [Fact]
+    public void ABattleFromTheMainCityRelaysAndStepsFramesMovesTheHeroAndEndsOnBattleFinish()
+    {
+        List<string> errors = start();
+        try
+        {
             // main city -> battle prepare -> goBattle (TeamCreate, TeamBeginMatch) -> select
             Model.battleVo.battleType = protocol.BATTLE_TYPE.ONE_VS_ONE;
-            Proxy.battlePrepareProxy.show();
-            EngineLoop.RunUntil(() => false, 5);
-            Proxy.battlePrepareProxy.view.goBattle();
-            Assert.True(EngineLoop.RunUntil(() => Proxy.battleSelectProxy.view != null && Proxy.battleSelectProxy.view.gameObject.activeInHierarchy, 600), string.Join("\n", errors));
-            EngineLoop.RunUntil(() => false, 10);
+            match(() => Proxy.battleSelectProxy.view != null && Proxy.battleSelectProxy.view.gameObject.activeInHierarchy, errors);
+            errors.Clear();
             // pick hero 1 as its list item's click does (the blank prefab has no item template), then confirm
             Proxy.battleSelectProxy.setEquipSkinId(Model.userVo.getBaseSkinId(1));
             Proxy.battleSelectProxy.selectSkin();
@@ -58,13 +116,28 @@ public class BattleTests
             Assert.True(AppDelegate.curFrame > frame, "frames stepped");
             Assert.True(hero.transform.position.x > x, "the hero moved right: " + x + " -> " + hero.transform.position.x);
 
+            // J fires a bullet that flies
+            int bullets = SingtonMgr.bulletFactory.BulletList.Count;
+            Input.SetKey(KeyCode.J, true);
+            Assert.True(EngineLoop.RunUntil(() => SingtonMgr.bulletFactory.BulletList.Count > bullets, 30), "a bullet was fired");
+            Input.SetKey(KeyCode.J, false);
+            AttackController bullet = SingtonMgr.bulletFactory.BulletList[SingtonMgr.bulletFactory.BulletList.Count - 1];
+            float from = bullet.transform.position.x;
+            EngineLoop.RunUntil(() => false, 4);
+            Assert.True(bullet.transform.position.x != from, "the bullet flies");
+
+            // the end: BattleEnd's reply (level, gains) on the result screen, then the stats screen
             Assert.True(EngineLoop.RunUntil(() => SingtonMgr.gameManager.GameState == GameState.result, 600), string.Join("\n", errors));
+            Assert.True(EngineLoop.RunUntil(() => Proxy.battleRewardProxy.view != null && Proxy.battleRewardProxy.view.gameObject.activeInHierarchy
+                && Proxy.battleRewardProxy.battleEndResponse != null, 600), string.Join("\n", errors));
+            Assert.Equal("+" + Proxy.battleRewardProxy.battleEndResponse.addExp, Proxy.battleRewardProxy.view.battleRewardUserPanel.labAdd.text);
+            Proxy.battleRewardProxy.view.btnContinue.SendMessage("OnClick");
+            Assert.True(EngineLoop.RunUntil(() => Proxy.battleDataProxy.view != null && Proxy.battleDataProxy.view.gameObject.activeInHierarchy, 60));
+            Assert.Empty(errors);
         }
         finally
         {
-            Application.logMessageReceived -= log;
-            StandInServers.Stop();
-            EngineLoop.Reset();
+            stop();
         }
     }
 }

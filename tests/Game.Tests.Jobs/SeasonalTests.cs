@@ -1,0 +1,82 @@
+using Xunit;
+
+/// <summary>
+/// Draws and passes, and the seasonal activities: opened from the main city's button, a draw, a spin or a pass level
+/// bought whose reply changes what the screen shows.
+/// </summary>
+[Collection("MainCity")]
+public class SeasonalTests
+{
+    const string Camera = "Main/UIRoot(Clone)/Camera/";
+    readonly MainCity city;
+
+    public SeasonalTests(MainCity city)
+    {
+        this.city = city;
+        city.Home();
+    }
+
+    [Fact]
+    public void ThePassOpensFromItsButtonAndALevelBoughtShowsOnIt()
+    {
+        city.Errors.Clear();
+        // PassportInfo's term 4 (the data file) opens NewPassportView
+        city.Click(Camera + "IndexSceneView/activityBtnGrid/passport");
+        Assert.True(city.RunUntil(() => passLevel() != null, 3000), string.Join("\n", city.Errors));
+        int before = int.Parse(passLevel());
+        city.Click(Camera + "NewPassportView/passportRewardPanel/btnBuy");
+        int bought = int.Parse(Proxy.newPassportProxy.view.passportRewardPanel.passportBuyLevelPanel.inputInfo.value);
+        city.Click(Camera + "NewPassportView/passportRewardPanel/passportBuyLevelPanel/btnBuy");
+        Assert.True(city.RunUntil(() => passLevel() == (before + bought).ToString(), 3000), string.Join("\n", city.Errors));
+        Assert.Empty(city.Errors);
+        city.Home();
+    }
+
+    [Fact]
+    public void ASeasonalActivityProxyInitBuiltOpensFromItsButtonAndADrawSpendsItsToken()
+    {
+        city.Errors.Clear();
+        // LUO_ZI_WU_HUI (54): built by Proxy.init now, opened by its EventDataInfo reply
+        city.Click(Camera + "IndexSceneView/activityBtnGrid/activityBtn54");
+        Assert.True(city.RunUntil(() => !string.IsNullOrEmpty(tokens()), 3000), string.Join("\n", city.Errors));
+        int before = int.Parse(tokens());
+        city.Click(Camera + "LuoZiWuHuiLayer/btnNotice");
+        Assert.True(city.RunUntil(() => tokens() == (before - 1).ToString(), 3000), string.Join("\n", city.Errors));
+        Assert.Empty(city.Errors);
+        // closed as its close button does, back to the main city
+        Proxy.luoZiWuHuiProxy.hide();
+        city.Run(5);
+        city.Home();
+    }
+
+    [Fact]
+    public void AHeroLotterySpinSpendsItsItemAndShowsTheCellsWon()
+    {
+        city.Errors.Clear();
+        city.Click(Camera + "IndexSceneView/normalBtnGrid/turn");
+        Assert.True(city.RunUntil(() => Proxy.turnTableTwoProxy.view != null && Proxy.turnTableTwoProxy.view.gameObject.activeInHierarchy, 3000), string.Join("\n", city.Errors));
+        int before = Model.userVo.getItemValue(protocol.ITEM_TYPE.ITEM, 12);
+        city.Click(Camera + "TurnTableTwoView/Btn_drawTen");
+        Assert.True(city.RunUntil(() => Proxy.slowRewardTipProxy.getView() != null && Proxy.slowRewardTipProxy.getView().gameObject.activeInHierarchy, 3000), string.Join("\n", city.Errors));
+        Assert.Equal(before - 100, Model.userVo.getItemValue(protocol.ITEM_TYPE.ITEM, 12));
+        Assert.Empty(city.Errors);
+        Proxy.slowRewardTipProxy.hide();
+        Proxy.turnTableTwoProxy.hide();
+        city.Run(5);
+        city.Home();
+    }
+
+    // The level the pass's reward panel shows.
+    static string passLevel()
+    {
+        NewPassportView view = Proxy.newPassportProxy.view;
+        return view == null || !view.gameObject.activeInHierarchy ? null : view.passportRewardPanel.labLevel.text;
+    }
+
+    // The draw item count LuoZiWuHuiLayer shows.
+    static string tokens()
+    {
+        LuoZiWuHuiLayer view = Proxy.luoZiWuHuiProxy.view;
+        return view == null || !view.gameObject.activeInHierarchy ? null : Utils.FindChildByType<UILabel>(view.transform, "Txt_propNum").text;
+    }
+}
