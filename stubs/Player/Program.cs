@@ -4,6 +4,7 @@
 //   click <path>        sends OnClick to the object, as NGUI's UICamera does
 //   type <path> <text>  selects the UIInput (as a click into it does) and sets its value
 //   key <KeyCode> [s]   presses a key and releases it after s seconds (default one frame)
+//   mouse <x> <y>       moves the pointer to that screen point (pixels from the bottom left), e.g. where a hero aims
 //   wait <seconds>      runs frames before the next command
 //   dump [path]         prints the active objects under a path with their labels' text and sprites' names, and
 //                       the first object's world position
@@ -71,6 +72,9 @@ public static class Program
                 double hold = parts.Length > 2 && double.TryParse(parts[2], out double held) ? held : 0;
                 do EngineLoop.Step(); while (Time.realtimeSinceStartup < now + hold);
                 Input.SetKey(key, false);
+                break;
+            case "mouse" when parts.Length > 2 && float.TryParse(parts[1], out float x) && float.TryParse(parts[2], out float y):
+                Input.SetMouse(new Vector3(x, y, 0));
                 break;
             case "wait" when parts.Length > 1 && double.TryParse(parts[1], out double seconds):
                 return now + seconds;
