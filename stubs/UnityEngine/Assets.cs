@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -73,7 +74,8 @@ namespace UnityEngine
         // a component added inside a placeholder: its null public references get blank children named after the field
         // (none where Prefabs.txt says the prefab has no such child);
         // null public strings, arrays, lists and [Serializable] objects become empty ones, as a prefab holds them;
-        // a blank Animator gets a controller with one blank clip, a blank SpriteRenderer a blank sprite
+        // a blank Animator gets a controller with one blank clip, a blank SpriteRenderer a blank sprite, a panel the clip
+        // region Prefabs.txt gives it
         internal static void Fill(Component c)
         {
             Type type = c.GetType();
@@ -81,6 +83,9 @@ namespace UnityEngine
                 animator.runtimeAnimatorController = new RuntimeAnimatorController { animationClips = new[] { new AnimationClip { name = c.name } } };
             if (c is SpriteRenderer spriteRenderer)
                 spriteRenderer.sprite = new Sprite { name = c.name };
+            float[] clip = Said(c.transform.parent, c.name, "clip")?.Split(',').Select(float.Parse).ToArray();
+            if (clip != null && type.GetProperty("baseClipRegion") is PropertyInfo region)
+                region.SetValue(c, new Vector4(clip[0], clip[1], clip[2], clip[3]));
             if (Object.IsStubType(type)) return;
             bool links = true;
             for (Type t = type; t != typeof(MonoBehaviour) && t != null; t = t.BaseType)

@@ -15,6 +15,7 @@ public class BattleRoomTests
     public BattleRoomTests(MainCity city)
     {
         this.city = city;
+        city.Home();
     }
 
     [Fact]

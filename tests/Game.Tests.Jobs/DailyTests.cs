@@ -12,6 +12,7 @@ public class DailyTests
     public DailyTests(MainCity city)
     {
         this.city = city;
+        city.Home();
     }
 
     [Fact]

@@ -13,6 +13,7 @@ public class GuildTests
     public GuildTests(MainCity city)
     {
         this.city = city;
+        city.Home();
     }
 
     [Fact]

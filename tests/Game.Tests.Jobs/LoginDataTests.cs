@@ -11,6 +11,7 @@ public class LoginDataTests
     public LoginDataTests(MainCity city)
     {
         this.city = city;
+        city.Home();
     }
 
     [Fact]

@@ -13,6 +13,7 @@ public class MainCityMenuTests
     public MainCityMenuTests(MainCity city)
     {
         this.city = city;
+        city.Home();
     }
 
     [Fact]

@@ -16,6 +16,7 @@ public class PaymentAndCityTests
     public PaymentAndCityTests(MainCity city)
     {
         this.city = city;
+        city.Home();
         city.Errors.Clear();
     }
 

@@ -12,6 +12,7 @@ public class PlayerPathTests
     public PlayerPathTests(MainCity city)
     {
         this.city = city;
+        city.Home();
     }
 
     [Fact]

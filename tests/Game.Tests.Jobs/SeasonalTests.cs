@@ -13,6 +13,7 @@ public class SeasonalTests
     public SeasonalTests(MainCity city)
     {
         this.city = city;
+        city.Home();
     }
 
     [Fact]

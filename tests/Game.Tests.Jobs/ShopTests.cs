@@ -13,6 +13,7 @@ public class ShopTests
     public ShopTests(MainCity city)
     {
         this.city = city;
+        city.Home();
     }
 
     /// <summary>
@@ -46,7 +47,7 @@ public class ShopTests
         city.Errors.Clear();
         int diam = Model.userVo.commonUser.diam;
         city.Click(camera + "IndexSceneView/normalBtnGrid/hero");
-        city.Click(camera + "HeroView/heroPanel/heroItems/heroGrid/item/item#3/frame");
+        city.Click(camera + "HeroView/heroPanel/heroItems/heroGrid/item#3/item/frame");
         Assert.Equal("未拥有", text("HeroInfoView/heroBuyInfo/heroHadLabel"));
         city.Click(camera + "HeroInfoView/heroBuyInfo/btnBuy");
         city.Click(camera + "ShopTipView/shopTipPanel/btnGrid/btnDiamYellow");

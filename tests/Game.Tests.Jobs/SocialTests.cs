@@ -28,6 +28,7 @@ public class SocialTests
     public SocialTests(MainCity city)
     {
         this.city = city;
+        city.Home();
     }
 
     [Fact]
