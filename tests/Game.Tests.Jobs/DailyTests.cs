@@ -27,7 +27,7 @@ public class DailyTests
 
         city.Click(task + "btnGet");
         UILabel reward = city.Find(Camera + "RewardTipView/rewardGrid/item/baseRewardItem/labName").GetComponent<UILabel>();
-        Assert.True(city.RunUntil(() => reward.text != "", 30000));
+        Assert.True(city.RunUntil(() => reward.gameObject.activeInHierarchy && reward.text != "", 30000));
         Assert.Equal("金币", reward.text);
         Assert.Empty(city.Errors);
         city.Home();
