@@ -133,7 +133,7 @@ public class BattleTests
             Assert.Equal("+" + Proxy.battleRewardProxy.battleEndResponse.addExp, Proxy.battleRewardProxy.view.battleRewardUserPanel.labAdd.text);
             Proxy.battleRewardProxy.view.btnContinue.SendMessage("OnClick");
             Assert.True(EngineLoop.RunUntil(() => Proxy.battleDataProxy.view != null && Proxy.battleDataProxy.view.gameObject.activeInHierarchy, 60));
-            Assert.Empty(errors);
+            Assert.True(errors.Count == 0, string.Join("\n", errors));
         }
         finally
         {
