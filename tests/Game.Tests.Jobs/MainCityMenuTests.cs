@@ -2,7 +2,7 @@ using Xunit;
 
 /// <summary>
 /// The main city as its Awake builds it: its battle tiles, and a menu button that opens its screen by click, whose
-/// list's row shows a slot per hero.
+/// list shows a slot per hero.
 /// </summary>
 [Collection("MainCity")]
 public class MainCityMenuTests
@@ -24,8 +24,7 @@ public class MainCityMenuTests
         city.Click(City + "/normalBtnGrid/hero");
         HeroView view = Proxy.heroProxy.getView() as HeroView;
         Assert.True(view != null && view.gameObject.activeInHierarchy);
-        // the wrap content's one row shows the first five
-        Assert.Equal(System.Math.Min(5, view.heroPanel.heroList.Count), view.heroPanel.GetComponentsInChildren<HeroItem>().Length);
+        Assert.Equal(view.heroPanel.heroList.Count, view.heroPanel.GetComponentsInChildren<HeroItem>().Length);
         Assert.NotEmpty(view.heroPanel.heroList);
         city.Click("Main/UIRoot(Clone)/Camera/HeroView/btnBack");
         Assert.True(Proxy.indexSceneProxy.view.gameObject.activeInHierarchy);
