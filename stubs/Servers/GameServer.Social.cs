@@ -9,8 +9,6 @@ using protocol;
 
 public partial class GameServer
 {
-    /// <summary>The players of each team an invitation was sent from, by team id.</summary>
-    readonly Dictionary<long, List<GamePlayer>> teams = new Dictionary<long, List<GamePlayer>>();
     /// <summary>The world's and the private chat lines sent, newest first, each with the private partner's uid.</summary>
     readonly List<KeyValuePair<ChatAsynResponse, string>> chatLog = new List<KeyValuePair<ChatAsynResponse, string>>();
     const int chatLogLength = 50;
@@ -64,8 +62,8 @@ public partial class GameServer
 
     /// <summary>
     /// A chat line goes to its channel's players as ChatAsyn: everyone for the world (and the
-    /// horn), the partner and the sender for a private line, the team for team and battle lines;
-    /// the guild is not kept here, so a guild line reaches its sender.
+    /// horn), the partner and the sender for a private line, the room for team and battle lines
+    /// (guild lines are the guild's, GameServer.Army.cs).
     /// </summary>
     void chat(GamePlayer from, ChatSendRequest request, List<Message> answers)
     {
