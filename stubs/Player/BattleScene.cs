@@ -48,7 +48,7 @@ public static class BattleScene
         camera.tag = "MainCamera";
         new GameObject("bg").transform.SetParent(child(camera, "bgGround"));
         child(camera, "canxue");
-        camera.AddComponent<Camera>();
+        camera.AddComponent<Camera>().orthographic = true; // a 2D battle: CamareController zooms by orthographicSize
         camera.AddComponent<CamareController>();
 
         // The hero prefab (the battle-effect bundle's "heroObj", loaded before the scene) held two box colliders; the

@@ -2,7 +2,7 @@
 // 3 audience) and seat; robots are added and removed, players join, change seats, are kicked and leave, and every
 // change goes to the team's players as TeamList. TeamBeginMatch sends a team of more than one (or a room) into one
 // battle as it stands; a player alone is paired with one who matches the same battle type (one a side), and after
-// a few seconds alone it is matched alone. PvE gives three awards a day, alone and in a team, each of a hero's
+// a few seconds alone it is matched against a robot. PvE gives three awards a day, alone and in a team, each of a hero's
 // crystals for the round reached (DefAwardBaseVo). The tournament (competition v2) takes sign-ups: its status lists the
 // players signed up, not yet started.
 using System.Collections.Generic;
@@ -151,8 +151,7 @@ public partial class GameServer
                     int seat = team.freeSeat(side);
                     if (seat > 0)
                     {
-                        int n = Interlocked.Increment(ref lastRobot);
-                        team.users.Add(new TeamUser { uid = (900000 + n).ToString(), name = "机器人" + n, tId = side, pos = seat, isRobot = true, isReady = true });
+                        team.users.Add(robot(side, seat));
                     }
                     break;
                 case MSG.TeamRobotRemove:   // the leader's close on a seat: a robot goes, a player is kicked
@@ -297,7 +296,7 @@ public partial class GameServer
             if (waiting.ContainsValue(player))
             {
                 cancelMatch(player);
-                player.send(match(player.team, new List<TeamUser> { teamUser(player, 1) }));
+                player.send(match(player.team, new List<TeamUser> { teamUser(player, 1), robot(2, 1) }));
             }
         });
     }
@@ -305,6 +304,12 @@ public partial class GameServer
     static TeamUser teamUser(GamePlayer player, int tId)
     {
         return new TeamUser { uid = player.uid, name = player.name, tId = tId, pos = 1 };
+    }
+
+    TeamUser robot(int tId, int pos)
+    {
+        int n = Interlocked.Increment(ref lastRobot);
+        return new TeamUser { uid = (900000 + n).ToString(), name = "机器人" + n, tId = tId, pos = pos, isRobot = true, isReady = true };
     }
 
     void cancelMatch(GamePlayer player)

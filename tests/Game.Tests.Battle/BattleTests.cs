@@ -133,6 +133,10 @@ public class BattleTests
             Assert.Equal("+" + Proxy.battleRewardProxy.battleEndResponse.addExp, Proxy.battleRewardProxy.view.battleRewardUserPanel.labAdd.text);
             Proxy.battleRewardProxy.view.btnContinue.SendMessage("OnClick");
             Assert.True(EngineLoop.RunUntil(() => Proxy.battleDataProxy.view != null && Proxy.battleDataProxy.view.gameObject.activeInHierarchy, 60));
+            // the stats screen's rows: the player's own row shows its name
+            string name = Model.battleVo.getBattleUserVo(AppDelegate.UID).battleData.name;
+            Assert.True(EngineLoop.RunUntil(() => Proxy.battleDataProxy.view.teamGrid.views.Length > 0 &&
+                ((BattleDataItem)((BattleDataDetailTeamItem)Proxy.battleDataProxy.view.teamGrid.views[0]).dataGrid.views[0]).labName.text == name, 60));
             Assert.Empty(errors);
         }
         finally
