@@ -106,7 +106,6 @@ public class ScreenTests
         ["pvpCountdownTipProxy"] = "needs the competition info from the server's competition reply",
         ["matchBoardTipProxy"] = "needs the competition info from the server's competition reply",
         ["competitionGambleTipProxy"] = "needs the competition info from the server's competition reply",
-        ["newPassportProxy"] = "its opener is the PassportInfo reply of term 4 only (IndexSceneView.onPassportInfo); read directly, the primary grade's passport level rows are empty",
         ["qqBlueProxy"] = "needs the server's lucky activity info (Model.luckyActivityVo.commonQQAwardTabs)",
         ["lookForPersonV2Proxy"] = "opened by its EventDataInfo reply (SEARCH_NOTICE_v2), updateTask reads LimitActivityBaseDataArr[0], which the stand-in reply leaves empty",
         ["limitActivity64Proxy"] = "opened by its EventDataInfo reply, updateChessPos indexes chess cells that come from prefab children",
@@ -129,9 +128,6 @@ public class ScreenTests
         ["moonlightCleanProxy"] = "opened by its EventDataInfo reply, MoonlightCleanLayer.init reads a prefab child the placeholder does not make (Utils.setUiItemWithSameName)",
         ["dragonLookingUpProxy"] = "opened by its EventDataInfo reply, DragonLookingUpLayer.init reads a prefab child the placeholder does not make (Utils.setUiItemWithSameName)",
         ["longYueYeTanProxy"] = "opened by its EventDataInfo reply, ScrollViewReset.reset reads the UIPanel its scroll view's prefab held (ScrollViewReset.cs:43)",
-        ["huaMulanActivityProxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
-        ["huaZhaQingYuanActivityProxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
-        ["huaiJinWoYuProxy"] = "opened by its EventDataInfo reply, LimitActivityBaseLayer.initBaseUI reads EventTaskBaseMap[0]: its exchangeTaskId is 0 but the placeholder makes the ExchangePanel child its prefab lacks",
     };
 
     // Opens a screen the way its opener does.
@@ -197,8 +193,12 @@ public class ScreenTests
             case "turnTableTwoProxy": // IndexSceneView "turn"
                 viaRequest(proxy, new BaseRqst(protocol.MSG.HeroLotteryInfo));
                 break;
-            case "newPassportV2Proxy": // IndexSceneView.openPassportView
+            case "newPassportProxy": // IndexSceneView.openPassportView: the stand-in server's pass is of term 4
                 viaRequest(proxy, new BaseRqst(protocol.MSG.PassportInfo));
+                break;
+            case "newPassportV2Proxy": // IndexSceneView.onPassportInfo: a pass of another term
+                protocol.Message pass = new protocol.Message { type = protocol.MSG.PassportInfo, response = new protocol.Response { passportInfoResponse = new protocol.PassportInfoResponse { lv = 1 } } };
+                Proxy.newPassportV2Proxy.onPassportInfo(new GameEventArgs(protocol.MSG.PassportInfo.ToString(), pass));
                 break;
             case "bigStomachV2Proxy": // IndexSceneView, other activity keys
                 viaRequest(proxy, new EventDataInfoRqst(protocol.FEATURE_TIME_KEY.BIG_STOMACH_KING_V2));
@@ -229,15 +229,6 @@ public class ScreenTests
                 break;
             case "weDuanProxy": // IndexSceneMyUserItem "btnWD"
                 viaRequest(proxy, new BaseRqst(protocol.MSG.ClientJsonGetWeAward));
-                break;
-            case "generalV2Proxy": // IndexSceneView, the activity keys' buttons
-                viaRequest(proxy, new EventDataInfoRqst(protocol.FEATURE_TIME_KEY.LVBU_FESTIVAL));
-                break;
-            case "happyCraneMachineProxy": // their key, from the event type row each proxy reads
-            case "luckWheelV2Proxy":
-            case "candyFightProxy":
-            case "limitActivity65Proxy":
-                viaRequest(proxy, new EventDataInfoRqst((protocol.FEATURE_TIME_KEY)proxy.GetType().GetField("FeatureTimeKey").GetValue(proxy)));
                 break;
             default:
                 if (SeasonalKeys.ContainsKey(name)) // IndexSceneView, the activity's button
@@ -284,6 +275,11 @@ public class ScreenTests
         ["longYueYeTanProxy"] = protocol.FEATURE_TIME_KEY.LONG_YUE_YE_TAN,
         ["huaZhaQingYuanActivityProxy"] = protocol.FEATURE_TIME_KEY.HUA_ZHA_QING_YUAN,
         ["huaiJinWoYuProxy"] = protocol.FEATURE_TIME_KEY.HUAI_JIN_WO_YU,
+        ["generalV2Proxy"] = protocol.FEATURE_TIME_KEY.LVBU_FESTIVAL,
+        ["happyCraneMachineProxy"] = protocol.FEATURE_TIME_KEY.SUPER_DOLL_MACHINE,
+        ["luckWheelV2Proxy"] = protocol.FEATURE_TIME_KEY.WHELL_OF_FURTUNE,
+        ["candyFightProxy"] = protocol.FEATURE_TIME_KEY.CANDY_FIGHT,
+        ["limitActivity65Proxy"] = protocol.FEATURE_TIME_KEY.ZONG_QING_DAN_ZHOU,
         ["lateConfessionProxy"] = protocol.FEATURE_TIME_KEY.LATE_CONFESSION,
     };
 
