@@ -196,6 +196,9 @@ public class ScreenTests
             case "turnTableTwoProxy": // IndexSceneView "turn"
                 viaRequest(proxy, new BaseRqst(protocol.MSG.HeroLotteryInfo));
                 break;
+            case "battleRankProxy": // IndexScene.BaseBattle: the max-rank tile asks for the season; its shop's timer reads the reply
+                viaRequest(proxy, new BaseRqst(protocol.MSG.SeasonInfo));
+                break;
             case "newPassportProxy": // IndexSceneView.openPassportView: the stand-in server's pass is of term 4
                 viaRequest(proxy, new BaseRqst(protocol.MSG.PassportInfo));
                 break;
