@@ -46,13 +46,14 @@ public class ShopTests : IDisposable
     {
         city.Errors.Clear();
         int diam = Model.userVo.commonUser.diam;
-        city.Click(camera + "IndexSceneView/normalBtnGrid/hero");
-        city.Click(camera + "HeroView/heroPanel/heroItems/heroGrid/item/item#3/frame");
-        Assert.Equal("未拥有", text("HeroInfoView/heroBuyInfo/heroHadLabel"));
-        city.Click(camera + "HeroInfoView/heroBuyInfo/btnBuy");
+        city.Click(camera + "IndexSceneView/normalBtnGrid/shop");
+        city.Click(camera + "ShopView/tab/tabGrid/item(Clone)#2");
+        // the hero tab lists the heroes not owned first
+        Assert.Equal("狙击手", text("ShopView/shopHeroPanel/heroItems/heroGrid/item/item/labHeroName"));
+        city.Click(camera + "ShopView/shopHeroPanel/heroItems/heroGrid/item/item/btnBuy");
         city.Click(camera + "ShopTipView/shopTipPanel/btnGrid/btnDiamYellow");
         Assert.True(city.RunUntil(() => reward() == "狙击手", 3000));
-        Assert.Equal("已拥有", text("HeroInfoView/heroBuyInfo/heroHadLabel"));
+        Assert.True(Model.userVo.isSkinBuy(Model.userVo.getBaseSkinId(3)));
         Assert.Equal(diam - 200, Model.userVo.commonUser.diam);
         Assert.Empty(city.Errors);
     }
