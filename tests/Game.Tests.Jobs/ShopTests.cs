@@ -53,7 +53,7 @@ public class ShopTests : IDisposable
         city.Click(camera + "HeroInfoView/heroBuyInfo/btnBuy");
         city.Click(camera + "ShopTipView/shopTipPanel/btnGrid/btnDiamYellow");
         Assert.True(city.RunUntil(() => reward() == "狙击手", 3000));
-        Assert.Equal("已拥有", text("HeroInfoView/heroBuyInfo/heroHadLabel"));
+        Assert.True(Model.userVo.isSkinBuy(Model.userVo.getBaseSkinId(3)));
         Assert.Equal(diam - 200, Model.userVo.commonUser.diam);
         Assert.Empty(city.Errors);
     }
