@@ -52,7 +52,7 @@ public static class BattleScene
         camera.AddComponent<CamareController>();
 
         // The hero prefab (the battle-effect bundle's "heroObj", loaded before the scene) held two box colliders; the
-        // second is the hero's body (HeroController.Awake), 1 x 2; the monster and boss prefabs, heroes too, held the same.
+        // second is the hero's body (HeroController.Awake), 1 x 2, and the tag "Hero"; the monster and boss prefabs, heroes too, held the same.
         foreach (string name in new[] { "heroObj", "monsterObj", "bossObj" })
         {
             GameObject heroObj = View.scene.getBattleEffectAsset(name);
@@ -61,10 +61,11 @@ public static class BattleScene
                 heroObj.AddComponent<BoxCollider2D>();
                 heroObj.AddComponent<BoxCollider2D>().size = new Vector2(1, 2);
             }
+            heroObj.tag = "Hero"; // what a blast's contact asks of a hero (HeroController.6)
         }
 
         // Each hero's bullet prefab (HeroConfig.BulletResDic by skin, else GunController's "bullet_zdbq") held the
-        // controller GunController.fire casts the bullet's AttackController to, by hero, and a round trigger.
+        // controller GunController.fire casts the bullet's AttackController to, by hero, a round trigger and the tag "Bullet".
         foreach (BattleUserVo user in Model.battleVo.uid2BattleUserVo.Values)
         {
             string name;
@@ -75,6 +76,7 @@ public static class BattleScene
             if (!BulletControllers.TryGetValue(user.battleData.heroId, out controller)) controller = typeof(BulletController);
             bullet.AddComponent(controller);
             bullet.AddComponent<CircleCollider2D>().radius = 0.2f;
+            bullet.tag = "Bullet"; // a hero's contact is hurt by a body tagged so (HeroController.6)
         }
 
         GameObject battle = child(root.gameObject, "AppDelegate").gameObject;
