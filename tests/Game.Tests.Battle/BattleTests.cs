@@ -137,7 +137,7 @@ public class BattleTests
             string name = Model.battleVo.getBattleUserVo(AppDelegate.UID).battleData.name;
             Assert.True(EngineLoop.RunUntil(() => Proxy.battleDataProxy.view.teamGrid.views.Length > 0 &&
                 ((BattleDataItem)((BattleDataDetailTeamItem)Proxy.battleDataProxy.view.teamGrid.views[0]).dataGrid.views[0]).labName.text == name, 60));
-            Assert.Empty(errors);
+            Assert.True(errors.Count == 0, string.Join("\n", errors));
         }
         finally
         {
