@@ -2,8 +2,8 @@
 // 3 audience) and seat; robots are added and removed, players join, change seats, are kicked and leave, and every
 // change goes to the team's players as TeamList. TeamBeginMatch sends a team of more than one (or a room) into one
 // battle as it stands; a player alone is paired with one who matches the same battle type (one a side), and after
-// a few seconds alone it is matched alone. PvE gives three awards a day, alone and in a team, each of a hero's
-// crystals for the round reached (DefAwardBaseVo). The tournament (competition v2) takes sign-ups: its status lists the
+// a few seconds alone it is matched alone (a one-vs-one with a robot on the other side). PvE gives three awards a
+// day, alone and in a team, each of a hero's crystals for the round reached (DefAwardBaseVo). The tournament (competition v2) takes sign-ups: its status lists the
 // players signed up, not yet started.
 using System.Collections.Generic;
 using System.Threading;
@@ -297,7 +297,12 @@ public partial class GameServer
             if (waiting.ContainsValue(player))
             {
                 cancelMatch(player);
-                player.send(match(player.team, new List<TeamUser> { teamUser(player, 1) }));
+                List<TeamUser> users = new List<TeamUser> { teamUser(player, 1) };
+                if (type == BATTLE_TYPE.ONE_VS_ONE)   // a duel has its other side: a robot (the stats screen reads both)
+                {
+                    users.Add(new TeamUser { uid = "900000", name = "机器人", tId = 2, pos = 1, isRobot = true, isReady = true });
+                }
+                player.send(match(player.team, users));
             }
         });
     }
