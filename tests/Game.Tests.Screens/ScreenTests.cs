@@ -123,11 +123,11 @@ public class ScreenTests
         ["shuKingdomGeneralProxy"] = "opened by its EventDataInfo reply, ShuKingdomGeneralLayer.init reads drop rows the data lacks (ShuKingdomGeneralLayer.cs:97)",
         ["micegetTreasureProxy"] = "opened by its EventDataInfo reply, MicegetTreasureLayer.updateTurnItemRewardItem indexes turn cells that come from prefab children (MicegetTreasureLayer.cs:260)",
         ["endofPeriodWishProxy"] = "opened by its EventDataInfo reply, EndOfPeriodWishLayer.Awake indexes cells that come from prefab children (EndOfPeriodWishLayer.cs:121)",
-        ["halloweenProxy"] = "opened by its EventDataInfo reply, HalloweenLayer.Awake reads a prefab child the placeholder does not make (Utils.setUiItemWithSameName)",
-        ["christmasProxy"] = "opened by its EventDataInfo reply, ChristmasLayer.init reads a prefab child the placeholder does not make (Utils.setUiItemWithSameName)",
-        ["moonlightCleanProxy"] = "opened by its EventDataInfo reply, MoonlightCleanLayer.init reads a prefab child the placeholder does not make (Utils.setUiItemWithSameName)",
-        ["dragonLookingUpProxy"] = "opened by its EventDataInfo reply, DragonLookingUpLayer.init reads a prefab child the placeholder does not make (Utils.setUiItemWithSameName)",
-        ["longYueYeTanProxy"] = "opened by its EventDataInfo reply, ScrollViewReset.reset reads the UIPanel its scroll view's prefab held (ScrollViewReset.cs:43)",
+        ["halloweenProxy"] = "opened by its EventDataInfo reply, HalloweenLayer.show divides by EventTaskBaseVo 9001's ResetParam, which the data does not give (HalloweenLayer.cs:153)",
+        ["christmasProxy"] = "opened by its EventDataInfo reply, ChristmasLayer.updateTask reads EventTaskBaseVo 15001, which the data lacks (ChristmasLayer.cs:318)",
+        ["moonlightCleanProxy"] = "opened by its EventDataInfo reply, MoonlightCleanLayer.init reads DropBaseVo 156-160, which the data lacks (MoonlightCleanLayer.cs:182)",
+        ["dragonLookingUpProxy"] = "opened by its EventDataInfo reply, DragonLookingUpLayer.init reads DropBaseVo 216-220, which the data lacks (DragonLookingUpLayer.cs:124)",
+        ["longYueYeTanProxy"] = "opened by its EventDataInfo reply, LongYueYeTanLayer.updateTask reads EventTaskBaseVo 35001, which the data lacks (LongYueYeTanLayer.cs:146)",
     };
 
     // Opens a screen the way its opener does.
