@@ -62,7 +62,8 @@ public class NewPassportV2Proxy : UIProxy<NewPassportV2View>
         // initPassport reads termId, so this response must be stored before that call.
         this.passportInfoResponse = (e.data as Message).response.passportInfoResponse;
         // The pass's replies are heard once this pass is shown (a set keeps one of each): added in the constructor,
-        // they were taken for term 4's pass too, NewPassportProxy's, twice counting its shop buys and rewards.
+        // they were taken for term 4's pass too (NewPassportProxy's), with passportInfoResponse null here: the
+        // promotion threw before NewPassportProxy heard it, and a shop buy counted twice in the list both held.
         MsgManager.Instance.addEventListener(MSG.PassportBuyLevel, new GluffyEvent(onPassportBuyLevel), 0);
         MsgManager.Instance.addEventListener(MSG.PassportPromotion, new GluffyEvent(onPassportPromotion), 0);
         MsgManager.Instance.addEventListener(MSG.PassportPromotionForFriend, new GluffyEvent(onPassportPromotionForFriend), 0);
