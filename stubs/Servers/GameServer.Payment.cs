@@ -1,7 +1,7 @@
 // Stand-in for the game server's offers and in-game purchases: the one-buy, the yuan-star bag, the four-hero pack,
-// VIP gifts, VIP funds and the daily recharge's awards, paid in diamonds and read from the tables the client gets
-// (data/tables), and the offers' end times, which lie ahead of the clock. Real money is never taken here: a recharge
-// goes to the billing stand-in and stays unpaid.
+// VIP gifts, VIP funds, the recharge rewards and the daily recharge's awards, paid in diamonds and read from the
+// tables the client gets (data/tables), and the offers' end times, which lie ahead of the clock. Real money is
+// never taken here: a recharge goes to the billing stand-in and stays unpaid.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,6 +18,11 @@ public partial class GameServer
         {
             case MSG.ClientJsonGetLuckRecharge:
                 reply.clientJsonGetLuckRechargeResponse.endUnix = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 7 * 86400;
+                break;
+            case MSG.LuckRechargeRewardTake:   // the claimed reward's diamonds (LuckRechargeRewardItemVo)
+                ClientJsonGetLuckRechargeResponse luck = PlayerData.Of<ClientJsonGetLuckRechargeResponse>(MSG.ClientJsonGetLuckRecharge);
+                int diamonds = msg.request.luckRechargeRewardTakeRequest.idx == 1 ? luck.reward1 : luck.reward2;
+                reply.luckRechargeRewardTakeResponse.commonUpdate = give(player, 0, new List<CommonItem> { new CommonItem { ItemType = ITEM_TYPE.DIAM, ItemNum = diamonds } });
                 break;
             case MSG.OnePayInfo:
                 reply.onePayInfoResponse.num = player.onePayBought ? 0 : reply.onePayInfoResponse.num;

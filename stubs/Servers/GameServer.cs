@@ -174,6 +174,7 @@ public partial class GameServer
                 }
                 break;
             case MSG.ClientJsonGetLuckRecharge:
+            case MSG.LuckRechargeRewardTake:
             case MSG.OnePayInfo:
             case MSG.OnePayBuy:
             case MSG.HeroYUANStarBagBuy:
