@@ -1,7 +1,7 @@
 // Stand-in for the game server's offers and in-game purchases: the one-buy, the yuan-star bag, the four-hero pack,
-// VIP gifts, VIP funds, the recharge rewards and the daily recharge's awards, paid in diamonds and read from the
-// tables the client gets (data/tables), and the offers' end times, which lie ahead of the clock. Real money is
-// never taken here: a recharge goes to the billing stand-in and stays unpaid.
+// VIP gifts, VIP funds, the limited-time boxes, the recharge rewards and the daily recharge's awards, paid in
+// diamonds and read from the tables the client gets (data/tables), and the offers' end times, which lie ahead of the
+// clock. Real money is never taken here: a recharge goes to the billing stand-in and stays unpaid.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,6 +23,14 @@ public partial class GameServer
                 ClientJsonGetLuckRechargeResponse luck = PlayerData.Of<ClientJsonGetLuckRechargeResponse>(MSG.ClientJsonGetLuckRecharge);
                 int diamonds = msg.request.luckRechargeRewardTakeRequest.idx == 1 ? luck.reward1 : luck.reward2;
                 reply.luckRechargeRewardTakeResponse.commonUpdate = give(player, 0, new List<CommonItem> { new CommonItem { ItemType = ITEM_TYPE.DIAM, ItemNum = diamonds } });
+                break;
+            case MSG.LimitBoxBuy:   // the box's discount price in diamonds for its gift, or a hero box's crystals and cores
+                commonLimitBox box = PlayerData.Of<LimitBoxInfoResponse>(MSG.LimitBoxInfo).list.Find(b => b.id == msg.request.limitBoxBuyRequest.id);
+                Dictionary<string, string> offer = row("LimitedOfferBoxBaseVo", box.boxId);
+                reply.limitBoxBuyResponse.commonUpdate = give(player, int.Parse(offer["DisPrice"]), offer["Type"] == "2"
+                    ? new List<CommonItem> { new CommonItem { ItemType = ITEM_TYPE.HERO_CRYSTAL, ItemId = box.extra, ItemNum = int.Parse(offer["HeroCrystal"]) },
+                                             new CommonItem { ItemType = ITEM_TYPE.ITEM, ItemId = 19, ItemNum = int.Parse(offer["NanoCore"]) } }
+                    : gift(offer["GiftId"]));
                 break;
             case MSG.OnePayInfo:
                 reply.onePayInfoResponse.num = player.onePayBought ? 0 : reply.onePayInfoResponse.num;

@@ -175,6 +175,7 @@ public partial class GameServer
                 break;
             case MSG.ClientJsonGetLuckRecharge:
             case MSG.LuckRechargeRewardTake:
+            case MSG.LimitBoxBuy:
             case MSG.OnePayInfo:
             case MSG.OnePayBuy:
             case MSG.HeroYUANStarBagBuy:
