@@ -122,7 +122,7 @@ public class PaymentAndCityTests
         city.Click(Ui + "VIPView/vipBottomPanel/btnGet");
         Assert.True(city.RunUntil(() => Proxy.VIPProxy.vipList[1].giftRewardState, 300));
         Assert.False(Proxy.VIPProxy.view.vipBottomPanel.btnGet.activeSelf);
-        Assert.Equal(20, rewarded(ITEM_TYPE.DIAM));
+        Assert.Equal(2, rewarded(ITEM_TYPE.HERO));   // VIP1's gift: the two heroes its screen shows
         close(Ui + "VIPView/btnBack");
     }
 
