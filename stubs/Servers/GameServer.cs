@@ -131,6 +131,9 @@ public partial class GameServer
             case MSG.Heartbeat:
                 reply.response.heartbeatResponse.now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                 break;
+            case MSG.BattleTypeInfo:   // the hero challenge's next try comes back in half an hour
+                reply.response.battleTypeInfoResponse.nextChangeUnix = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 1800;
+                break;
             case MSG.TeamCreate:
                 player.team = msg.request.teamCreateRequest;
                 reply.response.teamCreateResponse.teamId = createTeam(player, list);
