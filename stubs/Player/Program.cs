@@ -27,8 +27,14 @@ public static class Program
             while ((line = Console.ReadLine()) != null) commands.Add(line);
         }) { IsBackground = true }.Start();
 
-        // the billing stand-in where RechargeTipProxy.goToRecharge starts the payment program
-        System.IO.File.Copy(System.IO.Path.Combine(AppContext.BaseDirectory, "pay.sh"), Application.dataPath + "/../webPay4399.exe", true);
+        // the billing stand-in where RechargeTipProxy.goToRecharge starts the payment program: the ".exe" path its code
+        // holds (read from the method's ldstr operands), after Application.dataPath
+        var go = typeof(RechargeTipProxy).GetMethod("goToRecharge");
+        byte[] il = go.GetMethodBody().GetILAsByteArray();
+        string payProgram = Enumerable.Range(0, il.Length - 4).Where(i => il[i] == 0x72)
+            .Select(i => { try { return go.Module.ResolveString(BitConverter.ToInt32(il, i + 1)); } catch (ArgumentException) { return null; } })
+            .First(s => s != null && s.EndsWith(".exe"));
+        System.IO.File.Copy(System.IO.Path.Combine(AppContext.BaseDirectory, "pay.sh"), Application.dataPath + payProgram, true);
         BattleScene.Hook();
         StartScene();
         double waitUntil = 0;
