@@ -59,13 +59,13 @@ public class HeroPkPanel : MonoBehaviour
             System.Globalization.DateTimeFormatInfo dtFormat = new System.Globalization.DateTimeFormatInfo();
             dtFormat.ShortDatePattern = "yyyy|MM|dd|HH|mm|ss";
 
-            dt1 = Convert.ToDateTime(Model.heroPkVo.commonHeroBattleList[i].StartTime + "|" + Model.heroPkVo.commonHeroBattleList[i].Start, dtFormat);
-            dt2 = Convert.ToDateTime(Model.heroPkVo.commonHeroBattleList[i].EndTime + "|" + Model.heroPkVo.commonHeroBattleList[i].End, dtFormat);
+            dt1 = DateTime.ParseExact(Model.heroPkVo.commonHeroBattleList[i].StartTime + "|" + Model.heroPkVo.commonHeroBattleList[i].Start, dtFormat.ShortDatePattern, dtFormat);
+            dt2 = DateTime.ParseExact(Model.heroPkVo.commonHeroBattleList[i].EndTime + "|" + Model.heroPkVo.commonHeroBattleList[i].End, dtFormat.ShortDatePattern, dtFormat);
 
             // dt5 and dt6 widen the window to whole days, so an entry matches from the first day's
             // 00:00:00 through the last day's 23:59:59, whatever its hourly start and end.
-            dt5 = Convert.ToDateTime(Model.heroPkVo.commonHeroBattleList[i].StartTime + "|" + "00|00|00", dtFormat);
-            dt6 = Convert.ToDateTime(Model.heroPkVo.commonHeroBattleList[i].EndTime + "|" + "23|59|59", dtFormat);
+            dt5 = DateTime.ParseExact(Model.heroPkVo.commonHeroBattleList[i].StartTime + "|" + "00|00|00", dtFormat.ShortDatePattern, dtFormat);
+            dt6 = DateTime.ParseExact(Model.heroPkVo.commonHeroBattleList[i].EndTime + "|" + "23|59|59", dtFormat.ShortDatePattern, dtFormat);
 
             DateTime now = Proxy.timeProxy.getNowDateTime();
 

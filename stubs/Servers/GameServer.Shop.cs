@@ -28,6 +28,9 @@ public partial class GameServer
             case MSG.SkinBuy:
                 skinBuy(p, r, q.skinBuyRequest.skinId, r.skinBuyResponse.commonUpdate);
                 break;
+            case MSG.SkinBuyForFriend:   // paid as a skin bought; the friend's skin is not kept
+                pay(p, r, r.skinBuyForFriendResponse.commonUpdate, skinPrice(p, q.skinBuyForFriendRequest.skinId));
+                break;
             case MSG.HeroUpgradeStar:
                 r.heroUpgradeStarResponse.HeroListUpdate.Add(upStar(p, r, q.heroUpgradeStarRequest.heroId, q.heroUpgradeStarRequest.isUseUniversal, 1, r.heroUpgradeStarResponse.commonUpdate));
                 break;
@@ -144,6 +147,17 @@ public partial class GameServer
             case MSG.ChipFuseConvert:
                 chipFuse(p, r, q.chipFuseConvertRequest, r.chipFuseConvertResponse);
                 break;
+            case MSG.ClientJsonGetHeroBattle:
+                // the hero battles run from a day ago to a week ahead, dated "yyyy|MM|dd" on the client's clock (UTC+8)
+                foreach (CommonHeroBattle battle in r.clientJsonGetHeroBattleResponse.list)
+                {
+                    battle.StartTime = DateTime.UtcNow.AddHours(8).AddDays(-1).ToString("yyyy|MM|dd");
+                    battle.EndTime = DateTime.UtcNow.AddHours(8).AddDays(7).ToString("yyyy|MM|dd");
+                }
+                break;
+            case MSG.HeroBattleReward:   // the award's gift (HeroBattleAwardBaseVo)
+                r.heroBattleRewardResponse.commonUpdate = give(p, 0, gift(row("HeroBattleAwardBaseVo", q.heroBattleRewardRequest.id)["Gift"]));
+                break;
         }
     }
 
@@ -161,11 +175,16 @@ public partial class GameServer
     /// <summary>A skin bought with diamonds.</summary>
     static void skinBuy(GamePlayer p, Response r, int skinId, CommonUpdate update)
     {
-        int price = mysteryPrice(p, ITEM_TYPE.SKIN, skinId, num(row("SkinIdBaseVo", skinId), "Num1"));
-        if (pay(p, r, update, item(ITEM_TYPE.DIAM, 0, price)))
+        if (pay(p, r, update, skinPrice(p, skinId)))
         {
             give(p, update, ITEM_TYPE.SKIN, skinId, 1);
         }
+    }
+
+    /// <summary>A skin's price in diamonds (SkinIdBaseVo Num1, or the mystery shop's).</summary>
+    static CommonItem skinPrice(GamePlayer p, int skinId)
+    {
+        return item(ITEM_TYPE.DIAM, 0, mysteryPrice(p, ITEM_TYPE.SKIN, skinId, num(row("SkinIdBaseVo", skinId), "Num1")));
     }
 
     /// <summary>

@@ -268,13 +268,14 @@ public partial class GameServer
             case MSG.NameSet:
                 player.name = msg.request.nameSetRequest.name;
                 break;
-            case MSG.HeroBuy: case MSG.SkinBuy: case MSG.HeroUpgradeStar: case MSG.HeroUpgradeStarQuick:
+            case MSG.HeroBuy: case MSG.SkinBuy: case MSG.SkinBuyForFriend: case MSG.HeroUpgradeStar: case MSG.HeroUpgradeStarQuick:
             case MSG.MedalDraw: case MSG.MedalBuy: case MSG.MedalSell: case MSG.MedalSellBatch: case MSG.MedalBatchPrice:
             case MSG.MedalOpenPage: case MSG.MedalPageBind: case MSG.MedalAdornList: case MSG.MedalAdornBuy: case MSG.MedalUp:
             case MSG.MedalDown: case MSG.MedalAllDown: case MSG.MedalSkillActive: case MSG.MedalSkillEquip:
             case MSG.StoreBuyInfo: case MSG.StoreBuy: case MSG.SuiShopBuy: case MSG.FriendShopInfo: case MSG.FriendShopBuy:
             case MSG.MysteryStoreInfo: case MSG.MysteryStoreDis: case MSG.CrystalShopInfo: case MSG.CrystalShopFresh:
             case MSG.CrystalShopBuy: case MSG.CrystalDraw: case MSG.ChipFuseInfo: case MSG.ChipFuseConvert:
+            case MSG.ClientJsonGetHeroBattle: case MSG.HeroBattleReward:
                 shop(msg, reply.response, player);   // GameServer.Shop.cs
                 break;
             case MSG.ArmyInfo:

@@ -75,7 +75,7 @@ namespace UnityEngine
         // (none where Prefabs.txt says the prefab has no such child);
         // null public strings, arrays, lists and [Serializable] objects become empty ones, as a prefab holds them;
         // a blank Animator gets a controller with one blank clip, a blank SpriteRenderer a blank sprite, a panel the clip
-        // region Prefabs.txt gives it
+        // region Prefabs.txt gives it, a bool field it says true true
         internal static void Fill(Component c)
         {
             Type type = c.GetType();
@@ -87,6 +87,8 @@ namespace UnityEngine
             if (clip != null && type.GetProperty("baseClipRegion") is PropertyInfo region)
                 region.SetValue(c, new Vector4(clip[0], clip[1], clip[2], clip[3]));
             if (Object.IsStubType(type)) return;
+            foreach (FieldInfo f in Object.InstanceFields(type))
+                if (f.FieldType == typeof(bool) && Says(c.transform.parent, c.name, "true", type.Name + "." + f.Name)) f.SetValue(c, true);
             bool links = true;
             for (Type t = type; t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
                 links &= !Says(c.transform.parent, c.name, "unlinked", t.Name);

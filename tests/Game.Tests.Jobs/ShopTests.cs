@@ -67,9 +67,39 @@ public class ShopTests : IDisposable
         city.Click(camera + "MedalView/tab/tabGrid/item(Clone)#1");
         city.Click(buy);
         Assert.True(city.RunUntil(() => reward() == "勋章币", 3000));
+        city.Click(camera + "RewardTipView");
+        Assert.True(city.Find(camera + "MedalView/medalDrawPanel/medalDrawRewardPanel").activeInHierarchy);
         Assert.Equal(0, Model.userVo.getItemValue(ITEM_TYPE.GRAIN));
         city.Click(buy);
         Assert.Equal("无不足！", text("TextTipView/textInfos/item/labText"));
+        Assert.Empty(city.Errors);
+    }
+
+    [Fact]
+    public void ASkinPresentedToAFriendIsPaidInDiamonds()
+    {
+        city.Errors.Clear();
+        int diam = Model.userVo.commonUser.diam;
+        city.Click(camera + "IndexSceneView/normalBtnGrid/shop");
+        city.Click(camera + "ShopView/tab/tabGrid/item(Clone)#3");
+        city.Click(camera + "ShopView/shopHeroPanel/heroItems/heroGrid/item/item/btnPresent");
+        city.Click(camera + "ShopTipView/shopTipPanel/btnGrid/btnPresent");
+        city.Click(camera + "ShopTipView/shopTipFriendPanel/friendItems/friendGrid/item/btnPresent");
+        city.Click(camera + "ShopTipView/shopTipPresentPanel/btnPresent");
+        Assert.True(city.RunUntil(() => Model.userVo.commonUser.diam < diam, 3000));
+        Assert.Empty(city.Errors);
+    }
+
+    [Fact]
+    public void TodaysHeroBattleShowsOnThePrepareScreenAndItsAwardIsTaken()
+    {
+        city.Errors.Clear();
+        city.Click(camera + "IndexSceneView/modelGrid/item");
+        Assert.True(city.RunUntil(() => Proxy.heroPkTipProxy.response != null, 3000));
+        Assert.Equal("[突击手]", text("BattlePrepareView/heroPkPanel/contentLine2/content3"));
+        city.Click(camera + "BattlePrepareView/heroPkPanel/btnShow");
+        city.Click(camera + "HeroPkTipView/heroPkItems/heroPkGrid/item(Clone)#1/heroPkLeft/btnGet");
+        Assert.True(city.RunUntil(() => reward() == "银币", 3000));
         Assert.Empty(city.Errors);
     }
 
