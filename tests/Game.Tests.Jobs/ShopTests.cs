@@ -79,12 +79,12 @@ public class ShopTests : IDisposable
     public void ASkinPresentedToAFriendIsPaidInDiamonds()
     {
         city.Errors.Clear();
-        int diam = Model.userVo.commonUser.diam;
         city.Click(camera + "IndexSceneView/normalBtnGrid/shop");
         city.Click(camera + "ShopView/tab/tabGrid/item(Clone)#3");
         city.Click(camera + "ShopView/shopHeroPanel/heroItems/heroGrid/item/item/btnPresent");
         city.Click(camera + "ShopTipView/shopTipPanel/btnGrid/btnPresent");
         city.Click(camera + "ShopTipView/shopTipFriendPanel/friendItems/friendGrid/item/btnPresent");
+        int diam = Model.userVo.commonUser.diam;
         city.Click(camera + "ShopTipView/shopTipPresentPanel/btnPresent");
         Assert.True(city.RunUntil(() => Model.userVo.commonUser.diam < diam, 3000));
         Assert.Empty(city.Errors);
