@@ -75,7 +75,7 @@ namespace UnityEngine
         // (none where Prefabs.txt says the prefab has no such child);
         // null public strings, arrays, lists and [Serializable] objects become empty ones, as a prefab holds them;
         // a blank Animator gets a controller with one blank clip, a blank SpriteRenderer a blank sprite, a panel the clip
-        // region Prefabs.txt gives it, a bool field it says true true
+        // region Prefabs.txt gives it, and the bool fields it says are true set true
         internal static void Fill(Component c)
         {
             Type type = c.GetType();
