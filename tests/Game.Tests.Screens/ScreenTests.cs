@@ -108,7 +108,6 @@ public class ScreenTests
         ["competitionGambleTipProxy"] = "needs the competition info from the server's competition reply",
         ["qqBlueProxy"] = "needs the server's lucky activity info (Model.luckyActivityVo.commonQQAwardTabs)",
         ["lookForPersonV2Proxy"] = "opened by its EventDataInfo reply (SEARCH_NOTICE_v2), updateTask reads LimitActivityBaseDataArr[0], which the stand-in reply leaves empty",
-        ["limitActivity64Proxy"] = "opened by its EventDataInfo reply (XIAO_YAO_YOU), updateChessPos indexes its board's cells, one for each DropBaseVo of type 42 (LimitActivity64Layer.cs:33-46, 408): the data has none of the 24 (drops 430-453)",
         ["heroSpringDrawProxy"] = "opened by its SpringDrawInfo reply, its hero model asks UI.getSpineAsset for spine id 0 (UI.cs:167): no hero row behind its draw",
         ["guoQingProxy"] = "opened by its EventDataInfo reply, GuoQingLayer.show parses hero ids from event task rows the data lacks (GuoQingLayer.cs:169-172)",
         ["doubleElevenProxy"] = "opened by its EventDataInfo reply, DoubleElevenLayer.init reads event task rows the data lacks (DoubleElevenLayer.cs:200-214)",
@@ -118,7 +117,6 @@ public class ScreenTests
         ["lanternFestivalProxy"] = "opened by its EventDataInfo reply, LanternFestivalLayer.updateTurnItemRewardItem reads drop rows the data lacks (LanternFestivalLayer.cs:257)",
         ["jiangZiyaActivityProxy"] = "opened by its EventDataInfo reply, JiangZiyaActivityLayer.updateTurnItemRewardItem reads drop rows the data lacks (JiangZiyaActivityLayer.cs:307)",
         ["shuKingdomGeneralProxy"] = "opened by its EventDataInfo reply, ShuKingdomGeneralLayer.init reads drop rows the data lacks (ShuKingdomGeneralLayer.cs:97)",
-        ["micegetTreasureProxy"] = "opened by its EventDataInfo reply, MicegetTreasureLayer.updateTurnItemRewardItem reads its wheel's twelve cards, the DropBaseVo rows of type 1 (DropType.ONLY), which the data lacks (MicegetTreasureLayer.cs:130-136, 260)",
         ["halloweenProxy"] = "opened by its EventDataInfo reply, HalloweenLayer.show divides by EventTaskBaseVo 9001's ResetParam, which the data does not give (HalloweenLayer.cs:153)",
         ["christmasProxy"] = "opened by its EventDataInfo reply, ChristmasLayer.updateTask reads EventTaskBaseVo 15001, which the data lacks (ChristmasLayer.cs:318)",
         ["moonlightCleanProxy"] = "opened by its EventDataInfo reply, MoonlightCleanLayer.init reads DropBaseVo 156-160, which the data lacks (MoonlightCleanLayer.cs:182)",
@@ -280,6 +278,7 @@ public class ScreenTests
         ["candyFightProxy"] = protocol.FEATURE_TIME_KEY.CANDY_FIGHT,
         ["limitActivity65Proxy"] = protocol.FEATURE_TIME_KEY.ZONG_QING_DAN_ZHOU,
         ["lateConfessionProxy"] = protocol.FEATURE_TIME_KEY.LATE_CONFESSION,
+        ["limitActivity64Proxy"] = protocol.FEATURE_TIME_KEY.XIAO_YAO_YOU,
     };
 
     static void viaRequest(BaseUIProxy proxy, BaseRqst request)
