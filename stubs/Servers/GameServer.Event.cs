@@ -69,6 +69,15 @@ public partial class GameServer
         return new CommonItem { ItemType = (ITEM_TYPE)parts[0], ItemId = parts[1], ItemNum = parts[2] };
     }
 
+    /// <summary>
+    /// The replies' specialValue after some draws: a progress value; for XIAO_YAO_YOU the board's cell (of 24, one a
+    /// drop) the last draw landed on, a draw moving one cell, as the drops are given in turn.
+    /// </summary>
+    static int specialValue(FEATURE_TIME_KEY key, int draws)
+    {
+        return key == FEATURE_TIME_KEY.XIAO_YAO_YOU ? (draws + 23) % 24 : draws * 10;
+    }
+
     CommonItem held(EventState state, ITEM_TYPE type, int id)
     {
         state.items.TryGetValue((type, id), out int count);
@@ -109,7 +118,7 @@ public partial class GameServer
             }
         }
         state.draws.TryGetValue(asked.featureTimeKey, out int draws);
-        reply.specialValue = draws * 10;
+        reply.specialValue = specialValue(asked.featureTimeKey, draws);
     }
 
     void eventDraw(GamePlayer player, EventDrawRequest asked, EventDrawResponse reply)
@@ -137,7 +146,7 @@ public partial class GameServer
             reply.commonUpdate.addItemList.Add(item(drop, "ItemNumMin"));
         }
         state.draws[asked.featureTimeKey] = draws + times;
-        reply.specialValue = (draws + times) * 10;
+        reply.specialValue = specialValue(asked.featureTimeKey, draws + times);
         gain(state, reply.commonUpdate.addItemList);
     }
 
