@@ -115,7 +115,8 @@ public partial class GameServer
     void eventDraw(GamePlayer player, EventDrawRequest asked, EventDrawResponse reply)
     {
         EventState state = eventState(player);
-        Dictionary<string, string> type = eventTypes(asked.featureTimeKey).FirstOrDefault();
+        // the track whose drops the client asks for (dropType), else the activity's first
+        Dictionary<string, string> type = eventTypes(asked.featureTimeKey).FirstOrDefault(t => asked.dropType == 0 || num(t, "DropType") == asked.dropType);
         if (type == null)
         {
             return;
@@ -311,6 +312,19 @@ public partial class GameServer
         reply.lotteryId = left.idList[0];
         reply.commonUpdate.addItemList.Add(item(prize));
         gain(state, reply.commonUpdate.addItemList);
+    }
+
+    /// <summary>
+    /// The hourly red packet's window (the login's HOURLY_ACTIVITY ext): VariableBaseVo 94 with this hour and the next
+    /// as its opening hours, each open the whole hour, so the packet opens now (the client reads times as UTC+8).
+    /// </summary>
+    void hourlyWindow(LoginResponse login)
+    {
+        int hour = DateTimeOffset.FromUnixTimeSeconds(login.now).ToOffset(TimeSpan.FromHours(8)).Hour;
+        string[] parts = rows("VariableBaseVo").First(r => r["Id"] == "94")["stringValue"].Split(';');
+        parts[0] = hour + "," + (hour + 1);
+        parts[1] = "60";
+        login.commonFeatureTimeList.First(f => f.id == FEATURE_TIME_KEY.HOURLY_ACTIVITY).ext = string.Join(";", parts);
     }
 
     /// <summary>The hourly red packet: one opened gives VariableBaseVo 94's gift (its last part).</summary>

@@ -126,6 +126,7 @@ public partial class GameServer
             case MSG.Login:
                 player = login(msg.request.loginRequest.ptid);
                 player.fillLogin(reply.response.loginResponse);
+                hourlyWindow(reply.response.loginResponse);   // GameServer.Event.cs
                 reply.response.loginResponse.limitBoxState.minExpireUnix = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 43200;   // the limit box ending first (LimitBoxInfo)
                 break;
             case MSG.Heartbeat:

@@ -107,7 +107,6 @@ public class ScreenTests
         ["matchBoardTipProxy"] = "needs the competition info from the server's competition reply",
         ["competitionGambleTipProxy"] = "needs the competition info from the server's competition reply",
         ["qqBlueProxy"] = "needs the server's lucky activity info (Model.luckyActivityVo.commonQQAwardTabs)",
-        ["lookForPersonV2Proxy"] = "opened by its EventDataInfo reply (SEARCH_NOTICE_v2), updateTask reads LimitActivityBaseDataArr[0], which the stand-in reply leaves empty",
         ["limitActivity64Proxy"] = "opened by its EventDataInfo reply, updateChessPos indexes chess cells that come from prefab children",
         ["heroSpringDrawProxy"] = "opened by its SpringDrawInfo reply, its hero model asks UI.getSpineAsset for spine id 0 (UI.cs:167): no hero row behind its draw",
         ["zhongQiuProxy"] = "opened by its EventDataInfo reply, ZhongQiuLayer.updateExchangeTxt indexes counters 53-60 that come from prefab children (ZhongQiuLayer.cs:165)",
@@ -123,10 +122,6 @@ public class ScreenTests
         ["shuKingdomGeneralProxy"] = "opened by its EventDataInfo reply, ShuKingdomGeneralLayer.init reads drop rows the data lacks (ShuKingdomGeneralLayer.cs:97)",
         ["micegetTreasureProxy"] = "opened by its EventDataInfo reply, MicegetTreasureLayer.updateTurnItemRewardItem indexes turn cells that come from prefab children (MicegetTreasureLayer.cs:260)",
         ["endofPeriodWishProxy"] = "opened by its EventDataInfo reply, EndOfPeriodWishLayer.Awake indexes cells that come from prefab children (EndOfPeriodWishLayer.cs:121)",
-        ["halloweenProxy"] = "opened by its EventDataInfo reply, HalloweenLayer.show divides by EventTaskBaseVo 9001's ResetParam, which the data does not give (HalloweenLayer.cs:153)",
-        ["christmasProxy"] = "opened by its EventDataInfo reply, ChristmasLayer.updateTask reads EventTaskBaseVo 15001, which the data lacks (ChristmasLayer.cs:318)",
-        ["moonlightCleanProxy"] = "opened by its EventDataInfo reply, MoonlightCleanLayer.init reads DropBaseVo 156-160, which the data lacks (MoonlightCleanLayer.cs:182)",
-        ["dragonLookingUpProxy"] = "opened by its EventDataInfo reply, DragonLookingUpLayer.init reads DropBaseVo 216-220, which the data lacks (DragonLookingUpLayer.cs:124)",
         ["longYueYeTanProxy"] = "opened by its EventDataInfo reply, LongYueYeTanLayer.updateTask reads EventTaskBaseVo 35001, which the data lacks (LongYueYeTanLayer.cs:146)",
     };
 
@@ -284,6 +279,7 @@ public class ScreenTests
         ["candyFightProxy"] = protocol.FEATURE_TIME_KEY.CANDY_FIGHT,
         ["limitActivity65Proxy"] = protocol.FEATURE_TIME_KEY.ZONG_QING_DAN_ZHOU,
         ["lateConfessionProxy"] = protocol.FEATURE_TIME_KEY.LATE_CONFESSION,
+        ["lookForPersonV2Proxy"] = protocol.FEATURE_TIME_KEY.SEARCH_NOTICE_v2,
     };
 
     static void viaRequest(BaseUIProxy proxy, BaseRqst request)
