@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -64,6 +65,51 @@ public class SeasonalTests
         Proxy.turnTableTwoProxy.hide();
         city.Run(5);
         city.Home();
+    }
+
+    [Fact]
+    public void TheHourlyRedPacketOpensInsideItsWindowAndGivesItsGift()
+    {
+        city.Errors.Clear();
+        city.Click(Camera + "IndexSceneView/activityBtnGrid/activityBtn1000");
+        Assert.True(city.RunUntil(() => Proxy.openRedpackProxy.view != null && Proxy.openRedpackProxy.view.gameObject.activeInHierarchy, 3000), string.Join("\n", city.Errors));
+        int opened = Proxy.openRedpackProxy.GetCurRedpackTimes;
+        city.Click(Camera + "OpenRedpackLayer/Btn_openRedpack");
+        // the reply's count, and the cool-down it starts, show on the packet
+        Assert.True(city.RunUntil(() => Proxy.openRedpackProxy.GetCurRedpackTimes == opened + 1, 3000), string.Join("\n", city.Errors));
+        Assert.True(city.Find(Camera + "OpenRedpackLayer/Txt_countDown").activeInHierarchy);
+        Assert.Empty(city.Errors);
+        city.Home();
+    }
+
+    [Fact]
+    public void TheGeneralV2AndSearchDrawsSpendTheirToken()
+    {
+        city.Errors.Clear();
+        // LVBU_FESTIVAL (26): GeneralV2View; the first press sends the draw
+        city.Click(Camera + "IndexSceneView/activityBtnGrid/activityBtn26");
+        Assert.True(city.RunUntil(() => label("GeneralV2View/Txt_drawNeedPropNum") != null, 3000), string.Join("\n", city.Errors));
+        int before = int.Parse(label("GeneralV2View/Txt_drawNeedPropNum").Split('/')[0]);
+        city.Click(Camera + "GeneralV2View/Btn_draw");
+        Assert.True(city.RunUntil(() => label("GeneralV2View/Txt_drawNeedPropNum") == (before - 1) + "/1", 3000), string.Join("\n", city.Errors));
+        Proxy.generalV2Proxy.hide();
+        city.Run(5);
+        // SEARCH_NOTICE (27): its button asks both search keys, LookForPersonV2Layer shows their two tracks
+        city.Click(Camera + "IndexSceneView/activityBtnGrid/activityBtn27");
+        Assert.True(city.RunUntil(() => label("LookForPersonV2Layer/Img_drawIcon1/Txt_drawNeedPropNum1") == (before - 1) + "/1", 3000), string.Join("\n", city.Errors));
+        city.Click(Camera + "LookForPersonV2Layer/Btn_draw1");
+        Assert.True(city.RunUntil(() => label("LookForPersonV2Layer/Img_drawIcon1/Txt_drawNeedPropNum1") == (before - 2) + "/1", 3000), string.Join("\n", city.Errors));
+        Assert.Empty(city.Errors);
+        Proxy.lookForPersonV2Proxy.hide();
+        city.Run(5);
+        city.Home();
+    }
+
+    // A label's text under the camera, null while it is not shown.
+    string label(string path)
+    {
+        GameObject found = city.Find(Camera + path);
+        return found == null || !found.activeInHierarchy ? null : found.GetComponent<UILabel>().text;
     }
 
     // The level the pass's reward panel shows.
