@@ -320,6 +320,10 @@ public partial class GameServer
     /// </summary>
     void hourlyWindow(LoginResponse login)
     {
+        if (!File.Exists(Path.Combine(tables, "VariableBaseVo.txt")))
+        {
+            return;   // a server started without the tables: the client reads the window from its own
+        }
         int hour = DateTimeOffset.FromUnixTimeSeconds(login.now).ToOffset(TimeSpan.FromHours(8)).Hour;
         string[] parts = rows("VariableBaseVo").First(r => r["Id"] == "94")["stringValue"].Split(';');
         parts[0] = hour + "," + (hour + 1);
