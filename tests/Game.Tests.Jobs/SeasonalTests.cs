@@ -105,6 +105,20 @@ public class SeasonalTests
         city.Home();
     }
 
+    [Fact]
+    public void AnAstrologyExchangeGivesTheSkinItShows()
+    {
+        city.Errors.Clear();
+        city.Click(Camera + "IndexSceneView/normalBtnGrid/luck");
+        Assert.True(city.RunUntil(() => city.Find(Camera + "LuckV2View/shopHeroItem1/Btn_exchange")?.activeInHierarchy == true, 3000), string.Join("\n", city.Errors));
+        // AstrologyBaseVo 1: skin 4 for five of item 11; once given, the slot shows it held
+        city.Click(Camera + "LuckV2View/shopHeroItem1/Btn_exchange");
+        Assert.True(city.RunUntil(() => city.Find(Camera + "LuckV2View/shopHeroItem1/had").activeInHierarchy, 3000), string.Join("\n", city.Errors));
+        Assert.True(Model.userVo.isSkinBuy(4));
+        Assert.Empty(city.Errors);
+        city.Home();
+    }
+
     // A label's text under the camera, null while it is not shown.
     string label(string path)
     {
