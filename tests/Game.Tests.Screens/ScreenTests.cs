@@ -109,9 +109,7 @@ public class ScreenTests
         ["qqBlueProxy"] = "needs the server's lucky activity info (Model.luckyActivityVo.commonQQAwardTabs)",
         ["limitActivity64Proxy"] = "opened by its EventDataInfo reply, updateChessPos indexes chess cells that come from prefab children",
         ["heroSpringDrawProxy"] = "opened by its SpringDrawInfo reply, its hero model asks UI.getSpineAsset for spine id 0 (UI.cs:167): no hero row behind its draw",
-        ["micegetTreasureProxy"] = "opened by its EventDataInfo reply, MicegetTreasureLayer.updateTurnItemRewardItem indexes turn cells that come from prefab children (MicegetTreasureLayer.cs:260)",
-        ["endofPeriodWishProxy"] = "opened by its EventDataInfo reply, EndOfPeriodWishLayer.Awake indexes cells that come from prefab children (EndOfPeriodWishLayer.cs:121)",
-        ["longYueYeTanProxy"] = "opened by its EventDataInfo reply, LongYueYeTanLayer.updateTask reads EventTaskBaseVo 35001, which the data lacks (LongYueYeTanLayer.cs:146)",
+        ["longYueYeTanProxy"] = "opened by its EventDataInfo reply, ScrollViewReset.reset reads the panel its Awake keeps, and the blank prefab's rewardItems gets the component without its Awake having run (ScrollViewReset.cs:43)",
     };
 
     // Opens a screen the way its opener does.
