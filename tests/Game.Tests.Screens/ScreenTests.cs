@@ -107,7 +107,6 @@ public class ScreenTests
         ["matchBoardTipProxy"] = "needs the competition info from the server's competition reply",
         ["competitionGambleTipProxy"] = "needs the competition info from the server's competition reply",
         ["qqBlueProxy"] = "needs the server's lucky activity info (Model.luckyActivityVo.commonQQAwardTabs)",
-        ["limitActivity64Proxy"] = "opened by its EventDataInfo reply, updateChessPos indexes chess cells that come from prefab children",
         ["heroSpringDrawProxy"] = "opened by its SpringDrawInfo reply, its hero model asks UI.getSpineAsset for spine id 0 (UI.cs:167): no hero row behind its draw",
         ["longYueYeTanProxy"] = "opened by its EventDataInfo reply, ScrollViewReset.reset reads the panel its Awake keeps, and the blank prefab's rewardItems gets the component without its Awake having run (ScrollViewReset.cs:43)",
     };
@@ -267,6 +266,7 @@ public class ScreenTests
         ["limitActivity65Proxy"] = protocol.FEATURE_TIME_KEY.ZONG_QING_DAN_ZHOU,
         ["lateConfessionProxy"] = protocol.FEATURE_TIME_KEY.LATE_CONFESSION,
         ["lookForPersonV2Proxy"] = protocol.FEATURE_TIME_KEY.SEARCH_NOTICE_v2,
+        ["limitActivity64Proxy"] = protocol.FEATURE_TIME_KEY.XIAO_YAO_YOU,
     };
 
     static void viaRequest(BaseUIProxy proxy, BaseRqst request)
