@@ -107,21 +107,8 @@ public class ScreenTests
         ["matchBoardTipProxy"] = "needs the competition info from the server's competition reply",
         ["competitionGambleTipProxy"] = "needs the competition info from the server's competition reply",
         ["qqBlueProxy"] = "needs the server's lucky activity info (Model.luckyActivityVo.commonQQAwardTabs)",
-        ["lookForPersonV2Proxy"] = "opened by its EventDataInfo reply (SEARCH_NOTICE_v2), updateTask reads LimitActivityBaseDataArr[0], which the stand-in reply leaves empty",
         ["heroSpringDrawProxy"] = "opened by its SpringDrawInfo reply, its hero model asks UI.getSpineAsset for spine id 0 (UI.cs:167): no hero row behind its draw",
-        ["guoQingProxy"] = "opened by its EventDataInfo reply, GuoQingLayer.show parses hero ids from event task rows the data lacks (GuoQingLayer.cs:169-172)",
-        ["doubleElevenProxy"] = "opened by its EventDataInfo reply, DoubleElevenLayer.init reads event task rows the data lacks (DoubleElevenLayer.cs:200-214)",
-        ["doubleTwelveProxy"] = "opened by its EventDataInfo reply, DoubleTwelveLayer.init parses hero ids from task 14001's ConNum3, empty in the data (DoubleTwelveLayer.cs:93-102)",
-        ["revelEncoreProxy"] = "opened by its EventDataInfo reply, RevelEncoreLayer.updateTurnItemRewardItem reads fourteen drop rows the data lacks (RevelEncoreLayer.cs:254)",
-        ["interstellarSpyProxy"] = "opened by its EventDataInfo reply, InterstellarSpyLayer.updateTurnItemRewardItem reads drop rows the data lacks (InterstellarSpyLayer.cs:225)",
-        ["lanternFestivalProxy"] = "opened by its EventDataInfo reply, LanternFestivalLayer.updateTurnItemRewardItem reads drop rows the data lacks (LanternFestivalLayer.cs:257)",
-        ["jiangZiyaActivityProxy"] = "opened by its EventDataInfo reply, JiangZiyaActivityLayer.updateTurnItemRewardItem reads drop rows the data lacks (JiangZiyaActivityLayer.cs:307)",
-        ["shuKingdomGeneralProxy"] = "opened by its EventDataInfo reply, ShuKingdomGeneralLayer.init reads drop rows the data lacks (ShuKingdomGeneralLayer.cs:97)",
-        ["halloweenProxy"] = "opened by its EventDataInfo reply, HalloweenLayer.show divides by EventTaskBaseVo 9001's ResetParam, which the data does not give (HalloweenLayer.cs:153)",
-        ["christmasProxy"] = "opened by its EventDataInfo reply, ChristmasLayer.updateTask reads EventTaskBaseVo 15001, which the data lacks (ChristmasLayer.cs:318)",
-        ["moonlightCleanProxy"] = "opened by its EventDataInfo reply, MoonlightCleanLayer.init reads DropBaseVo 156-160, which the data lacks (MoonlightCleanLayer.cs:182)",
-        ["dragonLookingUpProxy"] = "opened by its EventDataInfo reply, DragonLookingUpLayer.init reads DropBaseVo 216-220, which the data lacks (DragonLookingUpLayer.cs:124)",
-        ["longYueYeTanProxy"] = "opened by its EventDataInfo reply, LongYueYeTanLayer.updateTask reads EventTaskBaseVo 35001, which the data lacks (LongYueYeTanLayer.cs:146)",
+        ["longYueYeTanProxy"] = "opened by its EventDataInfo reply, ScrollViewReset.reset reads the panel its Awake keeps, and the blank prefab's rewardItems gets the component without its Awake having run (ScrollViewReset.cs:43)",
     };
 
     // Opens a screen the way its opener does.
@@ -278,6 +265,7 @@ public class ScreenTests
         ["candyFightProxy"] = protocol.FEATURE_TIME_KEY.CANDY_FIGHT,
         ["limitActivity65Proxy"] = protocol.FEATURE_TIME_KEY.ZONG_QING_DAN_ZHOU,
         ["lateConfessionProxy"] = protocol.FEATURE_TIME_KEY.LATE_CONFESSION,
+        ["lookForPersonV2Proxy"] = protocol.FEATURE_TIME_KEY.SEARCH_NOTICE_v2,
         ["limitActivity64Proxy"] = protocol.FEATURE_TIME_KEY.XIAO_YAO_YOU,
     };
 
