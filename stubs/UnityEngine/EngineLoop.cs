@@ -214,6 +214,12 @@ namespace UnityEngine
                 if (child.m_GameObject.m_ActiveSelf) Activate(child.m_GameObject);
         }
 
+        internal static void Wake(MonoBehaviour mb)
+        {
+            mb.m_Awoken = true;
+            Safe(Callbacks.Of(mb).Awake);
+        }
+
         static void AwakeAndEnable(MonoBehaviour mb)
         {
             Callbacks cb = Callbacks.Of(mb);

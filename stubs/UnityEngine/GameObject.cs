@@ -83,8 +83,17 @@ namespace UnityEngine
                 found = AddComponent(type);
                 if (found is Behaviour behaviour && Placeholders.Says(m_Transform.m_Parent, name, "disabled", type.Name))
                     behaviour.enabled = false;
+                if (found is MonoBehaviour mb && !activeInHierarchy && WokeWithInstance()) EngineLoop.Wake(mb);
             }
             return found;
+        }
+        // A component the prefab held on an active object woke when its instance was last active (a hidden view still
+        // holds it): the nearest inactive object above has woken behaviours.
+        bool WokeWithInstance()
+        {
+            Transform t = m_ActiveSelf ? m_Transform.m_Parent : null;
+            while (t != null && t.m_GameObject.m_ActiveSelf) t = t.m_Parent;
+            return t != null && t.m_GameObject.m_Components.Exists(c => c is MonoBehaviour mb && mb.m_Awoken);
         }
         internal Component GetComponentNoAdd(Type type)
         {

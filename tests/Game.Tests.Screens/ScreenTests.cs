@@ -108,7 +108,6 @@ public class ScreenTests
         ["competitionGambleTipProxy"] = "needs the competition info from the server's competition reply",
         ["qqBlueProxy"] = "needs the server's lucky activity info (Model.luckyActivityVo.commonQQAwardTabs)",
         ["heroSpringDrawProxy"] = "opened by its SpringDrawInfo reply, its hero model asks UI.getSpineAsset for spine id 0 (UI.cs:167): no hero row behind its draw",
-        ["longYueYeTanProxy"] = "opened by its EventDataInfo reply, ScrollViewReset.reset reads the panel its Awake keeps, and the blank prefab's rewardItems gets the component without its Awake having run (ScrollViewReset.cs:43)",
     };
 
     // Opens a screen the way its opener does.
