@@ -341,6 +341,12 @@ public partial class GameServer
             case MSG.EventTaskTake:
                 eventTaskTake(player, msg.request.eventTaskTakeRequest, reply.response.EventTaskTakeResponse);
                 break;
+            case MSG.SpringDrawInfo:   // the data file's prize, drawn for until this time tomorrow
+                reply.response.springDrawInfoResponse.nextFreshTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 86400;
+                break;
+            case MSG.SpringDraw:   // 30 diamonds a try (HeroSpringDrawView) for 100 silver
+                reply.response.springDrawResponse.commonUpdate = give(player, 30, new List<CommonItem> { new CommonItem { ItemType = ITEM_TYPE.COIN, ItemNum = 100 } });
+                break;
             case MSG.HeroLotteryReward:
                 heroLottery(player, msg.request.heroLotteryRewardRequest, reply.response.heroLotteryRewardResponse);
                 break;
