@@ -28,11 +28,12 @@ public partial class GamePlayer
     public Dictionary<int, int> heroSkins = new Dictionary<int, int>();
     /// <summary>The team request last made (TeamCreate), which a match uses.</summary>
     public TeamCreateRequest team;
-    /// <summary>Bought or taken for diamonds: the one-buy, VIP gifts (tiers), VIP funds (levels), daily-recharge awards (ids).</summary>
+    /// <summary>Bought or taken: the one-buy, VIP gifts (tiers), VIP funds (levels), daily-recharge awards and hero battle awards (ids).</summary>
     public bool onePayBought;
     public HashSet<int> vipGifts = new HashSet<int>();
     public HashSet<int> vipStones = new HashSet<int>();
     public List<int> chargeTaken = new List<int>();
+    public List<int> heroBattleTaken = new List<int>();
     /// <summary>The connection the player is logged in on (null once it closes), for pushes from other players.</summary>
     public System.IO.Stream connection;
     /// <summary>Uids of the player's friends, of those who asked to be its friend, of its recent partners (private chat, newest first) and of the friends it sent coins to.</summary>

@@ -155,7 +155,11 @@ public partial class GameServer
                     battle.EndTime = DateTime.UtcNow.AddHours(8).AddDays(7).ToString("yyyy|MM|dd");
                 }
                 break;
-            case MSG.HeroBattleReward:   // the award's gift (HeroBattleAwardBaseVo)
+            case MSG.HeroBattleInfo:
+                r.heroBattleInfoResponse.takeRewardIdList.AddRange(p.heroBattleTaken);
+                break;
+            case MSG.HeroBattleReward:   // the award's gift (HeroBattleAwardBaseVo), taken once
+                p.heroBattleTaken.Add(q.heroBattleRewardRequest.id);
                 r.heroBattleRewardResponse.commonUpdate = give(p, 0, gift(row("HeroBattleAwardBaseVo", q.heroBattleRewardRequest.id)["Gift"]));
                 break;
         }

@@ -281,7 +281,7 @@ public partial class GameServer
             case MSG.StoreBuyInfo: case MSG.StoreBuy: case MSG.SuiShopBuy: case MSG.FriendShopInfo: case MSG.FriendShopBuy:
             case MSG.MysteryStoreInfo: case MSG.MysteryStoreDis: case MSG.CrystalShopInfo: case MSG.CrystalShopFresh:
             case MSG.CrystalShopBuy: case MSG.CrystalDraw: case MSG.ChipFuseInfo: case MSG.ChipFuseConvert:
-            case MSG.ClientJsonGetHeroBattle: case MSG.HeroBattleReward:
+            case MSG.ClientJsonGetHeroBattle: case MSG.HeroBattleInfo: case MSG.HeroBattleReward:
                 shop(msg, reply.response, player);   // GameServer.Shop.cs
                 break;
             case MSG.ArmyInfo:
