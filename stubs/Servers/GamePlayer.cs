@@ -44,6 +44,9 @@ public partial class GamePlayer
     public int officialId = 1;
     /// <summary>PvE awards taken today, alone and in a team (of three a day).</summary>
     public int[] pveTaken = new int[2];
+    /// <summary>The tournament: its award taken, the bets on its final.</summary>
+    public bool competitionAwarded;
+    public List<CompetitionBetInfo> bets = new List<CompetitionBetInfo>();
 
     public GamePlayer(string ptid, Dictionary<int, int> heroSkins)
     {

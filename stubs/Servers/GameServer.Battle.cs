@@ -3,9 +3,10 @@
 // change goes to the team's players as TeamList. TeamBeginMatch sends a team of more than one (or a room) into one
 // battle as it stands; a player alone is paired with one who matches the same battle type (one a side), and after
 // a few seconds alone it is matched against a robot. PvE gives three awards a day, alone and in a team, each of a hero's
-// crystals for the round reached (DefAwardBaseVo). The tournament (competition v2) takes sign-ups: its status lists the
-// players signed up, not yet started.
+// crystals for the round reached (DefAwardBaseVo). The tournament (competition v2) takes sign-ups and runs its first
+// round from the clock to its result and awards; its final's board takes bets.
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using protocol;
@@ -55,31 +56,92 @@ public partial class GameServer
     /// <summary>The players signed up for the tournament.</summary>
     readonly List<CompetitionPlayer> signedUp = new List<CompetitionPlayer>();
 
-    void competition(GamePlayer player, Message reply)
+    /// <summary>
+    /// The tournament (TopCompetitionBaseVo 1) runs from the clock: its first round starts 10 s after the first sign-up,
+    /// its fights last InterceptTime (30 s), its result comes a SpaceTime (a minute) after its start: all are knocked
+    /// out, ranked as listed, and may take the award of that rank once. A sign-up also brings the notice of the
+    /// final 20 s ahead, whose board (16 of the players and robots, eight matches) takes bets once it has begun.
+    /// </summary>
+    void competition(GamePlayer player, Message msg, Message reply, List<Message> list)
     {
+        long now = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         lock (signedUp)
         {
+            long start = (signedUp.Count > 0 ? signedUp[0].UTime : now) + 10;
+            signedUp.ForEach(p => { p.IsKnockOut = now >= start + 60; p.Ranking = signedUp.IndexOf(p) + 1; });
+            CompetitionPlayer me = signedUp.Find(p => p.Uid == player.uid);
+            Response r = reply.response;
             switch (reply.type)
             {
                 case MSG.CompetitionV2SignUp:
-                    if (!signedUp.Exists(p => p.Uid == player.uid))
+                    if (me == null)
                     {
-                        signedUp.Add(new CompetitionPlayer { Uid = player.uid, Name = player.name, UTime = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
+                        signedUp.Add(new CompetitionPlayer { Uid = player.uid, Name = player.name, UTime = now });
                     }
-                    reply.response.competitionV2SignUpResponse.Success = true;
+                    r.competitionV2SignUpResponse.Success = true;
+                    Message final = Replies.Push(MSG.CompetitionFinalNotifyInfo);
+                    final.response.competitionFinalNotifyInfoResponse.finalCompetitionUnix = now + 20;
+                    final.response.competitionFinalNotifyInfoResponse.round = 1;
+                    final.response.competitionFinalNotifyInfoResponse.competitionId = num(rows("TopCompetitionBaseVo").Find(c => c["StartTime"].StartsWith(System.DateTime.Now.ToString("yyyy-MM-dd"))) ?? row("TopCompetitionBaseVo", 1), "Id");
+                    list.Add(final);
                     break;
                 case MSG.CompetitionV2SignUpInfo:
-                    reply.response.competitionV2SignUpInfoResponse.PlayerNumber = signedUp.Count;
+                    r.competitionV2SignUpInfoResponse.PlayerNumber = signedUp.Count;
                     break;
-                default:   // not started: the first round an hour ahead, of TopCompetitionBaseVo 1
-                    CompetitionV2StatusResponse status = reply.response.competitionV2StatusResponse;
+                case MSG.CompetitionV2Exit:
+                    r.competitionV2ExitResponse.Success = signedUp.Remove(me);
+                    break;
+                case MSG.CompetitionV2AwardStatus:
+                    r.competitionV2AwardStatusResponse.Id = 1;
+                    r.competitionV2AwardStatusResponse.Ranking = me != null && me.IsKnockOut ? me.Ranking : 0;
+                    r.competitionV2AwardStatusResponse.Award = player.competitionAwarded ? 1 : 0;
+                    break;
+                case MSG.CompetitionV2Award:   // the gift of the first "rank:gift" of GiftId reaching the player's rank
+                    if (me != null && me.IsKnockOut && !player.competitionAwarded)
+                    {
+                        player.competitionAwarded = true;
+                        string gift = row("TopCompetitionBaseVo", 1)["GiftId"].Split(',').Select(g => g.Split(':')).First(g => int.Parse(g[0]) >= me.Ranking)[1];
+                        foreach (CommonItem item in giftItems(new[] { gift }))
+                        {
+                            give(player, r.competitionV2AwardResponse.commonUpdate, item.ItemType, item.ItemId, item.ItemNum);
+                        }
+                    }
+                    break;
+                case MSG.CompetitionMatchMap:
+                    CompetitionMatchMapInfos matches = new CompetitionMatchMapInfos();
+                    for (int m = 0; m < 8; m++)
+                    {
+                        matches.infos.Add(new CompetitionMatchMapSingle { matchId = m + 1, userList = { finalist(2 * m), finalist(2 * m + 1) }, gameScore = { 0, 0 } });
+                    }
+                    r.competitionMatchMapResponse.curRound = 1;
+                    r.competitionMatchMapResponse.infos.Add(new CompetitionMatchMapResponse.InfosEntry { key = 1, value = matches });
+                    break;
+                case MSG.CompetitionBetInfo:
+                    r.competitionBetInfoResponse.infos.AddRange(player.bets);
+                    break;
+                case MSG.CompetitionBet:   // stakes 1000, 5000, 10000 coins (GambleBtnItem)
+                    CompetitionBetRequest bet = msg.request.competitionBetRequest;
+                    if (pay(player, r, r.CompetitionBetResponse.commonUpdate, item(ITEM_TYPE.COIN, 0, new[] { 1000, 5000, 10000 }[bet.moneyIndex])))
+                    {
+                        player.bets.Add(new CompetitionBetInfo { matchId = bet.matchId, chooseUser = bet.chooseUser, moneyIndex = bet.moneyIndex });
+                    }
+                    break;
+                default:
+                    CompetitionV2StatusResponse status = r.competitionV2StatusResponse;
                     status.Id = 1;
                     status.JsonCompetitionId = 1;
-                    status.StartTime = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600;
+                    status.Status = signedUp.Count > 0 && now >= start ? 1 : 0;
+                    status.StartTime = start;
                     status.List.AddRange(signedUp);
                     break;
             }
         }
+    }
+
+    /// <summary>The n-th player of the final's board: those signed up, then robots.</summary>
+    FinalUserInfo finalist(int n)
+    {
+        return n < signedUp.Count ? new FinalUserInfo { uid = signedUp[n].Uid, name = signedUp[n].Name } : new FinalUserInfo { uid = "robot" + n, name = "机器人" + n };
     }
 
     void pveAward(GamePlayer player, Message msg, Message reply)

@@ -150,7 +150,13 @@ public partial class GameServer
             case MSG.CompetitionV2Status:
             case MSG.CompetitionV2SignUp:
             case MSG.CompetitionV2SignUpInfo:
-                competition(player, reply);
+            case MSG.CompetitionV2Exit:
+            case MSG.CompetitionV2AwardStatus:
+            case MSG.CompetitionV2Award:
+            case MSG.CompetitionMatchMap:
+            case MSG.CompetitionBetInfo:
+            case MSG.CompetitionBet:
+                competition(player, msg, reply, list);
                 break;
             case MSG.PVEAwardInfo:
             case MSG.ReceivePVEAward:

@@ -3,7 +3,8 @@ using protocol;
 using Xunit;
 
 /// <summary>
-/// Prepare and rooms: the main city's mode tiles open their modes; a room takes a robot and lets it go again.
+/// Prepare and rooms: the main city's mode tiles open their modes; a room takes a robot and lets it go again; the
+/// tournament takes a sign-up, whose final's board takes a bet.
 /// </summary>
 [Collection("MainCity")]
 public class BattleRoomTests
@@ -47,6 +48,35 @@ public class BattleRoomTests
         city.Click("Main/UIRoot(Clone)/Camera/BattlePrepareView/btnBack");
         View.indexSceneView.indexSceneRoomPanel.hide();
         View.indexSceneView.indexSceneBattlePanel.hide();
+        city.Home();
+    }
+
+    [Fact]
+    public void TheTournamentsSignUpBringsTheFinalsBoardWhichTakesABet()
+    {
+        const string Camera = "Main/UIRoot(Clone)/Camera";
+        const string Bet = Camera + "/CompetitionGambleTipView/competitionScrollView/userGrid/item";
+        city.Errors.Clear();
+        city.Click(City + "/activityBtnGrid/competition");
+        Assert.True(city.RunUntil(() => Proxy.battlePrepareProxy.view != null && Proxy.battlePrepareProxy.view.battlePrepareCompetitionV2TipPanel.gameObject.activeInHierarchy, 120));
+        city.Click(Camera + "/BattlePrepareView/battlePrepareCompetitionV2TipPanel/Img_waitForBeginBg/Btn_signUp");
+        // the final's notice: its countdown's Go opens the board, the player in its first match
+        Assert.True(city.RunUntil(() => Proxy.pvpCountdownTipProxy.view != null && Proxy.pvpCountdownTipProxy.view.gameObject.activeInHierarchy, 120), string.Join("\n", city.Errors));
+        city.Click(Camera + "/PvpCountdownTipView/hideObject/btnGo");
+        Assert.True(city.RunUntil(() => Proxy.matchBoardTipProxy.view != null && Proxy.matchBoardTipProxy.view.gameObject.activeInHierarchy, 120), string.Join("\n", city.Errors));
+        Assert.Equal(Model.userVo.uid, Proxy.matchBoardTipProxy.infoList[1][0].userList[0].uid);
+        // once the final has begun, 1000 coins on the player in the first match
+        Assert.True(city.RunUntil(() => !Proxy.pvpCountdownTipProxy.isCompetitionMenber(), 10000000));
+        city.Click(Camera + "/MatchBoardTipView/moveItem/btnGamble");
+        Assert.True(city.RunUntil(() => Proxy.competitionGambleTipProxy.view != null && Proxy.competitionGambleTipProxy.view.gameObject.activeInHierarchy, 120));
+        long coins = Model.userVo.commonUser.coin;
+        city.Click(Bet + "/selectWinBtn");
+        city.Click(Bet + "/btnGrid/item");
+        Assert.True(city.RunUntil(() => Model.userVo.commonUser.coin == coins - 1000, 120));
+        Assert.Empty(city.Errors);
+
+        city.Click(Camera + "/CompetitionGambleTipView/btnClose");
+        city.Click(Camera + "/BattlePrepareView/btnBack");
         city.Home();
     }
 }
