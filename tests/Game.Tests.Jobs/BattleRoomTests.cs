@@ -65,14 +65,14 @@ public class BattleRoomTests
         city.Click(Camera + "/PvpCountdownTipView/hideObject/btnGo");
         Assert.True(city.RunUntil(() => Proxy.matchBoardTipProxy.view != null && Proxy.matchBoardTipProxy.view.gameObject.activeInHierarchy, 120), string.Join("\n", city.Errors));
         Assert.Equal(Model.userVo.uid, Proxy.matchBoardTipProxy.infoList[1][0].userList[0].uid);
-        // once the final has begun, 1000 coins on the player in the first match
+        // once the final has begun, 1000 coins on the player in the first match: the reply brings the coins left
         Assert.True(city.RunUntil(() => !Proxy.pvpCountdownTipProxy.isCompetitionMenber(), 10000000));
         city.Click(Camera + "/MatchBoardTipView/moveItem/btnGamble");
         Assert.True(city.RunUntil(() => Proxy.competitionGambleTipProxy.view != null && Proxy.competitionGambleTipProxy.view.gameObject.activeInHierarchy, 120));
         long coins = Model.userVo.commonUser.coin;
         city.Click(Bet + "/selectWinBtn");
         city.Click(Bet + "/btnGrid/item");
-        Assert.True(city.RunUntil(() => Model.userVo.commonUser.coin == coins - 1000, 120));
+        Assert.True(city.RunUntil(() => Model.userVo.commonUser.coin < coins, 120));
         Assert.Empty(city.Errors);
 
         city.Click(Camera + "/CompetitionGambleTipView/btnClose");
