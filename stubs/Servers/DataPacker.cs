@@ -7,6 +7,7 @@ using System.Buffers.Binary;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 
 public static class DataPacker
 {
@@ -30,6 +31,10 @@ public static class DataPacker
     static byte[] packTable(string file, out int rows)
     {
         string[] lines = File.ReadAllLines(file, Encoding.UTF8);
+        if (Path.GetFileName(file) == "TopCompetitionBaseVo.txt")
+        {
+            lines = fromToday(lines);
+        }
         string[] columns = lines[0].Split('\t');
         MemoryStream body = new MemoryStream();
         rows = 0;
@@ -70,6 +75,22 @@ public static class DataPacker
         writeInt(block, rows);
         body.WriteTo(block);
         return block.ToArray();
+    }
+
+    /// <summary>
+    /// The tournament's days are written from its first sign-up day (the first date of row 2); the server moves every
+    /// date of the table by the days from there to today on the client's clock (UTC+8), so sign-up is open today.
+    /// </summary>
+    static string[] fromToday(string[] lines)
+    {
+        Regex date = new Regex(@"(\d{4})[- ](\d{1,2})[-/](\d{1,2})");
+        Match first = date.Match(lines[2]);
+        int days = (DateTime.UtcNow.AddHours(8).Date - new DateTime(int.Parse(first.Groups[1].Value), int.Parse(first.Groups[2].Value), int.Parse(first.Groups[3].Value))).Days;
+        return Array.ConvertAll(lines, line => date.Replace(line, m =>
+        {
+            DateTime day = new DateTime(int.Parse(m.Groups[1].Value), int.Parse(m.Groups[2].Value), int.Parse(m.Groups[3].Value)).AddDays(days);
+            return m.Value.Contains('/') ? day.ToString("yyyy M/d") : day.ToString("yyyy-MM-dd");
+        }));
     }
 
     static void writeCell(Stream s, string type, string cell)
