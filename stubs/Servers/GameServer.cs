@@ -99,6 +99,10 @@ public partial class GameServer
         if (player != null && player.connection == stream)
         {
             player.connection = null;
+            lock (rooms)
+            {
+                leaveTeam(player, new List<Message>());   // a player gone from the game leaves its room (GameServer.Battle.cs)
+            }
         }
         lock (clients)
         {
