@@ -6,8 +6,8 @@
 //   key <KeyCode> [s]   presses a key and releases it after s seconds (default one frame)
 //   mouse <x> <y>       moves the pointer to that screen point (pixels from the bottom left), e.g. where a hero aims
 //   wait <seconds>      runs frames before the next command
-//   dump [path]         prints the active objects under a path with their labels' text and sprites' names, and
-//                       the first object's world position
+//   dump [path]         prints the active objects under a path with their labels' text, sprites' names and
+//                       sliders' values {v}, and the first object's world position
 //   quit
 using System;
 using System.Collections.Concurrent;
@@ -124,9 +124,11 @@ public static class Program
         // GetComponents adds nothing, also on a placeholder
         UILabel label = t.GetComponents<UILabel>().FirstOrDefault();
         UISprite sprite = t.GetComponents<UISprite>().FirstOrDefault();
+        UISlider slider = t.GetComponents<UISlider>().FirstOrDefault();
         Vector3 p = t.position; // the dumped object's world position on its line
         Console.WriteLine(indent + t.name + (label != null ? " \"" + label.text + "\"" : "") +
                           (sprite != null ? " [" + sprite.spriteName + "]" : "") +
+                          (slider != null ? $" {{{slider.value:F2}}}" : "") +
                           (indent.Length == 0 ? $" at ({p.x:F2}, {p.y:F2})" : ""));
         foreach (Transform c in t) Dump(c, indent + "  "); // childCount would make a placeholder's template row
     }
