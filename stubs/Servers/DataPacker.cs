@@ -84,13 +84,10 @@ public static class DataPacker
     static string[] fromToday(string[] lines)
     {
         Regex date = new Regex(@"(\d{4})[- ](\d{1,2})[-/](\d{1,2})");
-        Match first = date.Match(lines[2]);
-        int days = (DateTime.UtcNow.AddHours(8).Date - new DateTime(int.Parse(first.Groups[1].Value), int.Parse(first.Groups[2].Value), int.Parse(first.Groups[3].Value))).Days;
+        DateTime dayOf(Match m) => new DateTime(int.Parse(m.Groups[1].Value), int.Parse(m.Groups[2].Value), int.Parse(m.Groups[3].Value));
+        int days = (DateTime.UtcNow.AddHours(8).Date - dayOf(date.Match(lines[2]))).Days;
         return Array.ConvertAll(lines, line => date.Replace(line, m =>
-        {
-            DateTime day = new DateTime(int.Parse(m.Groups[1].Value), int.Parse(m.Groups[2].Value), int.Parse(m.Groups[3].Value)).AddDays(days);
-            return m.Value.Contains('/') ? day.ToString("yyyy M/d") : day.ToString("yyyy-MM-dd");
-        }));
+            dayOf(m).AddDays(days).ToString(m.Value.Contains('/') ? "yyyy M/d" : "yyyy-MM-dd")));
     }
 
     static void writeCell(Stream s, string type, string cell)

@@ -162,7 +162,7 @@ public partial class GameServer
         if (player.pveTaken[tab] < 3)
         {
             player.pveTaken[tab]++;
-            reply.response.receivePVEAwardResponse.commonUpdate = give(player, 0, new List<CommonItem> { new CommonItem { ItemType = ITEM_TYPE.COIN, ItemNum = 100 * player.pveTaken[tab] } });
+            reply.response.receivePVEAwardResponse.commonUpdate = give(player, 0, new List<CommonItem> { item(ITEM_TYPE.COIN, 0, 100 * player.pveTaken[tab]) });
         }
         reply.response.receivePVEAwardResponse.takeNum = player.pveTaken[tab];
     }

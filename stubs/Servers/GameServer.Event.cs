@@ -65,8 +65,7 @@ public partial class GameServer
     /// <summary>The draw item of an event type: the first "type,id,count" of its Item.</summary>
     static CommonItem drawItem(Dictionary<string, string> eventType)
     {
-        int[] parts = eventType["Item"].Split(';')[0].Split(',').Select(int.Parse).ToArray();
-        return new CommonItem { ItemType = (ITEM_TYPE)parts[0], ItemId = parts[1], ItemNum = parts[2] };
+        return items(eventType["Item"])[0];
     }
 
     /// <summary>
@@ -81,7 +80,7 @@ public partial class GameServer
     CommonItem held(EventState state, ITEM_TYPE type, int id)
     {
         state.items.TryGetValue((type, id), out int count);
-        return new CommonItem { ItemType = type, ItemId = id, ItemNum = count };
+        return item(type, id, count);
     }
 
     /// <summary>Spends a count of an item, its count left in the update; false, spending nothing, when fewer are held.</summary>

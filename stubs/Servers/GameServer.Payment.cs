@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using protocol;
 
 public partial class GameServer
@@ -22,14 +23,13 @@ public partial class GameServer
             case MSG.LuckRechargeRewardTake:   // the claimed reward's diamonds (LuckRechargeRewardItemVo)
                 ClientJsonGetLuckRechargeResponse luck = PlayerData.Of<ClientJsonGetLuckRechargeResponse>(MSG.ClientJsonGetLuckRecharge);
                 int diamonds = msg.request.luckRechargeRewardTakeRequest.idx == 1 ? luck.reward1 : luck.reward2;
-                reply.luckRechargeRewardTakeResponse.commonUpdate = give(player, 0, new List<CommonItem> { new CommonItem { ItemType = ITEM_TYPE.DIAM, ItemNum = diamonds } });
+                reply.luckRechargeRewardTakeResponse.commonUpdate = give(player, 0, new List<CommonItem> { item(ITEM_TYPE.DIAM, 0, diamonds) });
                 break;
             case MSG.LimitBoxBuy:   // the box's discount price in diamonds for its gift, or a hero box's crystals and cores
                 commonLimitBox box = PlayerData.Of<LimitBoxInfoResponse>(MSG.LimitBoxInfo).list.Find(b => b.id == msg.request.limitBoxBuyRequest.id);
                 Dictionary<string, string> offer = row("LimitedOfferBoxBaseVo", box.boxId);
                 reply.limitBoxBuyResponse.commonUpdate = give(player, int.Parse(offer["DisPrice"]), offer["Type"] == "2"
-                    ? new List<CommonItem> { new CommonItem { ItemType = ITEM_TYPE.HERO_CRYSTAL, ItemId = box.extra, ItemNum = int.Parse(offer["HeroCrystal"]) },
-                                             new CommonItem { ItemType = ITEM_TYPE.ITEM, ItemId = 19, ItemNum = int.Parse(offer["NanoCore"]) } }
+                    ? new List<CommonItem> { item(ITEM_TYPE.HERO_CRYSTAL, box.extra, int.Parse(offer["HeroCrystal"])), item(ITEM_TYPE.ITEM, 19, int.Parse(offer["NanoCore"])) }
                     : gift(offer["GiftId"]));
                 break;
             case MSG.OnePayInfo:
@@ -122,15 +122,7 @@ public partial class GameServer
     /// <summary>The items of a GiftBaseVo gift.</summary>
     static List<CommonItem> gift(string id)
     {
-        List<CommonItem> items = new List<CommonItem>();
-        foreach (Dictionary<string, string> r in rows("GiftBaseVo"))
-        {
-            if (r["Id"] == id)
-            {
-                items.Add(new CommonItem { ItemType = (ITEM_TYPE)int.Parse(r["ItemType"]), ItemId = int.Parse(r["ItemId"]), ItemNum = int.Parse(r["ItemNum"]) });
-            }
-        }
-        return items;
+        return giftItems(new[] { id }).ToList();
     }
 
     /// <summary>The items of a "type,id,count;..." list.</summary>
@@ -139,8 +131,8 @@ public partial class GameServer
         List<CommonItem> items = new List<CommonItem>();
         foreach (string entry in list.Split(';'))
         {
-            string[] cells = entry.Split(',');
-            items.Add(new CommonItem { ItemType = (ITEM_TYPE)int.Parse(cells[0]), ItemId = int.Parse(cells[1]), ItemNum = int.Parse(cells[2]) });
+            int[] cells = entry.Split(',').Select(int.Parse).ToArray();
+            items.Add(item((ITEM_TYPE)cells[0], cells[1], cells[2]));
         }
         return items;
     }

@@ -355,7 +355,7 @@ public partial class GameServer
                 reply.response.springDrawInfoResponse.nextFreshTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 86400;
                 break;
             case MSG.SpringDraw:   // 30 diamonds a try (HeroSpringDrawView) for 100 silver
-                reply.response.springDrawResponse.commonUpdate = give(player, 30, new List<CommonItem> { new CommonItem { ItemType = ITEM_TYPE.COIN, ItemNum = 100 } });
+                reply.response.springDrawResponse.commonUpdate = give(player, 30, new List<CommonItem> { item(ITEM_TYPE.COIN, 0, 100) });
                 break;
             case MSG.HeroLotteryReward:
                 heroLottery(player, msg.request.heroLotteryRewardRequest, reply.response.heroLotteryRewardResponse);
