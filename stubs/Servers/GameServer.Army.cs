@@ -160,8 +160,8 @@ public partial class GameServer
                 case MSG.ArmyRedBagList:
                     rs.armyRedBagListResponse.redBagList.AddRange(guild.chat.FindAll(c => c.infoType == CHAT_INFO_TYPE.RED_BAG));
                     break;
-                case MSG.ArmyRedSend:
-                    CommonArmyRed red = new CommonArmyRed { money = 100 * rq.armyRedSendRequest.index, redNum = 5, armyRedType = ARMY_RED_TYPE.COIN_RED };
+                case MSG.ArmyRedSend:   // six shares, as LuckyBagTipView counts them
+                    CommonArmyRed red = new CommonArmyRed { money = 100 * rq.armyRedSendRequest.index, redNum = 6, armyRedType = ARMY_RED_TYPE.COIN_RED };
                     guildLine(guild, player, new ChatInfo { infoType = CHAT_INFO_TYPE.RED_BAG, red = red }, list);
                     break;
                 case MSG.ArmyRedGet:

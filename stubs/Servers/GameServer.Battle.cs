@@ -3,8 +3,8 @@
 // change goes to the team's players as TeamList. TeamBeginMatch sends a team of more than one (or a room) into one
 // battle as it stands; a player alone is paired with one who matches the same battle type (one a side), and after
 // a few seconds alone it is matched against a robot. PvE gives three awards a day, alone and in a team, each of a hero's
-// crystals for the round reached (DefAwardBaseVo). The tournament (competition v2) takes sign-ups and runs its first
-// round from the clock to its result and awards; its final's board takes bets.
+// crystals, 升星石 and silver for the round reached (DefAwardBaseVo). The tournament (competition v2) takes sign-ups
+// and runs its first round from the clock to its result and awards; its final's board takes bets.
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -144,12 +144,16 @@ public partial class GameServer
         return n < signedUp.Count ? new FinalUserInfo { uid = signedUp[n].Uid, name = signedUp[n].Name } : new FinalUserInfo { uid = "robot" + n, name = "机器人" + n };
     }
 
+    /// <summary>
+    /// The n-th award (n taken before it) is the n-th hero's at round n + 1; taking it pays the DefAwardBaseVo row of
+    /// the tab and round as HeroStarGoodPanel shows it: the hero's crystals (HeroSui), 升星石 (item 19, ActNum), Silver.
+    /// </summary>
     void pveAward(GamePlayer player, Message msg, Message reply)
     {
+        List<int> heroes = new List<int>(heroSkins.Keys);
         if (msg.type == MSG.PVEAwardInfo)
         {
             PVEAwardInfoResponse info = reply.response.pVEAwardInfoResponse;
-            List<int> heroes = new List<int>(heroSkins.Keys);
             for (int i = 0; i < 3; i++)
             {
                 info.heroIdList.Add(heroes[i % heroes.Count]);
@@ -161,8 +165,12 @@ public partial class GameServer
         int tab = msg.request.receivePVEAwardRequest.isTeam ? 1 : 0;
         if (player.pveTaken[tab] < 3)
         {
-            player.pveTaken[tab]++;
-            reply.response.receivePVEAwardResponse.commonUpdate = give(player, 0, new List<CommonItem> { item(ITEM_TYPE.COIN, 0, 100 * player.pveTaken[tab]) });
+            int n = player.pveTaken[tab]++;
+            Dictionary<string, string> award = rows("DefAwardBaseVo").Find(a => num(a, "Type") == tab && num(a, "Round") == n + 1);
+            CommonUpdate update = reply.response.receivePVEAwardResponse.commonUpdate = new CommonUpdate();
+            give(player, update, ITEM_TYPE.HERO_CRYSTAL, heroes[n % heroes.Count], num(award, "HeroSui"));
+            give(player, update, ITEM_TYPE.ITEM, 19, num(award, "ActNum"));
+            give(player, update, ITEM_TYPE.COIN, 0, num(award, "Silver"));
         }
         reply.response.receivePVEAwardResponse.takeNum = player.pveTaken[tab];
     }
