@@ -195,7 +195,9 @@ public class BattleServer
                                 loaded.Add(kv.Key);
                             }
                         }
-                        send(peer, reply);
+                        // each player's progress, with its uid, to everyone in the battle
+                        reply.response.battleLoadingResponse.uid = peer.uid;
+                        broadcast(battle, reply);
                         if (battle.status == BATTLE_STATUS.LOADING && battle.all(loaded, false))
                         {
                             battle.status = BATTLE_STATUS.BEGIN;

@@ -104,8 +104,17 @@ public class BattleTests
             EngineLoop.RunUntil(() => false, 10);
             View.battleSelectView.battleSelectUserPanel.btnSure.SendMessage("OnClick");
 
-            // loading -> battle scene -> heroes -> BattleBegin
-            Assert.True(EngineLoop.RunUntil(() => SingtonMgr.gameManager.GameState == GameState.fighting, 1200), string.Join("\n", errors));
+            // loading -> battle scene -> heroes -> BattleBegin; the player's own loading row shows its progress before the begin
+            bool ownRowMoved = false;
+            Assert.True(EngineLoop.RunUntil(() =>
+            {
+                foreach (BattleLoadingItem row in Proxy.battleLoadingProxy.view?.GetComponentsInChildren<BattleLoadingItem>() ?? new BattleLoadingItem[0])
+                {
+                    ownRowMoved |= row.battleLoadingItemVo?.uid == Model.userVo.uid && int.TryParse(row.labLoading.text.TrimEnd('%'), out int percent) && percent > 0;
+                }
+                return SingtonMgr.gameManager.GameState == GameState.fighting;
+            }, 1200), string.Join("\n", errors));
+            Assert.True(ownRowMoved, "the player's own loading row showed a percent above 0");
             HeroController hero = HeroManger.Instance.getMyHero();
             Assert.NotNull(hero);
             int frame = AppDelegate.curFrame;
