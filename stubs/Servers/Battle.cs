@@ -1,7 +1,10 @@
 // Stand-in for one battle on the battle server: its users, where each stands in the select and
 // loading steps, and the frames relayed so far (kept for BattleFrameList after a reconnect). A ban/pick battle
-// goes through its steps: each side bans one hero, each side picks, then all get ready; robots act at once.
+// goes through its steps: each side bans one hero, each side picks, then all get ready; robots act at once. A step's
+// bans and picks are kept as the BAN_ / PICK_ switches of their users (with the hero's skin) for everyone; a step
+// taken stays a moment before the next.
 using System.Collections.Generic;
+using System.Linq;
 using protocol;
 
 public class Battle
@@ -26,6 +29,12 @@ public class Battle
     public int step;
     /// <summary>Side to the hero it banned.</summary>
     public readonly Dictionary<int, int> banned = new Dictionary<int, int>();
+    /// <summary>The switches of the bans and picks taken in the current step.</summary>
+    public readonly List<BattleBanPickSwitchResponse> switches = new List<BattleBanPickSwitchResponse>();
+    /// <summary>A step once taken stays this long (ms) before the next, so that everyone sees its takes.</summary>
+    public const int TakenMs = 2000;
+    /// <summary>When the taken step moves on (server clock, ms).</summary>
+    public double nextStepAt = double.MaxValue;
 
     public Battle(long id, List<TeamBattleUser> members, bool banPick)
     {
@@ -77,34 +86,43 @@ public class Battle
     }
 
     /// <summary>
-    /// After the players of the step acted: the next step where a player acts; robots act at once (a side of
-    /// robots bans the first hero nobody has, picks the hero it came with).
+    /// The next step; robots act in it at once (a side of robots bans the first hero of the data not banned that
+    /// nobody has, if any; robots pick the hero they came with). Whether the step is taken (no player acts in it).
     /// </summary>
-    public void next()
+    public bool next()
     {
         confirmed.Clear();
-        if (step >= 0 && current.banPickStatus == BATTLE_BAN_PICK_STATUS.PICK)
-        {
-            users.FindAll(u => u.isRobot && u.tId == current.tId).ForEach(u => u.status = BATTLE_STATUS.SEL_SKIN);
-        }
+        switches.Clear();
         step++;
-        while (step < steps.Count - 1 && turn().Count == 0)
+        if (current.banPickStatus == BATTLE_BAN_PICK_STATUS.BAN && turn().Count == 0)
         {
-            if (current.banPickStatus == BATTLE_BAN_PICK_STATUS.BAN)
-            {
-                int hero = 1;
-                while (users.Exists(u => u.heroId == hero) || banned.ContainsValue(hero))
-                {
-                    hero++;
-                }
-                banned[current.tId] = hero;
-            }
-            else
-            {
-                users.FindAll(u => u.tId == current.tId).ForEach(u => u.status = BATTLE_STATUS.SEL_SKIN);
-            }
-            step++;
+            ban(users.Find(u => u.tId == current.tId && u.pos == current.posList[0]), GameServer.baseSkins().Keys
+                .Where(hero => !banned.ContainsValue(hero)).OrderBy(hero => users.Exists(u => u.heroId == hero)).First());
         }
+        else if (current.banPickStatus == BATTLE_BAN_PICK_STATUS.PICK)
+        {
+            users.FindAll(u => u.isRobot && u.tId == current.tId).ForEach(pick);
+        }
+        return current.banPickStatus != BATTLE_BAN_PICK_STATUS.PER_READY && turn().Count == 0;
+    }
+
+    /// <summary>The user bans the hero for its side.</summary>
+    public void ban(BattleUser user, int heroId)
+    {
+        banned[user.tId] = heroId;
+        switched(user, BAN_PICK_SWITCH_TYPE.BAN_, GameServer.baseSkins()[heroId]);
+    }
+
+    /// <summary>The user takes the hero and skin it holds.</summary>
+    public void pick(BattleUser user)
+    {
+        user.status = BATTLE_STATUS.SEL_SKIN;
+        switched(user, BAN_PICK_SWITCH_TYPE.PICK_, user.skinId);
+    }
+
+    void switched(BattleUser user, BAN_PICK_SWITCH_TYPE type, int skinId)
+    {
+        switches.Add(new BattleBanPickSwitchResponse { uid = user.uid, switchType = type, switchSkinId = skinId });
     }
 
     public BattleUser user(string uid)

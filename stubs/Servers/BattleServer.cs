@@ -129,7 +129,7 @@ public class BattleServer
                         if (battle.banPick)
                         {
                             battle.step = -1;
-                            battle.next();
+                            next(battle);
                         }
                         sendStatus(battle);
                     }
@@ -233,8 +233,8 @@ public class BattleServer
         send(peer, reply);
     }
 
-    /// <summary>A ban, a pick or a ready in a ban/pick battle: the step moves on once its players all acted.</summary>
-    static void draft(Battle battle, BattlePeer peer, Message msg)
+    /// <summary>A ban, a pick or a ready in a ban/pick battle: the step is taken once its players all acted.</summary>
+    void draft(Battle battle, BattlePeer peer, Message msg)
     {
         BattleUser user = battle.user(peer.uid);
         BATTLE_BAN_PICK_STATUS step = msg.type == MSG.BattleBan ? BATTLE_BAN_PICK_STATUS.BAN : msg.type == MSG.BattlePick ? BATTLE_BAN_PICK_STATUS.PICK : BATTLE_BAN_PICK_STATUS.PER_READY;
@@ -244,13 +244,13 @@ public class BattleServer
         }
         if (msg.type == MSG.BattleBan)
         {
-            battle.banned[user.tId] = msg.request.battleBanRequest.heroId;
+            battle.ban(user, msg.request.battleBanRequest.heroId);
         }
         else if (msg.type == MSG.BattlePick)
         {
             user.heroId = msg.request.battlePickRequest.heroId;
             user.skinId = msg.request.battlePickRequest.skinId;
-            user.status = BATTLE_STATUS.SEL_SKIN;
+            battle.pick(user);
         }
         battle.confirmed.Add(peer.uid);
         if (!battle.turn().TrueForAll(battle.confirmed.Contains))
@@ -262,9 +262,16 @@ public class BattleServer
             battle.status = BATTLE_STATUS.LOADING;
             return;
         }
-        battle.next();
+        battle.nextStepAt = clock.ElapsedMilliseconds + Battle.TakenMs;
     }
 
+    /// <summary>The next ban/pick step; one the robots took moves on after a moment too.</summary>
+    void next(Battle battle)
+    {
+        battle.nextStepAt = battle.next() ? clock.ElapsedMilliseconds + Battle.TakenMs : double.MaxValue;
+    }
+
+    /// <summary>The status, then the bans and picks taken in the step (a slot drawn by the status shows its take).</summary>
     void sendStatus(Battle battle)
     {
         Message status = Replies.Push(MSG.BattleReadyStatus);
@@ -279,14 +286,25 @@ public class BattleServer
             }
         }
         broadcast(battle, status);
+        foreach (BattleBanPickSwitchResponse taken in battle.switches)
+        {
+            Message push = Replies.Push(MSG.BattleBanPickSwitch);
+            push.response.battleBanPickSwitchResponse = taken;
+            broadcast(battle, push);
+        }
     }
 
     /// <summary>
-    /// Relays the inputs gathered since the last frame as the next frames, at FrameRate a second,
-    /// and ends the battle when its time is up.
+    /// Moves a taken ban/pick step on; relays the inputs gathered since the last frame as the next frames, at
+    /// FrameRate a second, and ends the battle when its time is up.
     /// </summary>
     void tick(Battle battle)
     {
+        if (battle.status == BATTLE_STATUS.SEL && clock.ElapsedMilliseconds >= battle.nextStepAt)
+        {
+            next(battle);
+            sendStatus(battle);
+        }
         while (battle.status == BATTLE_STATUS.BEGIN && !battle.finished && clock.ElapsedMilliseconds >= battle.nextFrameAt)
         {
             BattleSyncResponse frame = new BattleSyncResponse();

@@ -514,7 +514,7 @@ public partial class GameServer
     {
         if (type == ITEM_TYPE.HERO)
         {
-            p.heroSkins[id] = num(rows("SkinIdBaseVo").Find(s => s["HeroId"] == id.ToString() && s["Quality"] == "-1"), "Id");
+            p.heroSkins[id] = baseSkins()[id];
             update.addItemList.Add(item(ITEM_TYPE.SKIN, p.heroSkins[id], 1));
         }
         else if (type == ITEM_TYPE.SKIN)
@@ -526,6 +526,14 @@ public partial class GameServer
             p.add(type, id, count);
         }
         update.addItemList.Add(item(type, id, count));
+    }
+
+    /// <summary>Every hero of the SkinId table, hero id to its base skin (Quality -1), in the table's order.</summary>
+    internal static Dictionary<int, int> baseSkins()
+    {
+        Dictionary<int, int> skins = new Dictionary<int, int>();
+        rows("SkinIdBaseVo").FindAll(s => s["Quality"] == "-1").ForEach(s => skins[num(s, "HeroId")] = num(s, "Id"));
+        return skins;
     }
 
     /// <summary>Row id of a config table, column name to cell.</summary>

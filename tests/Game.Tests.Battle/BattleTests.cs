@@ -66,16 +66,22 @@ public class BattleTests
             match(() => Proxy.battleBanProxy.view != null && Proxy.battleBanProxy.view.gameObject.activeInHierarchy
                 && Proxy.battleBanProxy.commonBanPickStep.banPickStatus == protocol.BATTLE_BAN_PICK_STATUS.BAN, errors);
             errors.Clear();
+            // the audience's ban slot (held by every player's view) of the side banning: this player's
+            View.battleBanView.battleBanObserverBanPanel.show();
             // ban hero 2 as its item's click selects it, then the ban button: BattleBan; the other side bans too
+            // (in real time: a step taken stays a moment)
             Proxy.battleBanProxy.selectedHeroId = 2;
             Proxy.battleBanProxy.selectedSkinId = Model.userVo.getBaseSkinId(2);
+            EngineLoop.RealTime = true;
             View.battleBanView.battleBanPreparePanel.btnForbidden.SendMessage("OnClick");
-            Assert.True(EngineLoop.RunUntil(() => Proxy.battleBanProxy.commonBanPickStep.banPickStatus == protocol.BATTLE_BAN_PICK_STATUS.PICK, 300), string.Join("\n", errors));
+            Assert.True(EngineLoop.RunUntil(() => Proxy.battleBanProxy.commonBanPickStep.banPickStatus == protocol.BATTLE_BAN_PICK_STATUS.PICK, 600), string.Join("\n", errors));
             Assert.True(View.battleBanView.battleBanSelectPanel.gameObject.activeInHierarchy);
+            // the slot shows the banned hero from its BAN_ switch
+            Assert.Equal(Proxy.heroProxy.getSkinShowIcon(Model.userVo.getBaseSkinId(2)), View.battleBanView.battleBanObserverBanPanel.battleBanObserverItem.icon.spriteName);
             // pick hero 1: BattlePick
             Proxy.battleBanProxy.selectedHeroId = 1;
             View.battleBanView.battleBanSelectPanel.btnSure.SendMessage("OnClick");
-            Assert.True(EngineLoop.RunUntil(() => Proxy.battleBanProxy.commonBanPickStep.banPickStatus == protocol.BATTLE_BAN_PICK_STATUS.PER_READY, 300), string.Join("\n", errors));
+            Assert.True(EngineLoop.RunUntil(() => Proxy.battleBanProxy.commonBanPickStep.banPickStatus == protocol.BATTLE_BAN_PICK_STATUS.PER_READY, 600), string.Join("\n", errors));
             Assert.Equal(1, Model.battleVo.getBattleUserVo(Model.userVo.uid).battleData.heroId);
             // the gear skills chosen: BattlePreReady, then the loading
             Proxy.battleBanProxy.changeArmySkill();
