@@ -290,7 +290,7 @@ public class ScreenTimeDetailProxy : UIProxy<ScreenTimeDetailLayer>
 	public IEnumerator SendChenMiDetailData()
 	{
 		long ptid = Model.ptid;
-		string _url = string.Format("http://apps.example/online/heartbeat?ptid=1&gid=YOUR_GAME_ID&uid={0}&is_adult={1}&token={2}&callback=callback_1234", ptid, is_adult, token);
+		string _url = string.Format(Constant.logUrlWW + "/online/heartbeat?ptid=1&gid=YOUR_GAME_ID&uid={0}&is_adult={1}&token={2}&callback=callback_1234", ptid, is_adult, token);
 		Debug.Log("SendChenMiDetailData:" + _url);
 		WWW getData = new WWW(_url);
 		yield return getData;

@@ -99,6 +99,7 @@ public partial class GameServer
         if (player != null && player.connection == stream)
         {
             player.connection = null;
+            goOffline(player);
             lock (rooms)
             {
                 leaveTeam(player, new List<Message>());   // a player gone from the game leaves its room (GameServer.Battle.cs)
@@ -131,6 +132,7 @@ public partial class GameServer
                 player = login(msg.request.loginRequest.ptid);
                 player.fillLogin(reply.response.loginResponse);
                 hourlyWindow(reply.response.loginResponse);   // GameServer.Event.cs
+                goOnline(player);   // GameServer.Addiction.cs
                 reply.response.loginResponse.limitBoxState.minExpireUnix = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 43200;   // the limit box ending first (LimitBoxInfo)
                 break;
             case MSG.Heartbeat:
@@ -283,6 +285,12 @@ public partial class GameServer
                 break;
             case MSG.NameSet:
                 player.name = msg.request.nameSetRequest.name;
+                break;
+            case MSG.OnlineDuration:
+                onlineDuration(player, reply.response.onlineDurationResponse, list);   // GameServer.Addiction.cs
+                break;
+            case MSG.FCMSet:
+                register(player, msg.request.fCMSetRequest.idCard, reply.response.fCMSetResponse);
                 break;
             case MSG.HeroBuy: case MSG.SkinBuy: case MSG.SkinBuyForFriend: case MSG.HeroUpgradeStar: case MSG.HeroUpgradeStarQuick:
             case MSG.MedalDraw: case MSG.MedalBuy: case MSG.MedalSell: case MSG.MedalSellBatch: case MSG.MedalBatchPrice:

@@ -20,7 +20,7 @@ public static class StandInServers
         battle = new BattleServer(battlePort, duration);
         GameServer.tables = Path.Combine(dataDir, "tables");
         game = new GameServer(gamePort, battle, ownedHeroes(dataDir));
-        web = new WebServer(webPort, game.Port, dataDir);
+        web = new WebServer(webPort, game, dataDir);
     }
 
     public static void Stop()
