@@ -1,6 +1,7 @@
 // Stand-in for the four servers the client talks to, started together in this process: the
-// sign-in web service and resource server (WebServer), the game server (GameServer) and the battle
-// server (BattleServer), all bound to 127.0.0.1. A port of 0 takes a free one (tests).
+// sign-in web service and resource server (WebServer, which tells the game server of each sign-in), the
+// game server (GameServer) and the battle server (BattleServer), all bound to 127.0.0.1. A port of 0
+// takes a free one (tests).
 using System.Collections.Generic;
 using System.IO;
 

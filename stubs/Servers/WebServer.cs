@@ -3,9 +3,9 @@
 // NetWebManager reads (numeric username: the digits of a "user=<digits>" in the command line, else
 // 10000001; banshu from "banshu=<digits>", else 0; cm from "cm=<digits>", else 2) and tells the game
 // server whether the account is regulated (banshu 1); /stat/ and /client_error/ GETs are printed and
-// accepted. Playtime: /online/heartbeat answers ScreenTimeDetailProxy (heartbeat). Resources, under the configurl
-// /config/1/ and the bundle root /reswd/: data.tbl packed by DataPacker from the data folder, the
-// data folder's files (config_wd.json, ...) by path or by name, and blank bundle files.
+// accepted. Playtime: /online/heartbeat answers ScreenTimeDetailProxy (heartbeat). Resources, under
+// the configurl /config/1/ and the bundle root /reswd/: data.tbl packed by DataPacker from the data
+// folder, the data folder's files (config_wd.json, ...) by path or by name, and blank bundle files.
 using System;
 using System.Collections;
 using System.Collections.Generic;
