@@ -21,12 +21,6 @@ public partial class GameServer
         login(ptid).regulated = regulated;
     }
 
-    /// <summary>An account the game server knows, for the playtime service; null if none.</summary>
-    public GamePlayer account(string ptid)
-    {
-        return find(ptid);
-    }
-
     /// <summary>A login: the first of the day starts the day's count at the data file's; the clock counts from now.</summary>
     static void goOnline(GamePlayer player)
     {

@@ -42,7 +42,7 @@ public partial class GameServer
         }
     }
 
-    GamePlayer find(string uid)
+    internal GamePlayer find(string uid)
     {
         GamePlayer found;
         lock (players)

@@ -4,6 +4,7 @@
 // takes a free one (tests).
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 public static class StandInServers
 {
@@ -20,7 +21,7 @@ public static class StandInServers
     {
         battle = new BattleServer(battlePort, duration);
         GameServer.tables = Path.Combine(dataDir, "tables");
-        game = new GameServer(gamePort, battle, ownedHeroes(dataDir));
+        game = new GameServer(gamePort, battle, ownedHeroes());
         web = new WebServer(webPort, game, dataDir);
     }
 
@@ -32,31 +33,15 @@ public static class StandInServers
     }
 
     /// <summary>
-    /// The heroes every player owns: each hero with a base skin (Quality -1) in the data folder's
-    /// SkinId table but those the shop sells (HeroBaseVo IsBuy 0), hero id to that skin's id.
+    /// The heroes every player owns: each hero with a base skin (GameServer.baseSkins) but those the shop sells
+    /// (HeroBaseVo IsBuy 0), hero id to that skin's id; none for a data folder without the SkinId table.
     /// </summary>
-    static Dictionary<int, int> ownedHeroes(string dataDir)
+    static Dictionary<int, int> ownedHeroes()
     {
-        Dictionary<int, int> heroSkins = new Dictionary<int, int>();
-        string file = Path.Combine(dataDir, "tables", "SkinIdBaseVo.txt");
-        if (!File.Exists(file))
+        if (!File.Exists(Path.Combine(GameServer.tables, "SkinIdBaseVo.txt")))
         {
-            return heroSkins;
+            return new Dictionary<int, int>();
         }
-        string[] lines = File.ReadAllLines(file);
-        List<string> columns = new List<string>();
-        foreach (string column in lines[0].Split('\t'))
-        {
-            columns.Add(column.Split(':')[0]);
-        }
-        for (int i = 1; i < lines.Length; i++)
-        {
-            string[] cells = lines[i].Split('\t');
-            if (cells.Length == columns.Count && cells[columns.IndexOf("Quality")] == "-1" && GameServer.row("HeroBaseVo", int.Parse(cells[columns.IndexOf("HeroId")]))?["IsBuy"] != "0")
-            {
-                heroSkins[int.Parse(cells[columns.IndexOf("HeroId")])] = int.Parse(cells[columns.IndexOf("Id")]);
-            }
-        }
-        return heroSkins;
+        return GameServer.baseSkins().Where(kv => GameServer.row("HeroBaseVo", kv.Key)?["IsBuy"] != "0").ToDictionary(kv => kv.Key, kv => kv.Value);
     }
 }

@@ -146,7 +146,7 @@ public class WebServer
     string heartbeat(NameValueCollection query)
     {
         string uid = query["uid"], token = query["token"];
-        GamePlayer player = game.account(uid);
+        GamePlayer player = game.find(uid);
         JsonData answer = new JsonData();
         answer["code"] = "100";
         if (player != null && player.regulated && !player.adult && query["is_adult"] != "1")
