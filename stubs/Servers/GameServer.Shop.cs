@@ -550,16 +550,17 @@ public partial class GameServer
         List<Dictionary<string, string>> list = new List<Dictionary<string, string>>();
         for (int i = 1; i < lines.Length; i++)
         {
+            if (lines[i].Length == 0)
+            {
+                continue;
+            }
             string[] cells = lines[i].Split('\t');
             Dictionary<string, string> cellsByName = new Dictionary<string, string>();
-            for (int c = 0; c < columns.Length && lines[i].Length > 0; c++)
+            for (int c = 0; c < columns.Length; c++)
             {
                 cellsByName[columns[c].Split(':')[0]] = c < cells.Length ? cells[c] : "";
             }
-            if (cellsByName.Count > 0)
-            {
-                list.Add(cellsByName);
-            }
+            list.Add(cellsByName);
         }
         return list;
     }
