@@ -153,7 +153,7 @@ public partial class GameServer
     void eventTaskTake(GamePlayer player, EventTaskTakeRequest asked, EventTaskTakeResponse reply)
     {
         EventState state = eventState(player);
-        Dictionary<string, string> task = rows("EventTaskBaseVo").FirstOrDefault(t => num(t, "Id") == asked.taskId);
+        Dictionary<string, string> task = row("EventTaskBaseVo", asked.taskId);
         if (task == null)
         {
             return;
@@ -180,7 +180,7 @@ public partial class GameServer
     void heroLottery(GamePlayer player, HeroLotteryRewardRequest asked, HeroLotteryRewardResponse reply)
     {
         EventState state = eventState(player);
-        int price = num(rows("VariableBaseVo").First(r => r["Id"] == "16"), "intValue") * asked.multi;
+        int price = num(row("VariableBaseVo", 16), "intValue") * asked.multi;
         if (!spend(state, ITEM_TYPE.ITEM, 12, price, reply.commonUpdate))
         {
             return;
@@ -228,7 +228,7 @@ public partial class GameServer
     void chessboardGift(GamePlayer player, ChessboardDiceAwardRequest asked, ChessboardDiceAwardResponse reply)
     {
         EventState state = eventState(player);
-        Dictionary<string, string> gift = rows("ChessboardDiceBaseVo").FirstOrDefault(r => num(r, "Id") == asked.id);
+        Dictionary<string, string> gift = row("ChessboardDiceBaseVo", asked.id);
         if (gift == null || state.taken.ContainsKey(asked.id))
         {
             return;
@@ -264,7 +264,7 @@ public partial class GameServer
         }
         else
         {
-            int price = int.Parse(rows("VariableBaseVo").First(r => r["Id"] == "96")["stringValue"].Split(',')[0]);
+            int price = int.Parse(row("VariableBaseVo", 96)["stringValue"].Split(',')[0]);
             if (!spend(state, ITEM_TYPE.ITEM, 11, price, reply.commonUpdate))
             {
                 return;
@@ -284,7 +284,7 @@ public partial class GameServer
     void astrologyExchange(GamePlayer player, AstrologyExchangeRequest asked, AstrologyExchangeResponse reply)
     {
         EventState state = eventState(player);
-        Dictionary<string, string> row = rows("AstrologyBaseVo").FirstOrDefault(r => num(r, "Id") == asked.AstrologyId);
+        Dictionary<string, string> row = GameServer.row("AstrologyBaseVo", asked.AstrologyId);
         if (row == null)
         {
             return;
@@ -310,12 +310,12 @@ public partial class GameServer
         EventState state = eventState(player);
         ArrowDrawInfoResponse left = new ArrowDrawInfoResponse();
         arrowInfo(player, left);
-        Dictionary<string, string> cost = rows("NoPutBackCostBaseVo").FirstOrDefault(r => num(r, "Id") == state.shot.Count + 1);
+        Dictionary<string, string> cost = row("NoPutBackCostBaseVo", state.shot.Count + 1);
         if (left.idList.Count == 0 || cost == null || !spend(state, ITEM_TYPE.ITEM, 40, num(cost, "Cost"), reply.commonUpdate))
         {
             return;
         }
-        Dictionary<string, string> prize = rows("NoPutBackLotteryBaseVo").First(r => num(r, "Id") == left.idList[0]);
+        Dictionary<string, string> prize = row("NoPutBackLotteryBaseVo", left.idList[0]);
         state.shot.Add(left.idList[0]);
         reply.lotteryId = left.idList[0];
         reply.commonUpdate.addItemList.Add(item(prize));
@@ -333,7 +333,7 @@ public partial class GameServer
             return;   // a server started without the tables: the client reads the window from its own
         }
         int hour = DateTimeOffset.FromUnixTimeSeconds(login.now).ToOffset(TimeSpan.FromHours(8)).Hour;
-        string[] parts = rows("VariableBaseVo").First(r => r["Id"] == "94")["stringValue"].Split(';');
+        string[] parts = row("VariableBaseVo", 94)["stringValue"].Split(';');
         parts[0] = hour + "," + (hour + 1);
         parts[1] = "60";
         login.commonFeatureTimeList.First(f => f.id == FEATURE_TIME_KEY.HOURLY_ACTIVITY).ext = string.Join(";", parts);
@@ -343,7 +343,7 @@ public partial class GameServer
     void hourlyAward(GamePlayer player, HourlyActivityAwardResponse reply)
     {
         EventState state = eventState(player);
-        string gift = rows("VariableBaseVo").First(r => r["Id"] == "94")["stringValue"].Split(';').Last();
+        string gift = row("VariableBaseVo", 94)["stringValue"].Split(';').Last();
         reply.commonUpdate.addItemList.AddRange(giftItems(new[] { gift }));
         reply.awardTimes = ++state.packets;
         gain(state, reply.commonUpdate.addItemList);
@@ -353,7 +353,7 @@ public partial class GameServer
     void exclusiveExchange(GamePlayer player, HeroExclusiveExchangeRequest asked, HeroExclusiveExchangeResponse reply)
     {
         EventState state = eventState(player);
-        Dictionary<string, string> row = rows("ExclusiveExchangeBaseVo").FirstOrDefault(r => num(r, "Id") == asked.id);
+        Dictionary<string, string> row = GameServer.row("ExclusiveExchangeBaseVo", asked.id);
         if (row == null || !spend(state, ITEM_TYPE.ITEM, 43, num(row, "ExchangeCost"), reply.commonUpdate))
         {
             return;
