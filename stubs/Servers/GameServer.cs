@@ -391,11 +391,7 @@ public partial class GameServer
                 passport(msg, reply.response, player);   // GameServer.Passport.cs
                 break;
             case MSG.UserInfoBase:
-                GamePlayer asked;   // a known player's profile: its name and level
-                lock (players)
-                {
-                    players.TryGetValue(msg.request.userInfoBaseRequest.uid, out asked);
-                }
+                GamePlayer asked = find(msg.request.userInfoBaseRequest.uid);   // a known player's profile: its name and level
                 if (asked != null)
                 {
                     reply.response.userInfoBaseResponse.name = asked.name;
