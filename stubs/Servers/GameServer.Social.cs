@@ -21,16 +21,15 @@ public partial class GameServer
     {
         foreach (GamePlayer target in to)
         {
-            Stream connection = target.connection;
             if (target == asking)
             {
                 answers.Add(msg);
             }
-            else if (connection != null)
+            else
             {
                 try
                 {
-                    send(connection, msg);
+                    target.send(msg);   // on its connection, if logged in
                 }
                 catch (IOException)
                 {
