@@ -284,36 +284,31 @@ public partial class GameServer
             pushTeamList(team, player, list);
             return;
         }
+        closeTeam(team, Replies.Push(MSG.TeamExit), player, list);
+    }
+
+    /// <summary>The team ends: its users leave it and its players get the push (the requester among its answers).</summary>
+    void closeTeam(Team team, Message push, GamePlayer requester, List<Message> list)
+    {
         rooms.Remove(team.id);
         foreach (TeamUser user in team.users)
         {
             roomOf.Remove(user.uid);
-            if (!user.isRobot)
-            {
-                find(user.uid)?.send(Replies.Push(MSG.TeamExit));
-            }
         }
+        relay(push, requester, list, playersIn(team));
+    }
+
+    /// <summary>The team's players (robots aside) known to the game server.</summary>
+    List<GamePlayer> playersIn(Team team)
+    {
+        return team.users.FindAll(u => !u.isRobot).ConvertAll(u => find(u.uid)).FindAll(p => p != null);
     }
 
     void pushTeamList(Team team, GamePlayer requester, List<Message> list)
     {
-        foreach (TeamUser user in team.users)
-        {
-            if (user.isRobot)
-            {
-                continue;
-            }
-            Message push = Replies.Push(MSG.TeamList);
-            push.response.teamListResponse.userlist.AddRange(team.users);
-            if (user.uid == requester.uid)
-            {
-                list.Add(push);
-            }
-            else
-            {
-                find(user.uid)?.send(push);
-            }
-        }
+        Message push = Replies.Push(MSG.TeamList);
+        push.response.teamListResponse.userlist.AddRange(team.users);
+        relay(push, requester, list, playersIn(team));
     }
 
     void beginMatch(GamePlayer player, List<Message> list)
@@ -323,20 +318,7 @@ public partial class GameServer
             Team team;
             if (roomOf.TryGetValue(player.uid, out team) && (team.users.Count > 1 || team.settings.teamType == TEAM_TYPE.DIY))
             {
-                Message push = match(team.settings, team.users);
-                rooms.Remove(team.id);
-                foreach (TeamUser user in team.users)
-                {
-                    roomOf.Remove(user.uid);
-                    if (user.uid == player.uid)
-                    {
-                        list.Add(push);
-                    }
-                    else if (!user.isRobot)
-                    {
-                        find(user.uid)?.send(push);
-                    }
-                }
+                closeTeam(team, match(team.settings, team.users), player, list);
                 return;
             }
         }

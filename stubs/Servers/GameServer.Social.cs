@@ -140,7 +140,7 @@ public partial class GameServer
         lock (rooms)
         {
             Team team;
-            return roomOf.TryGetValue(player.uid, out team) ? team.users.ConvertAll(u => find(u.uid)).FindAll(p => p != null) : null;
+            return roomOf.TryGetValue(player.uid, out team) ? playersIn(team) : null;
         }
     }
 
