@@ -1,4 +1,3 @@
-using System;
 using protocol;
 using Xunit;
 
@@ -6,7 +5,7 @@ using Xunit;
 /// Heroes, medals and shops from the main city: a buy or draw spends what the player holds and its reply shows.
 /// </summary>
 [Collection("MainCity")]
-public class ShopTests : IDisposable
+public class ShopTests
 {
     const string camera = "Main/UIRoot(Clone)/Camera/";
     readonly MainCity city;
@@ -15,20 +14,6 @@ public class ShopTests : IDisposable
     {
         this.city = city;
         city.Home();
-    }
-
-    /// <summary>
-    /// After each test, back to the main city as the screens' back buttons go: each screen opened over it closes (the
-    /// main city shows again), and the reward tip.
-    /// </summary>
-    public void Dispose()
-    {
-        while (BaseUIProxy.currentOpeningModule != Proxy.indexSceneProxy)
-        {
-            BaseUIProxy.currentOpeningModule.hide();
-        }
-        Proxy.rewardTipProxy.hide();
-        city.Run(5);
     }
 
     string text(string path)
