@@ -1,3 +1,4 @@
+extern alias Player;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,11 +26,7 @@ public class BattleTests
         // the NetManager singleton outlives other tests of the collection: no change left pending from them
         NetManager.Instance.gameServerConnectChanged = NetManager.Instance.battleServerConnectChanged = NetManager.Instance.isOfflineChanged = false;
         BattleScene.Hook();
-        GameObject scene = new GameObject("Main");
-        scene.SetActive(false);
-        scene.AddComponent<NetWebManager>();
-        scene.AddComponent<Main>();
-        scene.SetActive(true);
+        Player::Program.StartScene();
         Assert.True(EngineLoop.RunUntil(() => Proxy.battlePrepareProxy != null && Model.userVo?.commonUser != null, 3000), string.Join("\n", errors));
         EngineLoop.RunUntil(() => false, 60);
         return errors;
