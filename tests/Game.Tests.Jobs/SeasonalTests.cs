@@ -44,9 +44,6 @@ public class SeasonalTests
         city.Click(Camera + "LuoZiWuHuiLayer/btnNotice");
         Assert.True(city.RunUntil(() => tokens() == (before - 1).ToString(), 3000), string.Join("\n", city.Errors));
         Assert.Empty(city.Errors);
-        // closed as its close button does, back to the main city
-        Proxy.luoZiWuHuiProxy.hide();
-        city.Run(5);
         city.Home();
     }
 
@@ -61,9 +58,6 @@ public class SeasonalTests
         Assert.True(city.RunUntil(() => Proxy.slowRewardTipProxy.getView() != null && Proxy.slowRewardTipProxy.getView().gameObject.activeInHierarchy, 3000), string.Join("\n", city.Errors));
         Assert.Equal(before - 100, Model.userVo.getItemValue(protocol.ITEM_TYPE.ITEM, 12));
         Assert.Empty(city.Errors);
-        Proxy.slowRewardTipProxy.hide();
-        Proxy.turnTableTwoProxy.hide();
-        city.Run(5);
         city.Home();
     }
 
@@ -100,8 +94,6 @@ public class SeasonalTests
         city.Click(Camera + "LookForPersonV2Layer/Btn_draw1");
         Assert.True(city.RunUntil(() => label("LookForPersonV2Layer/Img_drawIcon1/Txt_drawNeedPropNum1") == (before - 2) + "/1", 3000), string.Join("\n", city.Errors));
         Assert.Empty(city.Errors);
-        Proxy.lookForPersonV2Proxy.hide();
-        city.Run(5);
         city.Home();
     }
 
