@@ -30,11 +30,7 @@ public static class DataPacker
 
     static byte[] packTable(string file, out int rows)
     {
-        string[] lines = File.ReadAllLines(file, Encoding.UTF8);
-        if (Path.GetFileName(file) == "TopCompetitionBaseVo.txt")
-        {
-            lines = fromToday(lines);
-        }
+        string[] lines = tableLines(file);
         string[] columns = lines[0].Split('\t');
         MemoryStream body = new MemoryStream();
         rows = 0;
@@ -77,6 +73,16 @@ public static class DataPacker
         return block.ToArray();
     }
 
+    /// <summary>A table's lines as the client gets them (the tournament's dates moved by fromToday).</summary>
+    internal static string[] tableLines(string file)
+    {
+        string[] lines = File.ReadAllLines(file, Encoding.UTF8);
+        return Path.GetFileName(file) == "TopCompetitionBaseVo.txt" ? fromToday(lines) : lines;
+    }
+
+    /// <summary>Today on the client's clock (UTC+8).</summary>
+    internal static DateTime clientToday => DateTime.UtcNow.AddHours(8).Date;
+
     /// <summary>
     /// The tournament's days are written from its first sign-up day (the first date of row 2); the server moves every
     /// date of the table by the days from there to today on the client's clock (UTC+8), so sign-up is open today.
@@ -85,7 +91,7 @@ public static class DataPacker
     {
         Regex date = new Regex(@"(\d{4})[- ](\d{1,2})[-/](\d{1,2})");
         DateTime dayOf(Match m) => new DateTime(int.Parse(m.Groups[1].Value), int.Parse(m.Groups[2].Value), int.Parse(m.Groups[3].Value));
-        int days = (DateTime.UtcNow.AddHours(8).Date - dayOf(date.Match(lines[2]))).Days;
+        int days = (clientToday - dayOf(date.Match(lines[2]))).Days;
         return Array.ConvertAll(lines, line => date.Replace(line, m =>
             dayOf(m).AddDays(days).ToString(m.Value.Contains('/') ? "yyyy M/d" : "yyyy-MM-dd")));
     }

@@ -82,7 +82,7 @@ public partial class GameServer
                     Message final = Replies.Push(MSG.CompetitionFinalNotifyInfo);
                     final.response.competitionFinalNotifyInfoResponse.finalCompetitionUnix = now + 20;
                     final.response.competitionFinalNotifyInfoResponse.round = 1;
-                    final.response.competitionFinalNotifyInfoResponse.competitionId = num(rows("TopCompetitionBaseVo").Find(c => c["StartTime"].StartsWith(System.DateTime.Now.ToString("yyyy-MM-dd"))) ?? row("TopCompetitionBaseVo", 1), "Id");
+                    final.response.competitionFinalNotifyInfoResponse.competitionId = num(rows("TopCompetitionBaseVo").Find(c => c["StartTime"].StartsWith(DataPacker.clientToday.ToString("yyyy-MM-dd"))) ?? row("TopCompetitionBaseVo", 1), "Id");
                     list.Add(final);
                     break;
                 case MSG.CompetitionV2SignUpInfo:

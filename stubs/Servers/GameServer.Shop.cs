@@ -542,10 +542,10 @@ public partial class GameServer
         return rows(table).Find(cells => cells["Id"] == id.ToString());
     }
 
-    /// <summary>The rows of a config table (data/tables/&lt;table&gt;.txt), column name to cell.</summary>
+    /// <summary>The rows of a config table (data/tables/&lt;table&gt;.txt) as the client gets them, column name to cell.</summary>
     static List<Dictionary<string, string>> rows(string table)
     {
-        string[] lines = File.ReadAllLines(Path.Combine(tables, table + ".txt"));
+        string[] lines = DataPacker.tableLines(Path.Combine(tables, table + ".txt"));
         string[] columns = lines[0].Split('\t');
         List<Dictionary<string, string>> list = new List<Dictionary<string, string>>();
         for (int i = 1; i < lines.Length; i++)
