@@ -151,8 +151,8 @@ public partial class GameServer
                 // the hero battles run from a day ago to a week ahead, dated "yyyy|MM|dd" on the client's clock (UTC+8)
                 foreach (CommonHeroBattle battle in r.clientJsonGetHeroBattleResponse.list)
                 {
-                    battle.StartTime = DateTime.UtcNow.AddHours(8).AddDays(-1).ToString("yyyy|MM|dd");
-                    battle.EndTime = DateTime.UtcNow.AddHours(8).AddDays(7).ToString("yyyy|MM|dd");
+                    battle.StartTime = DataPacker.clientToday.AddDays(-1).ToString("yyyy|MM|dd");
+                    battle.EndTime = DataPacker.clientToday.AddDays(7).ToString("yyyy|MM|dd");
                 }
                 break;
             case MSG.HeroBattleInfo:
