@@ -19,6 +19,7 @@ public class AchievementProxy : UIProxy<AchievementView>
 	{
 		base.init();
 		MsgManager.Instance.addEventListener(MSG.AchievementList, onAchievementListGet);
+		MsgManager.Instance.addEventListener(MSG.AchievementReward, onAchievementRewardGet);
 	}
     /// <summary>
     /// 成就奖励予以发送 收到响应的回调：数据更新，飘金币，弹回成就视页面
