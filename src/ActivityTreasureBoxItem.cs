@@ -102,8 +102,8 @@ public class ActivityTreasureBoxItem : BaseItemRender
 			}
 			break;
 		case 4:
-			// The diamond amount comes from the tip proxy, not from this slot.
-			if (!Proxy.userProxy.costItemEnough(protocol.ITEM_TYPE.DIAM,Proxy.luckyTreasureTipProxy.diamCount,true))
+			// The diamond amount is this slot's unlock price shown in its label.
+			if (!Proxy.userProxy.costItemEnough(protocol.ITEM_TYPE.DIAM,68,true))
 			{
 				return;
 			}
@@ -135,6 +135,7 @@ public class ActivityTreasureBoxItem : BaseItemRender
 			if (Model.luckyActivityVo.ifTheBoxSlotIn(vo.index)) {
 				treasure.spriteName = BaseData.ActionBoxBaseMap[Model.luckyActivityVo.findTheBoxSlotInItem(vo.index).ActId].First(x => x.HuoId == Model.luckyActivityVo.findTheBoxSlotInItem(vo.index).HuoId).Icon_id.ToString();
 				iconCost.SetActive(true);
+				iconCostText.gameObject.SetActive(true);
 				timeTip.SetActive(true);
 				iconCostText.text = Model.luckyActivityVo.findTheBoxSlotInItem(vo.index).OpenCostDiam.ToString();
 				openText.SetActive(true);
@@ -146,6 +147,8 @@ public class ActivityTreasureBoxItem : BaseItemRender
 				countdownRoutine = StartCoroutine(delayTreasureBoxCountdown());
 			} else {
 				treasure.spriteName = "thisShouldBeNull";
+				if (countdownRoutine != null) StopCoroutine(countdownRoutine);
+				countdownRoutine = null;
 				timeText.text = string.Empty;
 				iconCost.SetActive(false);
 				timeTip.SetActive(false);
