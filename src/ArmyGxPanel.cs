@@ -73,7 +73,7 @@ public class ArmyGxPanel : MonoBehaviour
 			return;
 		}
 		// Passes the current notice text so the editor opens pre-filled.
-		Proxy.armyGxTipProxy.inputText = armyContentLabel.text;
+		Proxy.armyGxTipProxy.inputText = Model.armyVo.myCommonArmy.notice ?? string.Empty;
 		Proxy.armyGxTipProxy.show();
 	}
 
