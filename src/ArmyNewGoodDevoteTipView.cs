@@ -76,6 +76,8 @@ public class ArmyNewGoodDevoteTipView:UIBaseView
     public void redrawInfoGrid()
     {
         armyChatList.Clear();
+        Proxy.armyNewGoodDevoteTipProxy.Day = 0;
+        Proxy.armyNewGoodDevoteTipProxy.armyNewTime = 0;
         List<protocol.ChatInfo> infoList = Proxy.armyNewProxy.armyChatInfos;
         if (infoList != null)
         {
@@ -124,8 +126,7 @@ public class ArmyNewGoodDevoteTipView:UIBaseView
         }
     }
     /// <summary>
-    /// Day and armyNewTime must be cleared on hide, otherwise the next redrawInfoGrid would
-    /// continue grouping from stale values.
+    /// Day and armyNewTime are cleared on hide so no stale grouping values remain in the proxy.
     /// </summary>
     public override void hide()
     {
