@@ -457,12 +457,10 @@ public class ArmyNewProxy : UIProxy<ArmyNewView> {
         switch (attr) {
             case 1: return bossBaseVo.Live.ToString();
             case 2: return bossBaseVo.ReLive.ToString();
-            // The two parts are joined as strings, not added: the left sum is a number and the
-            // right one is turned into text, so the result is the two values written side by side.
-            // With integer fields, AdPen / (AdPen + 100) is 0 for any AdPen from 0 up, so each
-            // part reduces to Att plus the base attack; for example, Att 10, AdAtt 20, MagAtt 5
-            // gives "30" and "15", shown as "3015".
-            case 3: return (bossBaseVo.Att + bossBaseVo.AdAtt * (1 + bossBaseVo.AdPen / (bossBaseVo.AdPen + 100))) + (bossBaseVo.Att + bossBaseVo.MagAtt * (1 + bossBaseVo.MagPen / (bossBaseVo.MagPen + 100))).ToString();
+            // The two parts are added as numbers before the total is turned into text.
+            // AdPen / (AdPen + 100) and MagPen / (MagPen + 100) are computed in floating point,
+            // so the penetration share keeps its fraction in each part.
+            case 3: return ((bossBaseVo.Att + bossBaseVo.AdAtt * (1 + (float)bossBaseVo.AdPen / (bossBaseVo.AdPen + 100))) + (bossBaseVo.Att + bossBaseVo.MagAtt * (1 + (float)bossBaseVo.MagPen / (bossBaseVo.MagPen + 100)))).ToString();
             case 4: return bossBaseVo.AdAtt.ToString();
             case 5: return bossBaseVo.MagAtt.ToString();
             case 6: return bossBaseVo.AdPen.ToString();
