@@ -60,10 +60,6 @@ public class BattleBanView : ModuleBaseView
     /// </summary>
     public void onStepChange()
     {
-        // The title and user panels redraw before the state is chosen, so the title reads the
-        // state left by the previous step.
-        battleBanTitlePanel.redraw();
-        battleBanUserPanel.redraw();
         CommonBanPickStep commonBanPickStep = Proxy.battleBanProxy.commonBanPickStep;
         if (!Model.battleVo.isObserver)
         {
@@ -98,6 +94,10 @@ public class BattleBanView : ModuleBaseView
 				break;
             }
 
+            // The title and user panels redraw once the state is chosen, since the title reads it.
+            battleBanTitlePanel.redraw();
+            battleBanUserPanel.redraw();
+
             switch (Proxy.battleBanProxy.currentState)
             {
                 case BattleBanEnum.prepare:
@@ -128,6 +128,8 @@ public class BattleBanView : ModuleBaseView
         }
         else
         {
+            battleBanTitlePanel.redraw();
+            battleBanUserPanel.redraw();
             // Observers switch only between the ban and pick panels; DEFAULT_VIEW leaves both as
             // they were.
             switch(commonBanPickStep.banPickStatus)
