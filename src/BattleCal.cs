@@ -212,7 +212,7 @@ public static class BattleCal
 			damage = Mathf.CeilToInt(2.25f * damage);
 		}
 		//万军操练
-		if(atkHero.getAttrManager().HeroType == 1)
+		if(null != atkHero && atkHero.getAttrManager().HeroType == 1)
 		{
 			if(atkHero.buffManager.getBuffEffect(10047) != 0) // 双倍攻击
 			{
