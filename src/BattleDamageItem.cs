@@ -57,6 +57,8 @@ public class BattleDamageItem : BaseItemRender
 		transform.position = battleDamageItemVo.itemPosition;
 		tweenPosition.from = transform.localPosition;
 		tweenPosition.to = transform.localPosition+new UnityEngine.Vector3(0,200,0);
+		tweenPosition.ResetToBeginning();
+		tweenPosition.PlayForward();
 		
         // A reused item drops its old hide timer, so the earlier timer cannot hide the new number.
         StopAllCoroutines();
