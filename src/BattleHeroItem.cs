@@ -40,6 +40,8 @@ public class BattleHeroItem : BaseItemRender
 	
 	private float totalDebuffTime;
 	
+	private Coroutine debuffCoroutine;
+	
 	private float totalReloadBulletTime;
 	
 	private BattleHeroItemEnum currentState;
@@ -371,9 +373,12 @@ public class BattleHeroItem : BaseItemRender
 		
 		redrawDebuffSlider();
 		
-		StopCoroutine(countdownDebuff());
+		if (debuffCoroutine != null)
+		{
+			StopCoroutine(debuffCoroutine);
+		}
 		
-		StartCoroutine(countdownDebuff());
+		debuffCoroutine = StartCoroutine(countdownDebuff());
 	}
 	
 	private void onHeroDebuffEnd(GameEventArgs e)
@@ -414,7 +419,12 @@ public class BattleHeroItem : BaseItemRender
 			buffGrid.transform.localPosition = downPosition;
 		}
 		
-		StopCoroutine(countdownDebuff());
+		if (debuffCoroutine != null)
+		{
+			StopCoroutine(debuffCoroutine);
+			
+			debuffCoroutine = null;
+		}
 	}
 	
 	private IEnumerator countdownDebuff()
