@@ -168,7 +168,7 @@ public class BattleHeroPanel : MonoBehaviour
 			battleUserVo = Model.battleVo.getBattleUserVo(Model.userVo.uid);
 		}
 
-		if (BaseData.HeroBaseMap.ContainsKey(battleUserVo.battleData.heroId) == false)
+		if (battleUserVo == null || BaseData.HeroBaseMap.ContainsKey(battleUserVo.battleData.heroId) == false)
 		{
 			return;
 		}
