@@ -277,7 +277,7 @@ public class BattlePrepareFriendPanel : MonoBehaviour
         this.btnArmy.SetActive(false);
         this.btnFriend.SetActive(false);
         this.btnSearch.SetActive(false);
-        View.friendTipView.battlePrepareFriendPanel.notFriendShow.SetActive(true);
+        this.notFriendShow.SetActive(true);
         if (BaseUIProxy.currentOpeningModule == Proxy.indexSceneProxy)
         {
             bool flag = Proxy.friendTip2Proxy.selectedTabIndex == "friendList";
