@@ -278,10 +278,10 @@ public class BattlePrepareProxy : UIProxy<BattlePrepareView>
     private void onClientError(GameEventArgs e)
     {
         isCreatTeam = false;
-        teamUserList.Clear();
-        teamUsers1.Clear();
-        teamUsers2.Clear();
-        teamUsers3.Clear();
+        if (teamUserList != null) teamUserList.Clear();
+        if (teamUsers1 != null) teamUsers1.Clear();
+        if (teamUsers2 != null) teamUsers2.Clear();
+        if (teamUsers3 != null) teamUsers3.Clear();
         if (view != null) view.StopWaitForCreatTeam();
         if (Proxy.countdownTipProxy.isShow) {
             Proxy.battlePrepareProxy.isBeginMatch = false;
