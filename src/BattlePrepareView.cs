@@ -248,16 +248,23 @@ public class BattlePrepareView : ModuleBaseView
 			new TeamCreateRqst(Model.battleVo.battleType, Model.battleVo.teamType, Constant.Version, Model.battleVo.isBanPick).send();
 		}
 		// 所有不满足的条件都返回，剩下来的都需要排队，所以这里一率开始排队
-		StartCoroutine(waitForCreateTeam());
+		Proxy.battlePrepareProxy.isBeginMatch = true;
+		waitForCreateTeamCoroutine = StartCoroutine(waitForCreateTeam());
 	}
 
+	private Coroutine waitForCreateTeamCoroutine;
+
 	/// <summary>
-	/// Passing a new IEnumerator instance does not match the coroutine started in goBattle, so the
-	/// running wait is not stopped by this call.
+	/// Stops the wait started in goBattle, if it is still running, so no match request is sent.
 	/// </summary>
 	public void StopWaitForCreatTeam()
 	{
-		StopCoroutine(waitForCreateTeam());
+		if (waitForCreateTeamCoroutine != null)
+		{
+			StopCoroutine(waitForCreateTeamCoroutine);
+			waitForCreateTeamCoroutine = null;
+			Proxy.battlePrepareProxy.isBeginMatch = false;
+		}
 	}
 
 	private IEnumerator waitForCreateTeam()
@@ -265,6 +272,7 @@ public class BattlePrepareView : ModuleBaseView
 		// Waits until the server has assigned a team id, so the match request is only sent after
 		// TeamCreateRqst (or an existing team) has produced one.
 		yield return new WaitUntil(() => Proxy.battlePrepareProxy.teamId != 0);
+		waitForCreateTeamCoroutine = null;
 		// Set before sending so a second click during matching is rejected by the isBeginMatch
 		// check in goBattle.
 		Proxy.battlePrepareProxy.isBeginMatch = true;
