@@ -97,15 +97,15 @@ public class BattleRecordVo
     private void updateResult()
     {
         BattleRecordUser recordA = this.getBattleRecordUser(uid);
-        int tid = this.battleRecord.battleType == BATTLE_TYPE.ONE_VS_ALL ? 1 : recordA.tid;
+        int tid = this.battleRecord.battleType == BATTLE_TYPE.ONE_VS_ALL && recordA.tid != 3 ? 1 : recordA.tid;
 
         List<string> rankList = getRankList(tid);
         // Rank is 1-based; 0 when the uid is not in the list.
         myRank = rankList.IndexOf(uid) + 1;
 
-        // In ONE_VS_ALL the top 5 of the merged ranking count as winners; otherwise winning means
-        // the player's team is winTeam.
-        this.battleRecord.isWin = this.battleRecord.battleType == BATTLE_TYPE.ONE_VS_ALL ? myRank <= 5 : this.battleRecord.winTeam == tid;
+        // In ONE_VS_ALL the top 5 of the merged ranking count as winners; otherwise (including team 3)
+        // winning means the player's team is winTeam.
+        this.battleRecord.isWin = this.battleRecord.battleType == BATTLE_TYPE.ONE_VS_ALL && tid == 1 ? myRank > 0 && myRank <= 5 : this.battleRecord.winTeam == tid;
     }
 
     public BattleRecordUser getBattleRecordUser(string uid)
