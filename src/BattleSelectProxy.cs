@@ -111,7 +111,7 @@ public class BattleSelectProxy : UIProxy<BattleSelectView> {
 				break;
 			case BATTLE_STATUS.SEL_SKIN:
 				view.battleSelectUserPanel.redraw();
-				if (Model.battleVo.battleType == BATTLE_TYPE.CLONE && Model.battleVo.cloneList.Count > 0) {
+				if (currentStatus != BATTLE_STATUS.SEL_SKIN && Model.battleVo.battleType == BATTLE_TYPE.CLONE && Model.battleVo.cloneList.Count > 0) {
 					BattleUserVo battleUserVo = Model.battleVo.getBattleCloneUserVo(Model.userVo.uid);
 					selectedSkinId = battleUserVo.battleData.skinId;
                     selectedHeroId = battleUserVo.battleData.heroId;
