@@ -19,8 +19,7 @@ public class BattleSmallMapSkillItemVo
         this.bgColor = Utils.hexToColor("FFFFFFFF");
         if(attackController.getTeamId()!=SingtonMgr.gameManager.MyTeamId)
             this.bgColor = Utils.hexToColor("D06666FF");
-        // Other heroes leave bgPath null, so the item uses whatever sprite name its UISprite ends
-        // up with.
+        // Other heroes leave bgPath null, so the item shows its prefab's own sprite.
         if(attackController.Owner!=null && attackController.Owner.HeroId==18)
         {
             this.bgPath = "bullet_ezs_1";
@@ -58,6 +57,7 @@ public class BattleSmallMapSkillItem : BaseItemRender
 {
     public UISprite bg;
     bool isInit;
+    string bgDefault;
     BattleSmallMapSkillItemVo battleSmallMapSkillItemVo;
 
     void init()
@@ -68,6 +68,7 @@ public class BattleSmallMapSkillItem : BaseItemRender
         }
         isInit = true;
         Utils.setUiItemWithSameName(this, new string[] { "bg" }, string.Empty);
+        bgDefault = bg.spriteName;
     }
 
     void Awake()
@@ -118,7 +119,7 @@ public class BattleSmallMapSkillItem : BaseItemRender
         }
         gameObject.SetActive(true);
         bg.color = battleSmallMapSkillItemVo.bgColor;
-        bg.spriteName = battleSmallMapSkillItemVo.bgPath;
+        bg.spriteName = battleSmallMapSkillItemVo.bgPath ?? bgDefault;
         bg.transform.localScale = battleSmallMapSkillItemVo.bgScale;
         // Called straight away so the first frame already shows the right position.
         Update();
