@@ -21,6 +21,7 @@ public class ChessboardDiceView : ModuleBaseView
 	public GameObject addRed;
 	public DataGroup boardGrid;
 	private bool showMove;
+	private bool rollPending;
 	private int currentId;
 	private int targetId;
 	public List<ChessboardDiceBoardItemVo> boardList = new List<ChessboardDiceBoardItemVo>();
@@ -62,7 +63,7 @@ public class ChessboardDiceView : ModuleBaseView
 	{
 		// Every input is ignored while the piece is moving, so a second roll cannot overlap the
 		// first.
-		if (this.showMove)
+		if (this.showMove || this.rollPending)
 		{
 			return;
 		}
@@ -70,6 +71,7 @@ public class ChessboardDiceView : ModuleBaseView
 		{
 			return;
 		}
+		this.rollPending = true;
 		new BaseRqst(MSG.ChessboardDiceDo).send();
 	}
 	private void onClickBack(GameObject go)
@@ -106,6 +108,7 @@ public class ChessboardDiceView : ModuleBaseView
 	}
 	public void rollDice(int currentId, int targetId)
 	{
+		this.rollPending = false;
 		this.showMove = true;
 		// The currentId parameter is not used; the start square comes from the stored response.
 		this.currentId = Proxy.chessboardDiceProxy.chessboardDiceInfoResponse.chessboardId;
