@@ -91,7 +91,7 @@ public class ChristmasProxy : UIProxy<ChristmasLayer>
 
 		if (view != null && view.gameObject.activeInHierarchy) {
 
-			if (request.taskId != 15008) {
+			if (request.taskId >= 15003 && request.taskId != 15008) {
 				// Tasks 15003 onward map to pumpkin indexes, so 15003 is 0. Task 15008 is the
 				// exchange and has no pumpkin.
 				view.updatePumpkin (request.taskId - 15003);
