@@ -38,13 +38,13 @@ public class ComeBackQuestPanel : MonoBehaviour  {
     {
         questList.Clear();
         Debug.Log(Proxy.olderRecallProxy.inviteTaskType);
-        // The guard only checks that the list is not empty; Find must still return an entry for
-        // inviteTaskType or the Count access fails.
-        if (Proxy.olderRecallProxy.inviteeQuestList.Count>0)
+        // The guard checks that the list is not empty and that it holds an entry for inviteTaskType.
+        var taskQuest = Proxy.olderRecallProxy.inviteeQuestList.Find(x => x.taskType == Proxy.olderRecallProxy.inviteTaskType);
+        if (Proxy.olderRecallProxy.inviteeQuestList.Count>0 && taskQuest != null)
         {
-            for (int i = 0; i < Proxy.olderRecallProxy.inviteeQuestList.Find(x => x.taskType == Proxy.olderRecallProxy.inviteTaskType).list.Count; i++)
+            for (int i = 0; i < taskQuest.list.Count; i++)
             {
-                questList.Add(new ComeBackQuestItemVo(Proxy.olderRecallProxy.inviteeQuestList.Find(x => x.taskType == Proxy.olderRecallProxy.inviteTaskType).list[i]));
+                questList.Add(new ComeBackQuestItemVo(taskQuest.list[i]));
             }
         }
         // The grid is refreshed even when no tasks were added, so it shows an empty list then.
