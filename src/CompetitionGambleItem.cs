@@ -114,6 +114,7 @@ public class CompetitionGambleItem : BaseItemRender
             return;
         }
         gameObject.SetActive(true);
+        selectedName = vo.gambleName;
         // Both buttons read "win": each backs its own player to win.
         nameTitle.text = vo.name1 + " (胜)";
         nameTitle2.text = vo.name2 + " (胜)";
