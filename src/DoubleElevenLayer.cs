@@ -240,9 +240,9 @@ public class DoubleElevenLayer : UIBaseView
 					if (i == 0)
 					{
 						// Only card 0's finish callback is hooked, because all twelve tweens start
-						// together. EventDelegate.Add appends, so each idle press adds another
-						// callback.
-						EventDelegate.Add(turnItemRewardBackArr[i].onFinished, () =>
+						// together. EventDelegate.Set replaces any earlier callback, so each idle
+						// press keeps only one.
+						EventDelegate.Set(turnItemRewardBackArr[i].onFinished, () =>
 						{
 							this.updateTurnItemRewardItem();
 							for (int j = 0; j < 12; j++)
@@ -252,7 +252,7 @@ public class DoubleElevenLayer : UIBaseView
 								turnItemRewardFrontArr[j].PlayForward();
 								if (j == 0)
 								{
-									EventDelegate.Add(turnItemRewardFrontArr[j].onFinished, () =>
+									EventDelegate.Set(turnItemRewardFrontArr[j].onFinished, () =>
 									{
 										this.StartCoroutine(Utils.callFuncAfterDelayTime(1, () =>
 										{
