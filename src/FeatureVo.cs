@@ -56,8 +56,12 @@ public class FeatureVo
 		}
 		else
 		{
-			// An update only carries the player limit over from the entry already stored, not from
-			// the incoming value.
+			// An update applies the incoming player limit and also carries over the one from the
+			// entry already stored.
+			if (commonFeatureTime.playerEndTime != 0)
+			{
+				commonFeatureTime.endTime = Math.Min(commonFeatureTime.playerEndTime, commonFeatureTime.endTime);
+			}
 			if (key2CommonFeatureTime[commonFeatureTime.id].playerEndTime != 0)
 			{
 				commonFeatureTime.endTime = Math.Min(key2CommonFeatureTime[commonFeatureTime.id].playerEndTime, commonFeatureTime.endTime);
