@@ -16,8 +16,11 @@ public class FlagLabel : MonoBehaviour
     public Color lowColor = Color.red;
     // Use this for initialization
 	void Start () {
-        lab = gameObject.GetComponent<UILabel>();
-        clear();
+        if(lab == null)
+        {
+            lab = gameObject.GetComponent<UILabel>();
+            clear();
+        }
 	}
 	
     public  void clear()
@@ -36,6 +39,10 @@ public class FlagLabel : MonoBehaviour
             gameObject.SetActive(true);
         }
 
+        if(lab == null)
+        {
+            lab = gameObject.GetComponent<UILabel>();
+        }
         lab.text = value + string.Empty;
         if(value > 0)
         {
