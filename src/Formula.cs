@@ -54,7 +54,7 @@ public static class Formula {
     /// <param name="apDef"></param>
     /// <returns></returns>
     public static int calDamage(int damage, int adDamage, int adPen, int adDef, int apDamage, int apPen, int apDef) {
-        // Base damage is counted twice, once in the physical part and once in the magic part.
-        return calAdDamage(damage, adDamage, adPen, adDef) + calApDamage(damage, apDamage, apPen, apDef);
+        // Base damage is counted once, in the physical part.
+        return calAdDamage(damage, adDamage, adPen, adDef) + calApDamage(0, apDamage, apPen, apDef);
     }
 }
