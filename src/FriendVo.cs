@@ -154,9 +154,8 @@ public class FriendVo
 
         // This checks friendList rather than JustForArmyList, so the cache is refreshed from the
         // last friend list.
-        if (friendList == null) return;
-
-        getTheFriendListCache(friendList);
+        if (friendList != null)
+            getTheFriendListCache(friendList);
         for (int i = 0; i < JustForArmyList.Count; i++)
         {
             // This indexes commonFriendList, so a null argument throws once the list is non-empty.
