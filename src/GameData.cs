@@ -416,15 +416,21 @@ public class GameData
     public void updateTowerDamage(string kUid, float damage)
     {
         KillData killData = getKillData(kUid);
-        // Unlike ore damage, this has no null check. An unknown kUid throws here.
-        killData.towerDmg += damage;
+        // Like ore damage, an unknown kUid is ignored here.
+        if (killData != null)
+        {
+            killData.towerDmg += damage;
+        }
     }
 
     public void updateTowerKill(string kUid, string bKUid)
     {
         KillData killData = getKillData(kUid);
         // A tower kill sends the same HeroKill event as a hero kill, so listeners get it for both.
-        killData.towerNum++;
+        if (killData != null)
+        {
+            killData.towerNum++;
+        }
         Model.eventManager.dispatchEvent(new GameEventArgs(BaseEvent.HeroKill, new KillInfo(kUid, bKUid)));
     }
 
