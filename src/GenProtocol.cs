@@ -135,7 +135,7 @@ public class GenProtocol : MonoBehaviour
 			Type requesttype = p.PropertyType;
 			string typeName = requesttype.Name;
 			
-			if(typeof(IList).IsAssignableFrom(requesttype)){
+			if(typeof(IList).IsAssignableFrom(requesttype) && !requesttype.IsArray){
 				Type[] methodArgs = requesttype.GetGenericArguments();
 				// Only the first generic argument is used, so every IList property is emitted as
 				// List<T>.
