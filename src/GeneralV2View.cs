@@ -458,6 +458,10 @@ public class GeneralV2View : LimitActivityBaseLayer
             // Stops the leftover step coroutines and the hero run loop, so the hero stands still
             // during the explosion.
             StopAllCoroutines();
+            StartCoroutine(Utils.callFuncAfterDelayTime(1f - _gunFireNeedTime1, delegate
+            {
+                Effect_fire.gameObject.SetActive(false);
+            }));
             heroModelItem.getGeneralidle();
             heroModelTweenPosition.enabled = false;
             Effect_boom.gameObject.SetActive(true);
