@@ -600,8 +600,12 @@ public class Gou : HeroBase , IPhysicsEvent
     public Tower lockTower()
     {
         Map map = SingtonMgr.gameManager.GameMap;
+        if (null == map)
+        {
+            return null;
+        }
         int midAliveTowerCount = 0;
-        // This reads map before the null check further down. Keys 1 and 2 of towerDic[3] must
+        // map is known to be non-null here. Keys 1 and 2 of towerDic[3] must
         // exist here, or the lookup throws.
         if (map.towerDic[3][1].Alive)
         {
@@ -615,7 +619,7 @@ public class Gou : HeroBase , IPhysicsEvent
 
         if (midAliveTowerCount > 0)
         {
-            // The same frame-plus-flagId reseed happens before every draw. Each Random.Range call
+            // The frame-plus-flagId reseed happens before the first draw, so each Random.Range call
             // here starts from a known state.
             Random.seed = AppDelegate.curFrame + flagId;
             // A value of 0 skips the middle towers and falls through to the enemy lanes. A 50/50
@@ -628,9 +632,8 @@ public class Gou : HeroBase , IPhysicsEvent
                     return map.towerDic[3][1].Alive ? map.towerDic[3][1] : map.towerDic[3][2];
                 }
 
-                // The seed is reset to the same value as above. This second draw therefore repeats
-                // the first state, only over a different range of 1 to 2.
-                Random.seed = AppDelegate.curFrame + flagId;
+                // This second draw continues from the state left by the first, over a range of
+                // 1 to 2.
                 // Range is max-exclusive, so rd2 is 1 or 2, matching the two middle tower keys.
                 int rd2 = Random.Range(1, 3);
                 return map.towerDic[3][rd2];
