@@ -942,8 +942,8 @@ public class HeroAi : MonoBehaviour, IPhysicsEvent
         }
 
 
-        // hc is only used for the GM-buff path and for the no-jump-point fallback. Those paths
-        // need an enemy to exist.
+        // hc is only used for the GM-buff path and for the no-jump-point fallback. Without an
+        // enemy the GM-buff path heads for the target floor instead.
         HeroBase hc = owner.lockMonster();
         if (null != targetFloor)
         {
@@ -953,7 +953,14 @@ public class HeroAi : MonoBehaviour, IPhysicsEvent
             int tId = targetFloor.cId != 0 ? targetFloor.cId : -1;
             if (owner.buffManager.getBuffEffect((int)protocol.BUFF_ID.GM) > 0)
             {
-                decidePlaneMoveDir(hc.getRPositionX(), hc.getRPositionY());
+                if (null != hc)
+                {
+                    decidePlaneMoveDir(hc.getRPositionX(), hc.getRPositionY());
+                }
+                else
+                {
+                    decidePlaneMoveDir(targetFloor.transform.position.x, targetFloor.transform.position.y);
+                }
             }
             else if (curFloorId == tId)
             {
