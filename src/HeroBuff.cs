@@ -348,12 +348,14 @@ public class HeroBuff : MonoBehaviour
                         break;
                     //复活buff，不替换类型，只算层数
 					case 10021:
+						bb.Step = buffs[(int)bb.Type].Step;
 						buffs [(int)bb.Type] = bb;
-						// Types 10021 and 10045 stack. The incoming instance's Step goes up by
-						// one, and endBuffByType takes one away before removing it.
+						// Types 10021 and 10045 stack. The incoming instance takes the stored Step
+						// plus one, and endBuffByType takes one away before removing it.
 						buffs[(int)bb.Type].Step += 1;
 						break;
                     case 10045:
+                        bb.Step = buffs[(int)bb.Type].Step;
                         buffs[(int)bb.Type] = bb;
                         buffs[(int)bb.Type].Step += 1;
                         break;
@@ -444,7 +446,7 @@ public class HeroBuff : MonoBehaviour
         }
         else
         {
-            buffEffects.Add((int)bb.Type, (float)bb.Effect);
+            buffEffects[(int)bb.Type] = (float)bb.Effect;
             beBuffs.Add((int)bb.Type, bb);
             buffNum++;
             // The start happens only when the delay is exactly 0. Any other value leaves the start
