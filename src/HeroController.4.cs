@@ -608,8 +608,8 @@ public partial class HeroController : HeroBase, IPhysicsEvent {
             damage = 0;
         }
 
-        // The result of this hook is discarded, so it cannot change tower damage.
-        GetHurtBeforeSubHpByBeAttacker(atkCtrl, damage, 1);// 英杰.
+        // The result of this hook becomes the tower damage, so hero passives can change it.
+        damage = GetHurtBeforeSubHpByBeAttacker(atkCtrl, damage, 1);// 英杰.
 
         if (buffManager.getBuffEffect((int)BUFF_TYPE.buttleSubHp) != 0) {
             ahp = this.attrManager.addHp(damage);
