@@ -213,6 +213,7 @@ public partial class HeroController : HeroBase,IPhysicsEvent
 		this.gameObject.SetActive(true);
 		
 		mBody.Shapes[0].MaskBit = this.aliveMaskBit;
+		mBody.ReCheck = true;
 		
 		base.alive = true;
 		// currentAnimation is cleared so SetAnimation does not skip idle as already playing.
