@@ -107,7 +107,7 @@ public class HeroManger : MonoBehaviour
 
 	public IEnumerator loadHero()
 	{
-		string resPath = string.Empty;
+		string resPath = "file://";
 		using (WWW www = new WWW(resPath + Application.dataPath + "/hero.abd"))
 		{
 			yield return www;
