@@ -75,6 +75,7 @@ public class HeroModelItem : MonoBehaviour
 
     public IEnumerator showSpine(HeroModelItemVo heroModelItemVo)
 	{
+        EventDelegate.Callback loadCallback = this.callback;
         // Ids above 1000 load the spine bundle 2004 unless bNotHero is set, in which case the id
         // itself is used; ids up to 1000 use their own index.
         int spineIndex = heroModelItemVo.id > 1000 ? 2004 : heroModelItemVo.id;
@@ -145,8 +146,8 @@ public class HeroModelItem : MonoBehaviour
                 heroModelItemVo.goModel = goModel;
             }
 		}	
-		if(callback != null)
-			callback();
+		if(loadCallback != null)
+			loadCallback();
 
 		showHeroModelItem();
 	}
@@ -213,9 +214,8 @@ public class HeroModelItem : MonoBehaviour
 		GameObject goModel = heroModelItemVo.goModel;
 		if(goModel == null)
 			return;
-        // Assumes currentHeroModelItemVo is not null. show returns early for null, so this only
-        // runs after a valid show.
-        if (currentHeroModelItemVo.spineName.Equals(heroModelItemVo.spineName))
+        // With no current hero, every cached model is hidden.
+        if (currentHeroModelItemVo != null && heroModelItemVo.spineName.Equals(currentHeroModelItemVo.spineName))
 		{
             currentHeroModelItemVo.goModel = goModel;
 			goModel.SetActive(false);
