@@ -54,6 +54,7 @@ public class HeroPkPanel : MonoBehaviour
     /// </summary>
     void FindTheHeroBattleId()
     {
+        index = -1;
         for (int i = 0; i < Model.heroPkVo.commonHeroBattleList.Count; ++i)
         {
             System.Globalization.DateTimeFormatInfo dtFormat = new System.Globalization.DateTimeFormatInfo();
@@ -74,8 +75,8 @@ public class HeroPkPanel : MonoBehaviour
             if ((DateTime.Compare(now, dt5) >= 0 && DateTime.Compare(now, dt6) <= 0))
             {
                 Debug.Log("1111   "+ i);
-                // index is only raised here and never reset, so a match from an earlier show()
-                // stays in effect.
+                // index is reset before the loop, so only a match from this show()
+                // takes effect.
                 index = i;
 
                 Proxy.heroPkTipProxy.index = i;
