@@ -35,9 +35,9 @@ public class HuaMulanActivityLayer : LimitActivityTurnTableLayer {
 			if (bDrawRunning) {
 				return;
 			}
-			// The check uses the task's Limit as the cost, while updateTask3 enables the button by
-			// comparing against MonNum.
-			if (!Proxy.userProxy.costItemEnough(Proxy.huaMulanActivityProxy.SpecialEventTaskExchangeNeedItem.ItemType, Proxy.huaMulanActivityProxy.SpecialEventTaskExchangeNeedItem.ItemId, BaseData.EventTaskBaseMap[Proxy.huaMulanActivityProxy.SpecialEventTaskId].Limit, true)) {
+			// The check uses the task's MonNum as the cost, as updateTask3 does when it enables the
+			// button.
+			if (!Proxy.userProxy.costItemEnough(Proxy.huaMulanActivityProxy.SpecialEventTaskExchangeNeedItem.ItemType, Proxy.huaMulanActivityProxy.SpecialEventTaskExchangeNeedItem.ItemId, BaseData.EventTaskBaseMap[Proxy.huaMulanActivityProxy.SpecialEventTaskId].MonNum, true)) {
 				return;
 			}
 			new EventTaskTakeRqst(FeatureTimeKey, Proxy.huaMulanActivityProxy.SpecialEventTaskId, 0).send();
