@@ -212,7 +212,7 @@ public class HuaMulanActivityLayer : LimitActivityCraneMachine
 
     protected override void handlerStartEvent(GameObject obj)
     {
-        if (Btn_end.gameObject.activeInHierarchy)
+        if (!Btn_end.gameObject.activeInHierarchy)
         {
             if (bDrawRunning)
             {
