@@ -56,11 +56,11 @@ public class HuaiJinWoYuLayer : LimitActivityTurnTableLayer
             }
             
 
-            // Checks against the task's Limit, while updateTask3 enables the button by MonNum; the
-            // two base fields decide different things.
+            // Checks against the task's MonNum, the same field updateTask3 uses to enable the
+            // button.
             if (!Proxy.userProxy.costItemEnough(Proxy.huaiJinWoYuProxy.SpecialEventTaskExchangeNeedItem.ItemType,
                 Proxy.huaiJinWoYuProxy.SpecialEventTaskExchangeNeedItem.ItemId,
-                BaseData.EventTaskBaseMap[Proxy.huaiJinWoYuProxy.SpecialEventTaskId].Limit))
+                BaseData.EventTaskBaseMap[Proxy.huaiJinWoYuProxy.SpecialEventTaskId].MonNum))
             {
                 return;
             }
