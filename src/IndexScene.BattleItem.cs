@@ -54,6 +54,9 @@ public class IndexSceneBattleItem : IndexSceneBaseBattlelItem
         // Hero challenge also needs a remaining attempt; zero or fewer shows a tip and blocks
         // entry.
         if (indexSceneBattleItemVo.battleType == BATTLE_TYPE.HERO_CHALLENGE
+            && Proxy.indexSceneProxy.battleTypeInfoResponse == null)
+            return;
+        if (indexSceneBattleItemVo.battleType == BATTLE_TYPE.HERO_CHALLENGE
             && Proxy.indexSceneProxy.battleTypeInfoResponse.challengeTimes <= 0)
         {
             Proxy.textTipProxy.addText("英雄挑战次数不足！");
