@@ -133,6 +133,8 @@ public class IndexSceneBroadNormalPanel : MonoBehaviour
         tweenPosition.from = new Vector3(halfWidth + fix, 0.0f, 0.0f);
         tweenPosition.to = new Vector3(-halfWidth, 0.0f, 0.0f);
         tweenPosition.duration = 15.0f;
+        tweenPosition.ResetToBeginning();
+        tweenPosition.enabled = true;
     }
 
 
