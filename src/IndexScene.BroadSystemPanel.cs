@@ -92,5 +92,7 @@ public class IndexSceneBroadSystemPanel : MonoBehaviour
         tweenPosition.from = new Vector3(halfWidth, 0.0f, 0.0f);
         tweenPosition.to = new Vector3(-halfWidth, 0.0f, 0.0f);
         tweenPosition.duration = 15.0f;
+        tweenPosition.ResetToBeginning();
+        tweenPosition.enabled = true;
     }
 }
