@@ -122,9 +122,12 @@ public class IndexSceneChatPanel : MonoBehaviour
         StopCoroutine(delayInput());
         StartCoroutine(delayInput());
 
-        // UIInput.selection is used without a null check, so there must be a selected input at
+        // The currently selected input, if there is one, is deselected at
         // this point.
-        UIInput.selection.SendMessage("OnSelect", false, SendMessageOptions.DontRequireReceiver);
+        if (UIInput.selection != null)
+        {
+            UIInput.selection.SendMessage("OnSelect", false, SendMessageOptions.DontRequireReceiver);
+        }
         redrawInput();
 	}
 
