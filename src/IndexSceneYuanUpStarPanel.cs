@@ -104,6 +104,14 @@ public class IndexSceneYuanUpStarPanel : MonoBehaviour
         Model.eventManager.removeEventListener(BaseEvent.Timing, onTiming);
     }
 
+    void OnDestroy()
+    {
+        if (isInit)
+        {
+            MsgManager.Instance.removeEventListener(protocol.MSG.HeroYUANStarBagBuy, onHeroYuanStarBagBuy);
+        }
+    }
+
     private void onTiming(GameEventArgs e)
     {
         if (heroYUANStarBagCountdown > 0) yuanUpStarTimeCountdown();
