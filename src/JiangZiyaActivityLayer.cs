@@ -123,9 +123,9 @@ public class JiangZiyaActivityLayer : UIBaseView {
 					// Only slot 0's tween gets the callback; all 14 tweens are started together,
 					// so one finish marks the whole flip.
 					if (i == 0) {
-						// EventDelegate.Add keeps earlier delegates, so each flip adds another
-						// callback to these tweens.
-						EventDelegate.Add(turnItemRewardBackArr[i].onFinished, delegate() {
+						// EventDelegate.Set replaces earlier delegates, so each flip leaves one
+						// callback on these tweens.
+						EventDelegate.Set(turnItemRewardBackArr[i].onFinished, delegate() {
 							// Reshuffle happens while the backs are showing, so new positions are
 							// hidden until the fronts turn.
 							updateTurnItemRewardItem();
@@ -134,7 +134,7 @@ public class JiangZiyaActivityLayer : UIBaseView {
 								turnItemRewardFrontArr[j].gameObject.SetActive(true);
 								turnItemRewardFrontArr[j].PlayForward();
 								if (j == 0) {
-									EventDelegate.Add(turnItemRewardFrontArr[j].onFinished, delegate() {
+									EventDelegate.Set(turnItemRewardFrontArr[j].onFinished, delegate() {
 										StartCoroutine(Utils.callFuncAfterDelayTime(1f, delegate() {
 											// Only the single draw is re-enabled here; the
 											// ten-pull stays disabled until onBtnShowList ends.
@@ -200,7 +200,7 @@ public class JiangZiyaActivityLayer : UIBaseView {
 			if (bRuningDraw) {
 				return;
 			}
-			if (!Proxy.userProxy.costItemEnough(protocol.ITEM_TYPE.ITEM, task3NeedItemId, BaseData.EventTaskBaseMap[30003].Limit, true)) {
+			if (!Proxy.userProxy.costItemEnough(protocol.ITEM_TYPE.ITEM, task3NeedItemId, BaseData.EventTaskBaseMap[30003].MonNum, true)) {
 				return;
 			}
 			new EventTaskTakeRqst(FEATURE_TIME_KEY.FENGSHEN, 30003, 0).send();
@@ -347,8 +347,8 @@ public class JiangZiyaActivityLayer : UIBaseView {
 		GameObject Txt_disable = Utils.FindChild(Btn_getDrawNum.transform, "Txt_disable").gameObject;
 		Txt_normal.SetActive(false);
 		Txt_disable.SetActive(false);
-		// Button is enabled only when the held count reaches MonNum, though the click checks
-		// Limit.
+		// Button is enabled only when the held count reaches MonNum, the same count the click
+		// checks.
 		if (Model.userVo.getItemValue(protocol.ITEM_TYPE.ITEM, task3NeedItemId) >= BaseData.EventTaskBaseMap[30003].MonNum) {
 			Btn_getDrawNum.isEnabled = true;
 			Txt_normal.SetActive(true);
