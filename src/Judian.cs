@@ -208,7 +208,14 @@ public class Judian : ObjectBase, IPhysicsEvent{
             teamInNum[hc.TeamId]++;
         }
         if (state == 0) {
-            onHeroPreCatch(hc);
+            if (ullNum == 0) {
+                onHeroPreCatch(hc);
+            } else {
+                curTeamId = 0;
+                raoguangSprite.SetActive(false);
+                resetBloodSprite();
+                changeJudianTitle(2);
+            }
         }
         else if (state == 1) {
             if (ownerTeamId != hc.TeamId) {
