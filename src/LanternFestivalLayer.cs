@@ -158,7 +158,7 @@ public class LanternFestivalLayer : UIBaseView {
         Txt_taskDesc2.text = BaseData.EventTaskBaseMap[25002].dsc;
         Btn_getDrawNum = Utils.FindChildByType<UIButton>(transform, "Btn_getDrawNum");
         UIEventListener.Get(Btn_getDrawNum.gameObject).onClick = go => {
-            if (Proxy.userProxy.costItemEnough(ITEM_TYPE.ITEM, 112, BaseData.EventTaskBaseMap[25003].Limit, true) == false) {
+            if (Proxy.userProxy.costItemEnough(ITEM_TYPE.ITEM, 112, BaseData.EventTaskBaseMap[25003].MonNum, true) == false) {
                 return;
             }
             new EventTaskTakeRqst(FEATURE_TIME_KEY.LANTERN_FESTIVAL, 25003, 0).send();
