@@ -96,7 +96,7 @@ public class LimitActivityCommonBuyGiftItem : BaseItemRender
     private void onClickBuy(GameObject go)
     {
         BaseCostItemVo temBaseCostItemVo = generalGiftItemVo.baseCostItemVo;
-        if (!Proxy.userProxy.costItemEnough(temBaseCostItemVo.itemType, temBaseCostItemVo.itemId, temBaseCostItemVo.itemId, true))
+        if (!Proxy.userProxy.costItemEnough(temBaseCostItemVo.itemType, temBaseCostItemVo.itemId, BaseData.EventTaskBaseMap[generalGiftItemVo.taskId].MonNum, true))
         {
             return;
         }
