@@ -120,6 +120,8 @@ public class LimitActivityCommonExchangeAwardPanel : UIBaseView
             bhsItem.updateData(new BaseHeroShowItemVo(baseSkinId));
         }
 
+        Gd_exchangeSkin.Reposition();
+
         UIScrollView ScrollV_Reward = Utils.FindChildByType<UIScrollView>(transform, "ScrollV_Reward");
         // Resets scrolling after the tiles change so the list starts at the top.
         ScrollV_Reward.ResetPosition();
