@@ -16,6 +16,7 @@ public class LimitActivityCommonExchangePanel : MonoBehaviour
 
     //兑换礼包数据
     private List<CommonItem> commonItemArr = new List<CommonItem>();
+    private List<int> commonItemGiftIdArr = new List<int>();//每个礼包数据所属的礼包Id
 
     private List<UISprite> Img_needIconArr = new List<UISprite>();//需求道具图标
     private List<UILabel> Txt_needNumArr = new List<UILabel>();//需求道具数量文本
@@ -123,6 +124,7 @@ public class LimitActivityCommonExchangePanel : MonoBehaviour
                 commonItem.ItemType = (ITEM_TYPE)giftBase.ItemType;
                 commonItem.ItemId = giftBase.ItemId;
                 commonItem.ItemNum = giftBase.ItemNum;
+                commonItemGiftIdArr.Add(int.Parse(giftIdArr[i]));
                 commonItemArr.Add(commonItem); 
             }
         }
@@ -156,7 +158,7 @@ public class LimitActivityCommonExchangePanel : MonoBehaviour
                 }
                 // Sends the gift Id picked for this slot as the reward choice for the exchange
                 // task.
-                new EventTaskTakeRqst(curActivty, exchangeTaskId, int.Parse(giftIdArr[index])).send();
+                new EventTaskTakeRqst(curActivty, exchangeTaskId, commonItemGiftIdArr[index]).send();
                 hide();
             };
 
