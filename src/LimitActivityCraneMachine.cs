@@ -367,13 +367,16 @@ public class LimitActivityCraneMachine : LimitActivityBaseLayer
 						}
 					}
 					
-					// Clamping can make newIndex land on the winning cell itself. The swap would
-					// then move the winning drop elsewhere and leave nDrawPosIndex stale.
+					// Clamping can make newIndex land on the winning cell itself. The swap is then
+					// skipped, as is a drawn special prize, so the winning drop stays at nDrawPosIndex.
 					newIndex = System.Math.Max(0, System.Math.Min(dropIdArr.Count - 1, newIndex));
 					
-					int tmpDropId = dropIdArr[newIndex];
-					dropIdArr[newIndex] = nSpecialDropId;
-					dropIdArr[specialPosIndex] = tmpDropId;
+					if (newIndex != nDrawPosIndex && drawId != nSpecialDropId)
+					{
+						int tmpDropId = dropIdArr[newIndex];
+						dropIdArr[newIndex] = nSpecialDropId;
+						dropIdArr[specialPosIndex] = tmpDropId;
+					}
 				}
 				
 				break;
@@ -432,7 +435,7 @@ public class LimitActivityCraneMachine : LimitActivityBaseLayer
 	
 	protected virtual void handlerStartEvent(GameObject obj)
 	{
-		if (bDrawRunning)
+		if (bDrawRunning && Txt_start.gameObject.activeInHierarchy)
 		{
 			return;
 		}
