@@ -296,10 +296,10 @@ public class LimitActivityTurnTableLayer : LimitActivityBaseLayer
                                     StartCoroutine(onBtnShowRepeat());
                                 }));
                                 
-                            });
+                            }, true);
                         }
                     }
-                });
+                }, true);
             }
         }
     }
