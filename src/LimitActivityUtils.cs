@@ -136,7 +136,7 @@ public class LimitActivityUtils
                     seriesLimitActivityBaseDatas.LimitActivityBaseDataArr.Add(limitActivityBaseData);
                 }
             }
-            // Sorted by event type id so index i lines up with the i-th entry of specialGroupList.
+            // Sorted by event type id.
             seriesLimitActivityBaseDatas.LimitActivityBaseDataArr.Sort((LimitActivityBaseData data, LimitActivityBaseData baseData) => {
                 return data.EventTypeId.CompareTo(baseData.EventTypeId);
             });
@@ -156,11 +156,12 @@ public class LimitActivityUtils
                     limitActivityBaseData.GotIdList = response.gotIdList;
                     limitActivityBaseData.GotPosList = response.gotPosList;
                 }
-                else if (response.specialGroupList.Any(t => eventTypeBaseVo.SpecialGroup == response.specialGroupList[i].specialGroup)) //组合活动组合数据
+                else if (response.specialGroupList.Any(t => eventTypeBaseVo.SpecialGroup == t.specialGroup)) //组合活动组合数据
                 {
-                    limitActivityBaseData.SpecialValue = response.specialGroupList[i].specialValue;
-                    limitActivityBaseData.GotIdList = response.specialGroupList[i].gotIdList;
-                    limitActivityBaseData.GotPosList = response.specialGroupList[i].gotPosList;
+                    var specialGroupData = response.specialGroupList.First(t => eventTypeBaseVo.SpecialGroup == t.specialGroup);
+                    limitActivityBaseData.SpecialValue = specialGroupData.specialValue;
+                    limitActivityBaseData.GotIdList = specialGroupData.gotIdList;
+                    limitActivityBaseData.GotPosList = specialGroupData.gotPosList;
                 }
                 List<int> eventTaskIdArr = getEventTaskIds(limitActivityBaseData.EventTypeId);
                 for (int j = 0; j < eventTaskIdArr.Count; j++)
