@@ -578,7 +578,7 @@ public class LookForPersonV2Layer : UIBaseView
             // lasts the same time.
             if (i == 0)
             {
-                EventDelegate.Add(turnItemRewardBackArr[i].onFinished, delegate ()
+                EventDelegate.Set(turnItemRewardBackArr[i].onFinished, delegate ()
                 {
                     updateTurnItemRewardItem(false, drawId);                                           //结束后，显示其他奖励
 
@@ -590,7 +590,7 @@ public class LookForPersonV2Layer : UIBaseView
 
                         if (j == 0)
                         {
-                            EventDelegate.Add(turnItemRewardFrontArr[j].onFinished, delegate ()
+                            EventDelegate.Set(turnItemRewardFrontArr[j].onFinished, delegate ()
                             {
                                 StartCoroutine(Utils.callFuncAfterDelayTime(1f, delegate ()                               //等待1秒，老虎机循环转动
                                 {
