@@ -143,6 +143,10 @@ public class LuckView : ModuleBaseView {
 		this.btnSure.SetActive(true);
 	}
 
+	void OnDestroy() {
+		Model.eventManager.removeEventListener(BaseEvent.LuckDrawFinish, this.onLuckDrawFinish);
+	}
+
 	public override void show() {
 		base.show();
 		this.rareSliderEffect.SetActive(false);
