@@ -284,9 +284,12 @@ public class LuckyActivityProxy : UIProxy<LuckyActivityView>
         }
 
         selectedId = response.selectedId;
-        // Index 0 exists only when limitActionList is non-empty. The check above lets through a
-        // case where only actionConditionList has entries, and this line then throws.
-        Proxy.luckyActivityProxy.view.activityLabel.text = response.limitActionList[0].desc;
+        // Index 0 exists only when limitActionList is non-empty; with only conditions the label
+        // keeps its text.
+        if (response.limitActionList.Count > 0)
+        {
+            Proxy.luckyActivityProxy.view.activityLabel.text = response.limitActionList[0].desc;
+        }
         
         Proxy.luckyActivityProxy.show();
 
