@@ -58,8 +58,9 @@ public class MailProxy : UIProxy<MailView>
             Proxy.rewardTipProxy.updateReward(response.commonUpdate);
             Proxy.rewardTipProxy.show();
         }
-        // The list is refreshed after a delete. mailIdList is not cleared here, so it keeps any
-        // ids ticked before the delete.
+        // The selection is cleared, since the deleted mails no longer exist, and the list is
+        // refreshed after a delete.
+        Proxy.mailProxy.mailIdList.Clear();
         new BaseRqst(MSG.MailList).send();
         Proxy.mailProxy.view.mailPanel.mailContentPanel.hide();
     }
