@@ -301,6 +301,8 @@ public class MatchBoardTipView : UIBaseView
                 // Only the winner is put in slot 0. If winUser matches neither player, userList
                 // stays empty and no card is shown.
                 CompetitionMatchMapSingle temp = new CompetitionMatchMapSingle();
+                temp.gameScore.Add(0);
+                temp.gameScore.Add(0);
                 if (enumerator.Current.winUser.Equals(enumerator.Current.userList[0].uid))
                 {
                     temp.userList.Add(enumerator.Current.userList[0]);
