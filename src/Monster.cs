@@ -1358,6 +1358,7 @@ public class Monster : HeroBase, IPhysicsEvent
         SetAnimation(animas["idleAni"], true, 0);
         enabled = true;
         daoDelayTime = 0;
+        attackDelay = 0;
 
         getAttrManager().reset();
         // Spawn slots 4 and below face right, higher slots face left.
