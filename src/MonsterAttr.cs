@@ -66,15 +66,15 @@ public class MonsterAttr : HeroAttr {
 		if (SingtonMgr.gameManager.BattleType == protocol.BATTLE_TYPE.SPECIAL_TASK) {
 			if (hc.isBoss)
 			{
-				// RMoveSpeed is taken from the already multiplied MoveSpeed, so it ends at 25
-				// times the base for a boss and 16 times for others.
+				// RMoveSpeed is taken from the already multiplied MoveSpeed, so it ends at 5
+				// times the base for a boss and 4 times for others.
 				MoveSpeed = ((float)MoveSpeed) * 5;
-				RMoveSpeed = ((float)MoveSpeed) * 5; 
+				RMoveSpeed = (float)MoveSpeed; 
 			}
 			else
 			{
 				MoveSpeed = ((float)MoveSpeed) * 4;
-				RMoveSpeed = ((float)MoveSpeed) * 4;
+				RMoveSpeed = (float)MoveSpeed;
 			}
 		}
 		
