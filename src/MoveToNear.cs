@@ -79,10 +79,12 @@ public class MoveToNear: MonoBehaviour
             if (currPage < 1)
             {
                 currPage = 1;
+                distance = 0;
             }
             else if (currPage > maxPage)
             {
                 currPage = maxPage;
+                distance = 0;
             }
 
             if (pageCallBack != null)
@@ -91,7 +93,7 @@ public class MoveToNear: MonoBehaviour
             }
         }
         // The spring moves one full screen width in the drag direction, or back to startPos when
-        // distance was zeroed; the clamp on currPage does not limit this target.
+        // distance was zeroed, including when currPage was clamped at either end.
         spring.target = new Vector3(startPos + Math.Sign(distance) * scWidth, transform.localPosition.y, transform.localPosition.z);
         spring.enabled = true;
     }
