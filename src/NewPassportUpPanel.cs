@@ -68,7 +68,7 @@ public class NewPassportUpPanel:UnityEngine.MonoBehaviour {
 		redraw ();
 		// The preview below reads config and adds components, so it runs once per panel instance.
 		// Adding the components again would stack duplicates on the same objects.
-		if(!bFirstUpdate){
+		if(!bFirstUpdate && Proxy.newPassportProxy.passportInfoResponse!=null){
 			string[] UpFreeDataList = BaseData.VariableBaseMap[92].stringValue.Split(';');
 			string[] UpNeedPayDataList = BaseData.VariableBaseMap[93].stringValue.Split(';');
 
