@@ -103,7 +103,7 @@ public class NewPassportV2RewardItem : BaseItemRender {
 			if(passportLvBasePstFreeVo.SpecialLv == 1){
 				Img_hadGet.GetComponent<UISprite> ().spriteName = "Img_lvLock";
 			}else{
-				Img_levelBg.GetComponent<UISprite> ().spriteName = "Img_lvNormal";
+				Img_hadGet.GetComponent<UISprite> ().spriteName = "Img_lvNormal";
 			}
 		}
 		
