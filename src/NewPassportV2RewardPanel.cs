@@ -154,8 +154,8 @@ public class NewPassportV2RewardPanel : MonoBehaviour
     }
 
     /// <summary>
-    /// Without pass info the header falls back to grade 0, level 1, exp 0, but the reward preview
-    /// below still reads termId from passportInfoResponse.
+    /// Without pass info the header falls back to grade 0, level 1, exp 0, and the reward preview
+    /// below uses table 92.
     /// </summary>
     public void redrawReward()
     {
@@ -216,7 +216,7 @@ public class NewPassportV2RewardPanel : MonoBehaviour
         // head frame, index 2 the chat bubble. Odd termIds use table 92 and even ones use 93.
         string[] normal = BaseData.VariableBaseMap[92].stringValue.Split(';');
         string[] specialaward = BaseData.VariableBaseMap[93].stringValue.Split(';');
-        string[] rewards = ((Proxy.newPassportV2Proxy.passportInfoResponse.termId + 1) % 2) == 0 ? normal : specialaward;
+        string[] rewards = (passportInfo == null || ((passportInfo.termId + 1) % 2) == 0) ? normal : specialaward;
 
         // In test mode table 92 is always used, whatever the term.
         if (Constant.bUseTest)
@@ -286,11 +286,15 @@ public class NewPassportV2RewardPanel : MonoBehaviour
 
     /// <summary>
     /// Shown when the level is above the last claimed normal reward, or, at grade 1, above the last
-    /// claimed good reward. This reads passportInfoResponse without a null check.
+    /// claimed good reward. Without pass info the button stays hidden.
     /// </summary>
     public void updateBtnGetState()
     {
         btnGet.SetActive(false);
+        if (Proxy.newPassportV2Proxy.passportInfoResponse == null)
+        {
+            return;
+        }
         if (Proxy.newPassportV2Proxy.passportInfoResponse.lv > Proxy.newPassportV2Proxy.passportInfoResponse.awardNormal || (Proxy.newPassportV2Proxy.passportInfoResponse.grade == 1 && Proxy.newPassportV2Proxy.passportInfoResponse.lv > Proxy.newPassportV2Proxy.passportInfoResponse.awardGood))
         {
             btnGet.SetActive(true);
