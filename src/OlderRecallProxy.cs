@@ -74,9 +74,10 @@ public class OlderRecallProxy: UIProxy<OlderRecallView>
         // The response lists are deep-copied so later local edits, such as marking boxes taken,
         // never touch the message object.
         inviteeQuestList = Utils.DeepCopyWithBinarySerialize(resp.list);
-        // Index 0 throws if the server sends an empty list; the first task type becomes the
+        // An empty list keeps the current sub-tab; otherwise the first task type becomes the
         // selected sub-tab, so every refresh resets it.
-        inviteTaskType = resp.list[0].taskType;
+        if (resp.list.Count > 0)
+            inviteTaskType = resp.list[0].taskType;
         View.olderRecallView.comeBackQuestPanel.redraw();
         View.olderRecallView.redrawTheSubGrid();
     }
