@@ -53,8 +53,8 @@ public class PassportShopPanel : MonoBehaviour
         shopList.Clear();
         foreach (PassportShopBaseVo passportShopBaseVo in BaseData.PassportShopBaseMap.Values)
         {
-            // If passportInfoResponse is still null, reading termId here throws.
-            if (passportShopBaseVo.Term == 0 || passportShopBaseVo.Term == Proxy.passportProxy.passportInfoResponse.termId)
+            // passportInfoResponse may still be null; until it arrives only Term 0 entries are listed.
+            if (passportShopBaseVo.Term == 0 || (Proxy.passportProxy.passportInfoResponse != null && passportShopBaseVo.Term == Proxy.passportProxy.passportInfoResponse.termId))
             {
                 shopList.Add(new PassportShopItemVo(passportShopBaseVo));
             }
