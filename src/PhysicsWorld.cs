@@ -449,7 +449,8 @@ public class PhysicsWorld
             if (bRect.yMin - bRect2.yMin > 0.00001f && bRect2.yMax - bRect.yMin > 0.00001f && bRect.yMax - bRect2.yMax > 0.00001f)
             {
                 if (bRect.xMin - bRect2.xMin > 0.00001f && bRect2.xMax - bRect.xMin > 0.00001f ||
-                bRect.xMax - bRect2.xMin > 0.00001f && bRect2.xMax - bRect.xMax > 0.00001f)
+                bRect.xMax - bRect2.xMin > 0.00001f && bRect2.xMax - bRect.xMax > 0.00001f ||
+                bRect2.xMin - bRect.xMin > -0.00001f && bRect.xMax - bRect2.xMax > -0.00001f)
                 {
                     isContact = true;
                     if (rShape1.IsTrigger || rShape2.IsTrigger || (rShape2.CanCross && cVelocity.y > 0))
@@ -767,7 +768,8 @@ public class PhysicsWorld
             if (bRect.yMin - bRect2.yMin > 0.00001f && bRect2.yMax - bRect.yMin > 0.00001f && bRect.yMax - bRect2.yMax > 0.00001f)
             {
                 if (bRect.xMin - bRect2.xMin > 0.00001f && bRect2.xMax - bRect.xMin > 0.00001f ||
-                bRect.xMax - bRect2.xMin > 0.00001f && bRect2.xMax - bRect.xMax > 0.00001f)
+                bRect.xMax - bRect2.xMin > 0.00001f && bRect2.xMax - bRect.xMax > 0.00001f ||
+                bRect2.xMin - bRect.xMin > -0.00001f && bRect.xMax - bRect2.xMax > -0.00001f)
                 {
                     isContact = true;
                     if (rShape1.IsTrigger || rShape2.IsTrigger || (rShape2.CanCross && cVelocity.y > 0))
