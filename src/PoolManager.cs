@@ -237,6 +237,7 @@ public class PoolManager
             if(pObj!= null)
             {
                 obj = MonoBehaviour.Instantiate(pObj);
+                obj.name = name_;
                 Utils.resetShaders(obj.transform);
             }
             else
