@@ -57,9 +57,10 @@ public class PopViewManager
 		{
 			return;
 		}
-		// The callback runs before removal, so a callback that calls tryPopView again re-invokes
-		// itself; one that adds with bTop inserts ahead of itself and gets removed instead.
-		popViewFuncArr[0].Invoke();
+		// The callback is removed before it runs, so it may queue further pop-ups (including with
+		// bTop) or call tryPopView again.
+		PopViewFunc func = popViewFuncArr[0];
 		popViewFuncArr.RemoveAt(0);
+		func.Invoke();
 	}
 }
