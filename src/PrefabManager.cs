@@ -1643,23 +1643,18 @@ public class PrefabManager
     {
         if (name_ != null)
         {
-            // Resources.UnloadAsset runs before the entry is removed, because the asset reference
-            // comes from the dictionary.
+            // The entry is removed first, and assets no longer referenced are then unloaded.
             if (prefabDic.ContainsKey(name_))
             {
-                Resources.UnloadAsset(prefabDic[name_]);
                 prefabDic.Remove(name_);
+                Resources.UnloadUnusedAssets();
             }
         }
         else
         {
-            // Keys are only read inside this loop. Removing entries while enumerating them would
-            // throw, so the dictionary is emptied only after the loop ends.
-            foreach (string key in prefabDic.Keys)
-            {
-                Resources.UnloadAsset(prefabDic[key]);
-            }
+            // The cache is emptied first, and assets no longer referenced are then unloaded.
             prefabDic.Clear();
+            Resources.UnloadUnusedAssets();
         }
     }
 
@@ -1667,8 +1662,8 @@ public class PrefabManager
     {
         if (_instance != null)
         {
-            // This drops the cached references without calling Resources.UnloadAsset on them,
-            // unlike clear(). The next read of Instance builds a new manager and runs init() again
+            // This drops the cached references without unloading them, unlike clear().
+            // The next read of Instance builds a new manager and runs init() again
             // against whatever battle data is current then.
             prefabDic.Clear();
             // With the instance reset to null, the next Instance read builds a fresh cache. It
