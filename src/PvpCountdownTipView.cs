@@ -82,7 +82,8 @@ public class PvpCountdownTipView : UIBaseView
         StartCoroutine(timeEndCountdown());
         if (Proxy.timeProxy.getTimeSpan(Proxy.pvpCountdownTipProxy.infoResponse.finalCompetitionUnix).TotalSeconds > 30)
         {
-            hideCancel();
+            bgBlack.SetActive(false);
+            hideObject.SetActive(false);
             StopCoroutine(timeCountdown());
         }
         else
