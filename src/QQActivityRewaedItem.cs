@@ -66,8 +66,7 @@ public class QQActivityRewaedItem :BaseItemRender
 			
 			titleLabel.text = switchCondition ( vo.conditionType,vo.conNum,vo.conNum2,vo.curConNum);
 			// Both indicators start hidden and the first matching branch shows one. Claimed
-			// (curTakeNum at or above takeLimit) wins over not-yet-reached. If no branch matches,
-			// the row shows neither.
+			// (curTakeNum at or above takeLimit) wins over not-yet-reached.
 			btnGet.SetActive (false);
 			
 			getSprite.gameObject.SetActive (false);
@@ -81,7 +80,7 @@ public class QQActivityRewaedItem :BaseItemRender
 				getSprite.gameObject.SetActive (true);
 				getSprite.spriteName = "unget";
 				
-			}else if(vo.curConNum>=vo.takeLimit)
+			}else if(vo.curConNum>=vo.conNum)
 			{
 				btnGet.SetActive(true);
 			}
