@@ -221,8 +221,8 @@ public class RankInfoPanel : MonoBehaviour
     /// </summary>
     public void show(string rankInfoPanelNameInput, int rankId, string rankSprite)
     {
-        rankInfoPanelName.text = rankInfoPanelNameInput + "榜单排行";
         init();
+        rankInfoPanelName.text = rankInfoPanelNameInput + "榜单排行";
         gameObject.SetActive(true);
         rankType = Proxy.rankProxy.rankType;
         rankIcon.spriteName = rankSprite;
@@ -413,15 +413,15 @@ public class RankInfoPanel : MonoBehaviour
         }
     }
     /// <summary>
-    /// value1 here is a rank id rather than a count. It is indexed without a key check, so an
-    /// unknown or 0 id throws.
+    /// value1 here is a rank id rather than a count. An unknown or 0 id, missing from RankBaseMap,
+    /// shows blank.
     /// </summary>
     void redrawIntimateRankGrid()
     {
         rankList.Clear();
         for (var i = 0; i < Model.rankVo.commonArenRankList.Count; i++)
         {
-            rankList.Add(new RankInfoItemVo(Model.rankVo.commonArenRankList[i].rank.ToString(), Model.rankVo.commonArenRankList[i].name, Model.rankVo.commonArenRankList[i].level.ToString(), BaseData.RankBaseMap[Model.rankVo.commonArenRankList[i].value1].Name, Model.rankVo.commonArenRankList[i].value2.ToString(), Model.rankVo.commonArenRankList[i].uid, Model.rankVo.commonArenRankList[i].vipLevel, Model.rankVo.commonArenRankList[i].blueVipType, Model.rankVo.commonArenRankList[i].blueVipLevel, Model.rankVo.commonArenRankList[i].isBlueYearVip));
+            rankList.Add(new RankInfoItemVo(Model.rankVo.commonArenRankList[i].rank.ToString(), Model.rankVo.commonArenRankList[i].name, Model.rankVo.commonArenRankList[i].level.ToString(), BaseData.RankBaseMap.ContainsKey(Model.rankVo.commonArenRankList[i].value1) ? BaseData.RankBaseMap[Model.rankVo.commonArenRankList[i].value1].Name : string.Empty, Model.rankVo.commonArenRankList[i].value2.ToString(), Model.rankVo.commonArenRankList[i].uid, Model.rankVo.commonArenRankList[i].vipLevel, Model.rankVo.commonArenRankList[i].blueVipType, Model.rankVo.commonArenRankList[i].blueVipLevel, Model.rankVo.commonArenRankList[i].isBlueYearVip));
         }
         rankInfoGrid.flushData();
         if (Proxy.rankProxy == null)
