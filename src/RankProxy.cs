@@ -190,7 +190,7 @@ public class RankProxy : UIProxy<RankView>
 
         // Only these types show a progress hint keyed by rankTitleItemId. All others show the
         // plain empty label.
-        if (Proxy.rankProxy.rankType == RANK_TYPE.RATE_SUB || Proxy.rankProxy.rankType == RANK_TYPE.PVE || Proxy.rankProxy.rankType == RANK_TYPE.FRIEND_INTIMACY)
+        if (Model.rankVo.myCommonArenaRank != null && (Proxy.rankProxy.rankType == RANK_TYPE.RATE_SUB || Proxy.rankProxy.rankType == RANK_TYPE.PVE || Proxy.rankProxy.rankType == RANK_TYPE.FRIEND_INTIMACY))
         {
             setNullLabel(rankTitleItemId);
         }
