@@ -426,6 +426,7 @@ public class RankView : ModuleBaseView
         showRankListTab(titleGrid.gameObject, showBtnRank);
         showScore = false;
         showRankListTab(scoreTitleGrid.gameObject, showScore);
+        Proxy.rankProxy.selectedTab = RankTabEnum.personInfo;
         redraw();
         rankInfoPanel.hide();
         rankPanel.show();
