@@ -168,7 +168,7 @@ public class RevelEncoreLayer : UIBaseView
 		/********兑换奖励获取********/
 		Btn_getDrawNum = Utils.FindChildByType<UIButton>(this.transform, "Btn_getDrawNum");
 		UIEventListener.Get(Btn_getDrawNum.gameObject).onClick = delegate (GameObject go) {
-			if (Proxy.userProxy.costItemEnough(protocol.ITEM_TYPE.ITEM, 73, BaseData.EventTaskBaseMap[11003].Limit, true) == false) {
+			if (Proxy.userProxy.costItemEnough(protocol.ITEM_TYPE.ITEM, 73, BaseData.EventTaskBaseMap[11003].MonNum, true) == false) {
 				return;
 			}
 			new EventTaskTakeRqst(protocol.FEATURE_TIME_KEY.REVEL_ENCORE, 11003, 0).send();
