@@ -208,11 +208,11 @@ public class RocketController : AttackController, IPhysicsEvent
 		} else if (explosionRes == "effect_baozha_feiji") {
 			Vector3 pos = gameObject.transform.localPosition;
 			pos.y += 1;
-			gameObject.transform.position = pos;
+			gameObject.transform.localPosition = pos;
 		} else if (explosionRes == "effect_baozha_feiji2" || explosionRes == "effect_baozha_feiji_81" || explosionRes == "effect_baozha_feiji_227") {
 			Vector3 pos = gameObject.transform.localPosition;
 			pos.y += 1.5f;
-			gameObject.transform.position = pos;
+			gameObject.transform.localPosition = pos;
         }
 		preExplode();
 	}
@@ -410,10 +410,12 @@ public class RocketController : AttackController, IPhysicsEvent
 		{
 			this.mBody.Pos = new Vector2(base.transform.position.x, base.transform.position.y);
 			this.mBody.Active = true;
-			// Skill shots add the skill hit-object bit to the mask. The shape does not reset it on
-			// later non-skill reuse.
+			// Skill shots add the skill hit-object bit to the mask; other shots restore the normal
+			// hit-object mask.
 			if (isSkill) {
 				this.mBody.Shapes[0].MaskBit = Constant.FloorBit + Constant.HeroBit + Constant.HitObjBit + Constant.HitSkillObjBit;
+			} else {
+				this.mBody.Shapes[0].MaskBit = Constant.FloorBit + Constant.HeroBit + Constant.HitObjBit + Constant.HitNormalObjBit;
 			}
 		}
 	}
