@@ -86,6 +86,11 @@ public class ScreenTimeDetailProxy : UIProxy<ScreenTimeDetailLayer>
 			return;
 		}
 		
+		if(!jsonData.Keys.Contains("result"))
+		{
+			return;
+		}
+		
 		if(jsonData["result"].Keys.Contains("interval"))
 		{
 			interval = int.Parse(jsonData["result"]["interval"].ToString());
