@@ -234,10 +234,14 @@ public class ScreenTimeLayer : UIBaseView
         System.DateTime dt;
         if (strID.Length == 18)
         {
-            // Characters 6 to 13 hold the birth date as yyyyMMdd; ParseExact throws if they are
-            // not a valid date.
+            // Characters 6 to 13 hold the birth date as yyyyMMdd; if they are not a valid date
+            // the format tip is shown and nothing is sent.
             strDate = strID.Substring(6, 8);
-            dt = System.DateTime.ParseExact(strDate, "yyyyMMdd", null);
+            if (!System.DateTime.TryParseExact(strDate, "yyyyMMdd", null, System.Globalization.DateTimeStyles.None, out dt))
+            {
+                Proxy.textTipProxy.addText("身份证格式不正确！");
+                return;
+            }
         }
         else
         {
