@@ -485,7 +485,7 @@ partial class SkillFactory
 								{
 									jsval = 0.55f;
 								}
-								target.buffManager.addBuff(SkillFactory.createBuff(new BuffParam(BuffType.change_speed, 0.3f, 5f), target, hc_, 0));
+								target.buffManager.addBuff(SkillFactory.createBuff(new BuffParam(BuffType.change_speed, jsval, 5f), target, hc_, 0));
 							}
 						}
 						else if (pb.MGameObject.tag == "Bullet")
