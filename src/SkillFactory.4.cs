@@ -682,7 +682,7 @@ partial class SkillFactory
         buff.Type = 10031;
 
         // Unlike the other effect buffs, the visual is created when the buff object is built, not
-        // in startFunc, and nothing here removes it.
+        // in startFunc, and endFunc recycles it.
         GameObject buffObj = SingtonMgr.effectFactory.createEffect("effect_dalong");
         buffObj.transform.parent = hc_.rotateNode;
         buffObj.transform.localPosition = new Vector3(0, 0.5f, 0);
@@ -697,6 +697,7 @@ partial class SkillFactory
         };
         buff.endFunc = delegate ()
         {
+            PoolManager.Instance.RecoveryObj(buffObj);
             return true;//是否移除buff,true:移除
         };
         return buff;
@@ -725,6 +726,7 @@ partial class SkillFactory
         };
         buff.endFunc = delegate ()
         {
+            PoolManager.Instance.RecoveryObj(buffObj);
             return true;//是否移除buff,true:移除
         };
         return buff;
@@ -752,6 +754,7 @@ partial class SkillFactory
         };
         buff.endFunc = delegate ()
         {
+            PoolManager.Instance.RecoveryObj(buffObj);
             return true;//是否移除buff,true:移除
         };
         return buff;
