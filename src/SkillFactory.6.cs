@@ -138,7 +138,7 @@ partial class SkillFactory
 	{
 		BuffBase buff = new BuffBase (buffData);
 		// The effect is attached to rotateNode, so it turns and moves with the hero and goes away
-		// with that node. The end action removes nothing.
+		// with that node. The end action returns it to the pool.
 		buff.startFunc = () => {
 			GameObject shield = SingtonMgr.effectFactory.createEffect ("effect_mianshang");
 			shield.transform.parent = hc_.rotateNode;
@@ -153,6 +153,7 @@ partial class SkillFactory
 			return true;
 		};
 		buff.endFunc = () => {
+			PoolManager.Instance.RecoveryObj (hc_.rotateNode.Find ("effect_mianshang").gameObject);
 			return true;
 		};
 		return buff;
