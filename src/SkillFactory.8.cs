@@ -361,7 +361,7 @@ partial class SkillFactory
 			
 			// Only the first cast adds the burst. Recasts through reStartFunc fire coins and do
 			// nothing else.
-			createHongBaoBuff(hc_);
+			hc_.getBuffManager().addBuff(createHongBaoBuff(hc_));
 			
 			return true;
 		};
