@@ -40,6 +40,7 @@ partial class SkillFactory
         buff.startFunc = delegate ()
         {
             toHero.Stop = false;
+            toHero.canControl = true;
             toHero.setVelocity(new Vector2(0, 0));
             toHero.setMoving(false);
             if (toHero.Uid == (ObscuredString)AppDelegate.UID)
