@@ -48,9 +48,10 @@ public class SlowRewardTipView : UIBaseView
         Proxy.slowRewardTipProxy.reset();
         if (Proxy.slowRewardTipProxy.callback != null)
         {
-            Proxy.slowRewardTipProxy.callback();
-            // Cleared after it runs so the next show without a callback does not run it again.
+            var cb = Proxy.slowRewardTipProxy.callback;
+            // Cleared before it runs so the next show without a callback does not run it again.
             Proxy.slowRewardTipProxy.callback = null;
+            cb();
         }
     }
 
