@@ -83,7 +83,7 @@ public class SparShopProxy : UIProxy<SparShopView>
 
     public int getSkinId(int id)
     {
-        // Hero types look up ArmyShopBaseMap with the crystal shop id and take the hero's skin
+        // Hero types look up CrystalShopBaseMap with the crystal shop id and take the hero's skin
         // with Type 1; First throws if there is none.
         switch ((ITEM_TYPE) BaseData.CrystalShopBaseMap[id].ItemType)
         {
@@ -91,9 +91,9 @@ public class SparShopProxy : UIProxy<SparShopView>
             case ITEM_TYPE.HERO_TEST:
             case ITEM_TYPE.HERO_TEST_DAY:
                 return BaseData.SkinIdBaseMap.First(x =>
-                    x.Value.HeroId == BaseData.ArmyShopBaseMap[id].TypeId && x.Value.Type == 1).Value.Id;
+                    x.Value.HeroId == BaseData.CrystalShopBaseMap[id].ItemId && x.Value.Type == 1).Value.Id;
             case ITEM_TYPE.SKIN:
-                return BaseData.ArmyShopBaseMap[id].TypeId;
+                return BaseData.CrystalShopBaseMap[id].ItemId;
             default:
                 return 0;
         }
