@@ -152,7 +152,10 @@ public class SpringActListCell : BaseItemRender
         Img_day1.spriteName = string.Format("Img_date{0}_SpringActList", vo.Title);
         Txt_day2.text = vo.Date.ToString();
         Txt_day3.text = vo.OldDate;
-        rewardItem.updateData(new RewardItemVo(protocol.ITEM_TYPE.SKIN, skinArr[0],1));
+        if(skinArr.Count > 0)
+        {
+            rewardItem.updateData(new RewardItemVo(protocol.ITEM_TYPE.SKIN, skinArr[0],1));
+        }
         curShowSkinIndex = 0;
         exchangeSkinTime = 0;
         // A rotation timer runs only when there are skins; it waits 5 to 9 ticks, since
