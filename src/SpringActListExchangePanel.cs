@@ -104,6 +104,7 @@ public class SpringActListExchangePanel : MonoBehaviour
 
         //获得礼包里的物品
         string[] giftIdArr = BaseData.EventTaskBaseMap[exchangeTaskId].GiftId.Split(',');
+        List<int> entryGiftIds = new List<int>();
         // Each gift id in the task expands into its gift entries, added in order to commonItemArr;
         // slot i uses entry i.
         for (int i = 0; i < giftIdArr.Length; i++)
@@ -116,6 +117,7 @@ public class SpringActListExchangePanel : MonoBehaviour
                 item.ItemId = vo.ItemId;
                 item.ItemNum = vo.ItemNum;
                 commonItemArr.Add(item);
+                entryGiftIds.Add(int.Parse(giftIdArr[i]));
             }
         }
 
@@ -142,9 +144,8 @@ public class SpringActListExchangePanel : MonoBehaviour
                 {
                     return;
                 }
-                // The gift id sent is taken from giftIdArr by slot index, while the slot's display
-                // came from commonItemArr; these match only when each gift holds one entry.
-                new EventTaskTakeRqst(_curActivty, exchangeTaskId, int.Parse(giftIdArr[index])).send();
+                // The gift id sent is the one whose entry in commonItemArr the slot displays.
+                new EventTaskTakeRqst(_curActivty, exchangeTaskId, entryGiftIds[index]).send();
                 hide();
             };
             BtnExchangeArr.Add(Btn_exchangeObj);
