@@ -89,6 +89,11 @@ public class SpringRedpackProxy : UIProxy<SpringRedpackLayer>
             {
                 nowHour = 24;
             }
+            if (RedpackTimesArr.Count > 0 && nowHour < RedpackTimesArr[0])
+            {
+                NextRedpackOpenTime = RedpackTimesArr[0];
+                bOpenTimeNextDay = false;
+            }
             // Start hours must be ascending; only consecutive pairs are tested, so hours after the
             // last entry match nothing and leave the remaining time at 0.
             for (int i = 0; i < RedpackTimesArr.Count - 1; ++i)
