@@ -88,8 +88,8 @@ public class SpringTreeView : ModuleBaseView
 	void onMovingBottom()
 	{
 		// Stops paging when fewer rows than requested have come back; the count is read from
-		// Model.rankVo, not from this proxy's rankList.
-		if (Model.rankVo.commonArenRankList.Count < Proxy.rankProxy.scrollInt)
+		// the tree rank list.
+		if (Proxy.springTreeProxy.rankList.Count < Proxy.rankProxy.scrollInt)
 			return;
 		
 		Proxy.rankProxy.isResetPosition = false;
