@@ -629,17 +629,17 @@ public class Tower : MonoBehaviour, IPhysicsEvent {
             targets.Remove(hc);
         }
 
-        // The charge effect on the ring is recycled only when no beams are left.
-        if (shexianList.Count == 0) {
+        // The charge effect on the ring that belongs to the closed beam is recycled.
+        if (null != tt && null != quanTransform.Find("effect_tower_zhong")) {
             PoolManager.Instance.RecoveryObj(quanTransform.Find("effect_tower_zhong").gameObject);//回收
         }
     }
     //关闭所有射线
     public void closeAllShexian() {
-        if (null != quanTransform.Find("effect_tower_zhong")) {//关闭射线，调用这个的时候一般会隐藏活着的射线
-            PoolManager.Instance.RecoveryObj(quanTransform.Find("effect_tower_zhong").gameObject);//回收
-        }
         for (int i = 0; i < shexianList.Count; i++) {
+            if (null != quanTransform.Find("effect_tower_zhong")) {//关闭射线，调用这个的时候一般会隐藏活着的射线
+                PoolManager.Instance.RecoveryObj(quanTransform.Find("effect_tower_zhong").gameObject);//回收
+            }
             // Targets are removed only if still listed, and PSY slow buffs end before the beam
             // objects are recycled.
             if (targets.Contains(shexianList[i].targetMonster)) {
