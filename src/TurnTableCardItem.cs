@@ -39,12 +39,18 @@ public class TurnTableCardItem : TurnTableCardBaseItem
 			return;
 		}
 		// The request takes a 1-based position.
+		hasDraw = true;
 		new LuckDrawRqst(index + 1).send();
 	}
 
 	void OnDisable ()
 	{
 		hasDraw = false;
+	}
+
+	void OnDestroy ()
+	{
+		Model.eventManager.removeEventListener(BaseEvent.TurnTableStart,onLuckStart);
 	}
 
 	void onLuckStart(GameEventArgs e)
