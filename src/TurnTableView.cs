@@ -183,8 +183,8 @@ public class TurnTableView : ModuleBaseView
             }
             else
             {
-                // First result: two full laps; the first lap speeds up by 0.0117 s a step, e.g.
-                // 0.3 - 28 * 0.0117 = 0.0724 s.
+                // First result: two full laps; the first lap speeds up by 0.0117 s a step for as long
+                // as the wait is still longer than that step, so it never drops to zero or below.
                 while (x < 2)
                 {
                     for (int y = 0; y < 28; y++)
@@ -194,7 +194,7 @@ public class TurnTableView : ModuleBaseView
                         {
                             time = time;
                         }
-                        else
+                        else if (time > 0.0117f)
                         {
                             time -= 0.0117f;
                         }
