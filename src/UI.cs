@@ -25,6 +25,8 @@ public class UI : MonoBehaviour
 
     public Dictionary<int, LoadedAssetBundle> defeatEffectAbdDic;
 
+    private HashSet<int> defeatEffectLoading = new HashSet<int>();
+
     public Dictionary<long, Texture> ptid2Texture = new Dictionary<long, Texture>();
 
 	public Transform uiParent;
@@ -201,8 +203,14 @@ public class UI : MonoBehaviour
         {
             LoadedAssetBundle ass = new LoadedAssetBundle();
             this.defeatEffectAbdDic.Add(id, ass);
+            this.defeatEffectLoading.Add(id);
             yield return AssetBundleManager.loadAbd("defeateffect/defeateffect" + id + ".abd", ass, true, true, AssetBundleManager.UnloadEnum.SCENE_CHANGE_UNLOAD);
+            this.defeatEffectLoading.Remove(id);
             Debug.Log ("load DefeatEffect"+id);
+        }
+        while (this.defeatEffectLoading.Contains(id))
+        {
+            yield return null;
         }
         yield break;
     }
