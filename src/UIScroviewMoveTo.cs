@@ -14,6 +14,7 @@ public class UIScroviewMoveTo : MonoBehaviour
 
 	void OnEnable()
 	{
+		if (!panel) panel = GetComponent<UIPanel>();
 		if (panel)
 		{
 			if (!isHorizontal)
