@@ -58,14 +58,14 @@ public class UserBattleDirection : MonoBehaviour
 
 	private void redraw()
 	{
-		// Each tip is scaled toward the world origin, not toward this transform. Vertex 0 is the
+		// Each tip is scaled toward this transform along its axis. Vertex 0 is the
 		// centre.
 		Vector3[] vecs = new Vector3[5]{
 			new Vector3(transform.position.x, transform.position.y, points[0].z),
-			new Vector3(points[0].x * percents[0] / 100f, points[0].y * percents[0] / 100f, points[0].z),
-			new Vector3(points[1].x * percents[1] / 100f, points[1].y * percents[1] / 100f, points[1].z),
-			new Vector3(points[2].x * percents[2] / 100f, points[2].y * percents[2] / 100f, points[2].z),
-			new Vector3(points[3].x * percents[3] / 100f, points[3].y * percents[3] / 100f, points[3].z)
+			new Vector3(transform.position.x + max * percents[0] / 100f, transform.position.y, points[0].z),
+			new Vector3(transform.position.x, transform.position.y - max * percents[1] / 100f, points[1].z),
+			new Vector3(transform.position.x - max * percents[2] / 100f, transform.position.y, points[2].z),
+			new Vector3(transform.position.x, transform.position.y + max * percents[3] / 100f, points[3].z)
 		};
 		Vector2[] uv = new Vector2[5]{
 			new Vector2(transform.position.x, points[0].z),
