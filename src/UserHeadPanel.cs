@@ -98,7 +98,10 @@ public class UserHeadPanel : MonoBehaviour {
             return;
         }
         Proxy.userProxy.selectedHead = head;
-        redraw();
+        foreach (UserHeadItemVo item in headList) {
+            item.selected = item.headImage == head;
+        }
+        headGrid.flushData();
     }
     
     public void redraw() {
