@@ -111,7 +111,7 @@ public class UserSetPerformanceBuyPanel : MonoBehaviour
         if (expireId == 0)
             return;
         gameObject.SetActive(true);
-        redraw();
+        onCountChange(currentCount);
     }
 
     public void hide()
