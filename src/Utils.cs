@@ -204,15 +204,15 @@ public class Utils
         if (typeof(IList).IsAssignableFrom(contentType))
         {
             data += "<";
-            // Each list element is cast to IExtensible, so a list of any other element type throws
-            // here.
-            foreach (IExtensible v in contentValue as IList)
+            // Elements that are IExtensible print as messages; any other element prints as its
+            // string form.
+            foreach (object v in contentValue as IList)
             {
-                data += getProtoMessageData(v);
+                data += v is IExtensible ? getProtoMessageData(v as IExtensible) : string.Format("{0}", v);
             }
             data += ">";
         }
-        else if(!isSimpleType(contentType))
+        else if(!isSimpleType(contentType) && !contentValue.GetType().IsValueType)
         {
             data += "<";
             data += getClassPrintData(contentValue);
@@ -227,8 +227,8 @@ public class Utils
 
     public static bool isSimpleType(System.Type type)
     {
-        // Enums, decimal and other structs are not primitive, so they take the nested-object
-        // branch.
+        // Enums, decimal and other structs are not primitive, so they are not simple types
+        // here.
         return type.IsPrimitive || type == typeof(string);
     }
 
@@ -414,10 +414,20 @@ public class Utils
         //如果是字符串或值类型则直接返回
         if (obj is string || obj.GetType().IsValueType) return obj;
 
-        // Needs a parameterless constructor. Static fields are also overwritten, and a reference
+        if (obj is Array && (obj as Array).Rank == 1)
+        {
+            Array arr = (Array)(obj as Array).Clone();
+            for (int i = 0; i < arr.Length; i++)
+            {
+                if (arr.GetValue(i) != null) arr.SetValue(DeepCopyByReflection<object>(arr.GetValue(i)), i);
+            }
+            return (T)(object)arr;
+        }
+
+        // Needs a parameterless constructor; static fields are left as they are, and a reference
         // cycle recurses without end.
         object retval = Activator.CreateInstance(obj.GetType());
-        FieldInfo[] fields = obj.GetType().GetFields(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+        FieldInfo[] fields = obj.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
         foreach (FieldInfo field in fields)
         {
             try
