@@ -65,10 +65,10 @@ public class VipTopPanel : MonoBehaviour
             // that, or when the list is null or empty, a tab is built from the bare tier number
             // with every flag false.
             if (Proxy.VIPProxy.vipList != null && Proxy.VIPProxy.vipList.Count > 0&&
-                i<= Proxy.VIPProxy.vipList.Count)
+                i< Proxy.VIPProxy.vipList.Count)
             {
                 // vipList is indexed by tier number, so the server list must hold an entry at
-                // index i. When i equals Count this index is one past the end.
+                // index i. The condition above keeps i below Count.
                 list.Add(new vipItemVo(Proxy.VIPProxy.vipList[i]));
             }
             else
