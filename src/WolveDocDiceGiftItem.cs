@@ -72,7 +72,7 @@ public class WolveDocDiceGiftItem : BaseItemRender {
 	
 	private void onClickBuy(GameObject go) {
 		BaseCostItemVo activeTaskBaseVo = generalGiftItemVo.baseCostItemVo;
-		if (!Proxy.userProxy.costItemEnough(activeTaskBaseVo.itemType, activeTaskBaseVo.itemId, activeTaskBaseVo.itemId, true)) {
+		if (!Proxy.userProxy.costItemEnough(activeTaskBaseVo.itemType, activeTaskBaseVo.itemId, BaseData.EventTaskBaseMap[generalGiftItemVo.taskId].MonNum, true)) {
 			return;
 		}
 		new EventTaskTakeRqst(FEATURE_TIME_KEY.SEEK_MEDICAL_ADVICE, generalGiftItemVo.taskId, 0).send();
