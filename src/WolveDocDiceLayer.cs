@@ -50,6 +50,7 @@ public  class WolveDocDiceLayer : UIBaseView
 	/// Face the previous roll stopped on; the next idle spin starts here.
 	/// </summary>
 	int lastStopIndex = 0;
+	private Coroutine showRepeatCoroutine;
 	public GameObject bgShow;
 	private UIButton btnStart;
 
@@ -138,7 +139,7 @@ public  class WolveDocDiceLayer : UIBaseView
 				Txt_end.gameObject.SetActive(true);
 				btnStart.isEnabled = true;
 				bgShow.gameObject.SetActive(true);
-				StartCoroutine (onBtnShowRepeat ());
+				showRepeatCoroutine = StartCoroutine (onBtnShowRepeat ());
 			} else {
 				btnStart.isEnabled = false;
 				new EventDrawRqst (FEATURE_TIME_KEY.SEEK_MEDICAL_ADVICE,false).send ();
@@ -373,6 +374,10 @@ public  class WolveDocDiceLayer : UIBaseView
 	/// decelerating steps that end on stopIndex.
 	/// </summary>
 	public IEnumerator onBtnShowList(int stopIndex, int currentId, int targetId){
+		if (showRepeatCoroutine != null) {
+			StopCoroutine (showRepeatCoroutine);
+			showRepeatCoroutine = null;
+		}
 		showMove = true;
 		int cellCnt = 6;
 		lastStopIndex = stopIndex;
