@@ -58,7 +58,7 @@ public class YuanBaoController : BulletController
 				shapeInfo1.offsetXp2 = sprite.bounds.size.x / 2;
 				shapeInfo1.offsetYp2 = 0;
 			} else {
-				shapeInfo1.offsetXp1 = sprite.bounds.size.x / 4;
+				shapeInfo1.offsetXp1 = -sprite.bounds.size.x / 4;
 				shapeInfo1.offsetYp1 = 0;
 
 				shapeInfo1.offsetXp2 = sprite.bounds.size.x / 4;
