@@ -108,7 +108,7 @@ class ZhaoYunSkillFactory
             targetDegree = tmpToHero.calDegWithOtherHero(tmpToHero.ZhaoYunHeroTarget);
             tmpToHero.createZhaoYunBeforeSprintAtk();
             Vector3 scale = toHero.rotateNode.transform.localScale;
-            toHero.rotateNode.transform.localRotation = Quaternion.Euler(0, 0, Vector2.Angle(toHero.getRPosition(), targetPos));
+            Vector2 toTarget = targetPos - toHero.getRPosition();
 
             // The rotate node is mirrored when the target lies on the side opposite the current
             // facing.
@@ -117,6 +117,9 @@ class ZhaoYunSkillFactory
                 scale.x = -1*scale.x;
                 toHero.rotateNode.transform.localScale = scale;
             }
+            // The angle is taken in the node's mirrored frame, so the sprite points at the target
+            // whichever way it faces.
+            toHero.rotateNode.transform.localRotation = Quaternion.Euler(0, 0, Mathf.Atan2(toTarget.y * scale.x, toTarget.x * scale.x) * Mathf.Rad2Deg);
         }
 
         // The hit box is 1.5 times the body size and is moved onto the hero every update. It lives
