@@ -128,6 +128,21 @@ public class BattleTests
             Assert.True(AppDelegate.curFrame > frame, "frames stepped");
             Assert.True(hero.transform.position.x > x, "the hero moved right: " + x + " -> " + hero.transform.position.x);
 
+            // a passive buff of a type a timed buff already holds (the towers' 10032) is stored and takes the effect
+            BuffBase timed = new BuffBase();
+            timed.Type = 10032;
+            timed.Effect = 1f;
+            timed.Time = 600f;
+            hero.buffManager.addBuff(timed);
+            Assert.True(EngineLoop.RunUntil(() => hero.buffManager.getBuffBase(10032) != null, 30));
+            BuffBase passive = new BuffBase();
+            passive.Type = 10032;
+            passive.Effect = 2f;
+            passive.Time = -1f;
+            hero.buffManager.addBeBuff(passive);
+            Assert.Same(passive, hero.buffManager.getBeBuffBase(10032));
+            Assert.Equal(2f, hero.buffManager.getBuffEffect(10032));
+
             // J fires a bullet that flies
             int bullets = SingtonMgr.bulletFactory.BulletList.Count;
             Input.SetKey(KeyCode.J, true);
