@@ -76,6 +76,24 @@ public class PhysicsTests : IDisposable
     }
 
     [Fact]
+    public void BodyAsWideAsTheFloorLandsOnItToo()
+    {
+        PhysicsWorld world = newWorld();
+        floor(world);
+        PhysicsBody body = world.createBody();
+        body.Pos = new Vector2(0, 3);
+        body.createShape(new ShapeInfo { type = ShapeType.Rect, width = 10, height = 1, categoryBit = Constant.HeroBit, maskBit = Constant.FloorBit });
+
+        for (int i = 0; i < 120; i++)
+        {
+            world.update();
+        }
+        // Its sides flush with the floor's, it rests on the floor's top as a narrower body does.
+        Assert.Equal(1f, body.Pos.y, 3);
+        Assert.Equal(0f, body.Velocity.y);
+    }
+
+    [Fact]
     public void BodyWithoutTheFloorInItsMaskFallsThrough()
     {
         PhysicsWorld world = newWorld();
