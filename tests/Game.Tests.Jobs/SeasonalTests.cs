@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -86,6 +87,12 @@ public class SeasonalTests
         int before = int.Parse(label("GeneralV2View/Txt_drawNeedPropNum").Split('/')[0]);
         city.Click(Camera + "GeneralV2View/Btn_draw");
         Assert.True(city.RunUntil(() => label("GeneralV2View/Txt_drawNeedPropNum") == (before - 1) + "/1", 3000), string.Join("\n", city.Errors));
+        // the second press stops the gun, which fires; the muzzle flash is gone again once the shot has landed
+        GameObject fire = Proxy.generalV2Proxy.view.GetComponentsInChildren<UISpriteAnimation>(true).First(a => a.name == "Effect_fire").gameObject;
+        Assert.True(city.RunUntil(() => city.Find(Camera + "GeneralV2View/Btn_draw").GetComponent<UIButton>().isEnabled, 3000));
+        city.Click(Camera + "GeneralV2View/Btn_draw");
+        Assert.True(city.RunUntil(() => fire.activeSelf, 3000));
+        Assert.True(city.RunUntil(() => !fire.activeSelf, 300));
         Proxy.generalV2Proxy.hide();
         city.Run(5);
         // SEARCH_NOTICE (27): its button asks both search keys, LookForPersonV2Layer shows their two tracks
