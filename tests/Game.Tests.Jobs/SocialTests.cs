@@ -59,6 +59,20 @@ public class SocialTests
     }
 
     [Fact]
+    public void ALobbyLineSentWhileTheInputHasLostTheSelectionGoesWithoutAnError()
+    {
+        city.Errors.Clear();
+        city.Run(200);   // past the 3 s a line sent before holds the input
+
+        Player::Program.Run("type " + Chat + "/inputInfo/inputInfo 晚上好", 0);
+        // the press on the send button takes the selection from the input, as NGUI's UICamera does
+        UIInput.selection.SendMessage("OnSelect", false, SendMessageOptions.DontRequireReceiver);
+        city.Click(Chat + "/inputInfo/btnSend");
+        Assert.True(city.RunUntil(() => Shows(Chat + "/info/infoItems/infoGrid", "晚上好"), 3000), string.Join("\n", city.Errors));
+        Assert.Empty(city.Errors);
+    }
+
+    [Fact]
     public void TheProfileRenamesAndTheRanksShowTheirRows()
     {
         city.Errors.Clear();
