@@ -148,7 +148,7 @@ public class InterstellarSpyLayer : UIBaseView {
 		Txt_remainTime.text = string.Format("任务每{0}小时重置", BaseData.EventTaskBaseMap[13001].ResetParam / 60);
 		Btn_getDrawNum = Utils.FindChildByType<UIButton>(transform, "Btn_getDrawNum");
 		UIEventListener.Get(Btn_getDrawNum.gameObject).onClick = delegate(GameObject go) {
-			if (!Proxy.userProxy.costItemEnough(protocol.ITEM_TYPE.ITEM, 86, BaseData.EventTaskBaseMap[13003].Limit, true)) {
+			if (!Proxy.userProxy.costItemEnough(protocol.ITEM_TYPE.ITEM, 86, BaseData.EventTaskBaseMap[13003].MonNum, true)) {
 				return;
 			}
 			new EventTaskTakeRqst(protocol.FEATURE_TIME_KEY.ROULETTE, 13003, 0).send();
@@ -288,8 +288,8 @@ public class InterstellarSpyLayer : UIBaseView {
 		GameObject disableTxt = Utils.FindChild(Btn_getDrawNum.transform, "Txt_disable").gameObject;
 		normalTxt.SetActive(false);
 		disableTxt.SetActive(false);
-		// The claim button is enabled only when item 86 covers MonNum. The click handler checks
-		// Limit instead.
+		// The claim button is enabled only when item 86 covers MonNum, the count the click handler
+		// checks.
 		if (Model.userVo.getItemValue(protocol.ITEM_TYPE.ITEM, 86) >= BaseData.EventTaskBaseMap[13003].MonNum) {
 			Btn_getDrawNum.isEnabled = true;
 			normalTxt.SetActive(true);
