@@ -31,6 +31,17 @@ public class GuildTests
         string title = Camera + "ArmyNewView/armyNewPanel/armySurveyPanel/armyGxPanel/armyGxTitle/";
         Assert.Equal("测试军团", city.Find(title + "armyGxTitleLabel").GetComponent<UILabel>().text);
         Assert.Equal("1/50", city.Find(title + "armyMenberNumLabel").GetComponent<UILabel>().text);
+
+        // a guild with no notice opens the notice editor empty, not holding the overview's placeholder line
+        city.Click(Camera + "ArmyNewView/armyNewPanel/armySurveyPanel/armyGxPanel/armyContentBtn");
+        Assert.Equal("", city.Find(Camera + "ArmyGxTipView/armyNameInput/inputID").GetComponent<UIInput>().value);
+        city.Click(Camera + "ArmyGxTipView/btnClose");
+        // the battle field tab: boss 101's damage is Att + AdAtt * (1 + AdPen / (AdPen + 100)) + Att + MagAtt * (1 + MagPen / (MagPen + 100))
+        city.Click(Camera + "ArmyNewView/armyNewPanel/tab/tabGrid/item(Clone)");
+        Assert.True(city.RunUntil(() => Proxy.armyNewProxy.armyBossInfoResponse != null && Proxy.armyNewProxy.view.armyNewPanel.armyBossPanel.attrList.Count > 2, 3000));
+        string damage = Proxy.armyNewProxy.view.armyNewPanel.armyBossPanel.attrList[2].labName;
+        Assert.StartsWith("伤害:", damage);
+        Assert.Equal(100 + 50 * (1 + 10 / 110f) + 100 + 20 * (1 + 10 / 110f), float.Parse(damage.Substring(3)), 2);
         Assert.Empty(city.Errors);
         city.Click(Camera + "ArmyNewView/btnBack");   // back to the main city, as the player leaves it
     }
