@@ -1,3 +1,4 @@
+extern alias Player;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -114,6 +115,24 @@ public class SeasonalTests
         city.Click(Camera + "LuckV2View/shopHeroItem1/Btn_exchange");
         Assert.True(city.RunUntil(() => city.Find(Camera + "LuckV2View/shopHeroItem1/had").activeInHierarchy, 3000), string.Join("\n", city.Errors));
         Assert.True(Model.userVo.isSkinBuy(4));
+        Assert.Empty(city.Errors);
+        city.Home();
+    }
+
+    [Fact]
+    public void AChessboardRollTappedTwiceBeforeItsReplySpendsOneDie()
+    {
+        city.Errors.Clear();
+        city.Click(Camera + "IndexSceneView/activityBtnGrid/activityBtn9");
+        Assert.True(city.RunUntil(() => Proxy.chessboardDiceProxy.view != null && Proxy.chessboardDiceProxy.chessboardDiceInfoResponse != null, 3000), string.Join("\n", city.Errors));
+        int before = Model.userVo.getItemValue(protocol.ITEM_TYPE.CHESSBOARD_DICE, 0);
+        int square = Proxy.chessboardDiceProxy.chessboardDiceInfoResponse.chessboardId;
+        Player::Program.Run("click " + Camera + "ChessboardDiceView/btnStart", 0);
+        Player::Program.Run("click " + Camera + "ChessboardDiceView/btnStart", 0);
+        // the piece stops on the roll's square, and the roll's update is applied then
+        Assert.True(city.RunUntil(() => Proxy.chessboardDiceProxy.chessboardDiceInfoResponse.chessboardId != square, 6000), string.Join("\n", city.Errors));
+        city.Run(60);
+        Assert.Equal(before - 1, Model.userVo.getItemValue(protocol.ITEM_TYPE.CHESSBOARD_DICE, 0));
         Assert.Empty(city.Errors);
         city.Home();
     }
