@@ -32,4 +32,17 @@ public class DailyTests
         Assert.Empty(city.Errors);
         city.Home();
     }
+
+    [Fact]
+    public void TheEventsHubOpensOnAListOfConditionsWithoutALimitedAction()
+    {
+        city.Errors.Clear();
+        protocol.LimitActionListResponse list = new protocol.LimitActionListResponse { selectedId = 1 };
+        list.actionConditionList.Add(new protocol.CommonActionCondition { actId = 1, conditionId = 1, subId = 1, conditionType = 1, conNum = 1, curConNum = 1, takeLimit = 1, tips = "登录1天" });
+        protocol.Message reply = new protocol.Message { type = protocol.MSG.LimitActionList, response = new protocol.Response { limitActionListResponse = list } };
+        MsgManager.Instance.dispatchEvent(new GameEventArgs(protocol.MSG.LimitActionList.ToString(), reply));
+        Assert.True(city.RunUntil(() => Proxy.luckyActivityProxy.view.gameObject.activeInHierarchy, 300), string.Join("\n", city.Errors));
+        Assert.Empty(city.Errors);
+        city.Home();
+    }
 }
