@@ -61,7 +61,7 @@ public static class BattleScene
                 heroObj.AddComponent<BoxCollider2D>();
                 heroObj.AddComponent<BoxCollider2D>().size = new Vector2(1, 2);
             }
-            heroObj.tag = "Hero"; // what a blast's contact asks of a hero (HeroController.6)
+            heroObj.tag = "Hero"; // what a blast's contact asks of a hero (HeroController.LockAndContact.cs)
         }
 
         // Each hero's bullet prefab (HeroConfig.BulletResDic by skin, else GunController's "bullet_zdbq") held the
@@ -76,7 +76,7 @@ public static class BattleScene
             if (!BulletControllers.TryGetValue(user.battleData.heroId, out controller)) controller = typeof(BulletController);
             bullet.AddComponent(controller);
             bullet.AddComponent<CircleCollider2D>().radius = 0.2f;
-            bullet.tag = "Bullet"; // a hero's contact is hurt by a body tagged so (HeroController.6)
+            bullet.tag = "Bullet"; // a hero's contact is hurt by a body tagged so (HeroController.LockAndContact.cs)
         }
 
         GameObject battle = child(root.gameObject, "AppDelegate").gameObject;
