@@ -16,9 +16,9 @@ public class BattleRankProxy : UIProxy<BattleRankView>
     protected override void init()
     {
         base.init();
-        MsgManager.Instance.addEventListener(MSG.SeasonInfo, new GluffyEvent(onSeasonInfo));
-        MsgManager.Instance.addEventListener(MSG.SeasonShopInfo, new GluffyEvent(onSeasonShopInfo));
-        MsgManager.Instance.addEventListener(MSG.SeasonShopBuy, new GluffyEvent(onSeasonShopBuy));
+        MsgManager.Instance.addEventListener(MSG.SeasonInfo, new VelvitroEvent(onSeasonInfo));
+        MsgManager.Instance.addEventListener(MSG.SeasonShopInfo, new VelvitroEvent(onSeasonShopInfo));
+        MsgManager.Instance.addEventListener(MSG.SeasonShopBuy, new VelvitroEvent(onSeasonShopBuy));
     }
 
     void onSeasonInfo(GameEventArgs e)

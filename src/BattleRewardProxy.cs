@@ -11,7 +11,7 @@ public class BattleRewardProxy : UIProxy<BattleRewardView>
     protected override void init()
     {
         base.init();
-        MsgManager.Instance.addEventListener(MSG.BattleEnd, new GluffyEvent(onBattleEnd));
+        MsgManager.Instance.addEventListener(MSG.BattleEnd, new VelvitroEvent(onBattleEnd));
     }
 
     public void onBattleEnd(GameEventArgs e)

@@ -157,12 +157,12 @@ public class GeneralView : UIBaseView
 	/// </summary>
 	void OnEnable()
 	{
-		Model.eventManager.addEventListener(BaseEvent.Timing, new GluffyEvent(onTiming));
+		Model.eventManager.addEventListener(BaseEvent.Timing, new VelvitroEvent(onTiming));
 	}
 
 	void OnDisable()
 	{
-		Model.eventManager.removeEventListener(BaseEvent.Timing, new GluffyEvent(onTiming));
+		Model.eventManager.removeEventListener(BaseEvent.Timing, new VelvitroEvent(onTiming));
 	}
 
 	void onTiming(GameEventArgs e)

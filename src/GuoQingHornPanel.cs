@@ -95,12 +95,12 @@ public class GuoQingHornPanel : MonoBehaviour {
 
 	void OnEnable()
 	{
-		Model.eventManager.addEventListener(BaseEvent.Timing, new GluffyEvent(onTiming));
+		Model.eventManager.addEventListener(BaseEvent.Timing, new VelvitroEvent(onTiming));
 	}
 	
 	void OnDisable()
 	{
-		Model.eventManager.removeEventListener(BaseEvent.Timing, new GluffyEvent(onTiming));
+		Model.eventManager.removeEventListener(BaseEvent.Timing, new VelvitroEvent(onTiming));
 	}
 	
 	void onTiming(GameEventArgs e)

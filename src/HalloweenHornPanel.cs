@@ -35,12 +35,12 @@ public class HalloweenHornPanel : MonoBehaviour
     private void OnEnable()
     {
         // Subscribed only while enabled, so a hidden panel neither requests nor shows logs.
-        Model.eventManager.addEventListener(BaseEvent.Timing, new GluffyEvent(onTiming));
+        Model.eventManager.addEventListener(BaseEvent.Timing, new VelvitroEvent(onTiming));
     }
 
     private void OnDisable()
     {
-        Model.eventManager.removeEventListener(BaseEvent.Timing, new GluffyEvent(onTiming));
+        Model.eventManager.removeEventListener(BaseEvent.Timing, new VelvitroEvent(onTiming));
     }
 
     int currentTime = 0;

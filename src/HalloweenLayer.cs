@@ -114,12 +114,12 @@ public class HalloweenLayer : UIBaseView
 
     private void OnEnable()
     {
-        Model.eventManager.addEventListener(BaseEvent.Timing, new GluffyEvent(onTiming));
+        Model.eventManager.addEventListener(BaseEvent.Timing, new VelvitroEvent(onTiming));
     }
 
     private void OnDisable()
     {
-        Model.eventManager.removeEventListener(BaseEvent.Timing, new GluffyEvent(onTiming));
+        Model.eventManager.removeEventListener(BaseEvent.Timing, new VelvitroEvent(onTiming));
     }
 
     bool isInit = false;

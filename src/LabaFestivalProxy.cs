@@ -15,11 +15,11 @@ public class LabaFestivalProxy : UIProxy<LabaFestivalLayer> {
 	public LabaFestivalProxy () {
 		init();
 		initData();
-		MsgManager.Instance.addEventListener(MSG.EventDataInfo, new GluffyEvent(onEventDataInfo));
-		MsgManager.Instance.addEventListener(MSG.EventTaskTake, new GluffyEvent(onEventTaskTake));
-		MsgManager.Instance.addEventListener(MSG.EventNoticeLog, new GluffyEvent(onEventNoticeLog));
-		Model.eventManager.addEventListener(BaseEvent.FeatureTime, new GluffyEvent(onFeatureTime));
-		Model.eventManager.addEventListener(BaseEvent.ExchangeFinish, new GluffyEvent(onExchange));
+		MsgManager.Instance.addEventListener(MSG.EventDataInfo, new VelvitroEvent(onEventDataInfo));
+		MsgManager.Instance.addEventListener(MSG.EventTaskTake, new VelvitroEvent(onEventTaskTake));
+		MsgManager.Instance.addEventListener(MSG.EventNoticeLog, new VelvitroEvent(onEventNoticeLog));
+		Model.eventManager.addEventListener(BaseEvent.FeatureTime, new VelvitroEvent(onFeatureTime));
+		Model.eventManager.addEventListener(BaseEvent.ExchangeFinish, new VelvitroEvent(onExchange));
 		probabilityArr = Utils.getGiftProbabilityStrArrByEventTaskId(new List<int>{
 			17003,
 			17004,

@@ -27,11 +27,11 @@ public class LuckV2Proxy : UIProxy<LuckV2View>
 
     public LuckV2Proxy()
     {
-        MsgManager.Instance.addEventListener(MSG.AstrologyInfo, new GluffyEvent(onAstrologyInfo));
-        MsgManager.Instance.addEventListener(MSG.AstrologyAward, new GluffyEvent(onAstrologyAward));
-        MsgManager.Instance.addEventListener(MSG.AstrologyExchange, new GluffyEvent(onAstrologyExchange));
-        MsgManager.Instance.addEventListener(MSG.EventDataInfo, new GluffyEvent(onEventDataInfo));
-        MsgManager.Instance.addEventListener(MSG.EventTaskTake, new GluffyEvent(onEventTaskTake));
+        MsgManager.Instance.addEventListener(MSG.AstrologyInfo, new VelvitroEvent(onAstrologyInfo));
+        MsgManager.Instance.addEventListener(MSG.AstrologyAward, new VelvitroEvent(onAstrologyAward));
+        MsgManager.Instance.addEventListener(MSG.AstrologyExchange, new VelvitroEvent(onAstrologyExchange));
+        MsgManager.Instance.addEventListener(MSG.EventDataInfo, new VelvitroEvent(onEventDataInfo));
+        MsgManager.Instance.addEventListener(MSG.EventTaskTake, new VelvitroEvent(onEventTaskTake));
 
         FeatureTimeKeyArr.Add(FEATURE_TIME_KEY.ASTROLOGY_ACTIVITY);
     }

@@ -24,10 +24,10 @@ public class LuckyBagTipProxy : UIProxy<LuckyBagTipView>
     protected override void init()
     {
         base.init();
-        MsgManager.Instance.addEventListener(MSG.ArmyRedGet, new GluffyEvent(onArmyRedGet), 0);
-        MsgManager.Instance.addEventListener(MSG.ArmyRedInfo, new GluffyEvent(onArmyInfo), 0);
-        MsgManager.Instance.addEventListener(MSG.ArmyRequestHelp, new GluffyEvent(onArmyRequestHelp), 0);
-        MsgManager.Instance.addEventListener(MSG.ArmyRequestInfo, new GluffyEvent(onArmyRequestInfo), 0);
+        MsgManager.Instance.addEventListener(MSG.ArmyRedGet, new VelvitroEvent(onArmyRedGet), 0);
+        MsgManager.Instance.addEventListener(MSG.ArmyRedInfo, new VelvitroEvent(onArmyInfo), 0);
+        MsgManager.Instance.addEventListener(MSG.ArmyRequestHelp, new VelvitroEvent(onArmyRequestHelp), 0);
+        MsgManager.Instance.addEventListener(MSG.ArmyRequestInfo, new VelvitroEvent(onArmyRequestInfo), 0);
     }
     void onArmyRequestInfo(GameEventArgs e)
     {

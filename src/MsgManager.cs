@@ -168,11 +168,11 @@ public class MsgManager : EventDispatcher
     /// <summary>
     /// MSG listeners are keyed by the enum name, matching the string used when dispatching.
     /// </summary>
-    public void addEventListener(MSG msgType, GluffyEvent handler, int priority = 0) {
+    public void addEventListener(MSG msgType, VelvitroEvent handler, int priority = 0) {
         addEventListener(msgType.ToString(), handler, priority);
     }
 
-    public void removeEventListener(MSG msgType, GluffyEvent handler) {
+    public void removeEventListener(MSG msgType, VelvitroEvent handler) {
         removeEventListener(msgType.ToString(), handler);
     }
 

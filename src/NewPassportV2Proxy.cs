@@ -64,14 +64,14 @@ public class NewPassportV2Proxy : UIProxy<NewPassportV2View>
         // The pass's replies are heard once this pass is shown (a set keeps one of each): added in the constructor,
         // they were taken for term 4's pass too (NewPassportProxy's), with passportInfoResponse null here: the
         // promotion threw before NewPassportProxy heard it, and a shop buy counted twice in the list both held.
-        MsgManager.Instance.addEventListener(MSG.PassportBuyLevel, new GluffyEvent(onPassportBuyLevel), 0);
-        MsgManager.Instance.addEventListener(MSG.PassportPromotion, new GluffyEvent(onPassportPromotion), 0);
-        MsgManager.Instance.addEventListener(MSG.PassportPromotionForFriend, new GluffyEvent(onPassportPromotionForFriend), 0);
-        MsgManager.Instance.addEventListener(MSG.PassportLvAwardQuickGet, new GluffyEvent(onPassportLvAwardQuickGet), 0);
-        MsgManager.Instance.addEventListener(MSG.PassportShopInfo, new GluffyEvent(onPassportShopInfo), 0);
-        MsgManager.Instance.addEventListener(MSG.PassportShopBuy, new GluffyEvent(onPassportShopBuy), 0);
-        MsgManager.Instance.addEventListener(MSG.PassportTaskList, new GluffyEvent(onPassportTaskList), 0);
-        MsgManager.Instance.addEventListener(MSG.PassportGradeGet, new GluffyEvent(onPassportGradeGet), 0);
+        MsgManager.Instance.addEventListener(MSG.PassportBuyLevel, new VelvitroEvent(onPassportBuyLevel), 0);
+        MsgManager.Instance.addEventListener(MSG.PassportPromotion, new VelvitroEvent(onPassportPromotion), 0);
+        MsgManager.Instance.addEventListener(MSG.PassportPromotionForFriend, new VelvitroEvent(onPassportPromotionForFriend), 0);
+        MsgManager.Instance.addEventListener(MSG.PassportLvAwardQuickGet, new VelvitroEvent(onPassportLvAwardQuickGet), 0);
+        MsgManager.Instance.addEventListener(MSG.PassportShopInfo, new VelvitroEvent(onPassportShopInfo), 0);
+        MsgManager.Instance.addEventListener(MSG.PassportShopBuy, new VelvitroEvent(onPassportShopBuy), 0);
+        MsgManager.Instance.addEventListener(MSG.PassportTaskList, new VelvitroEvent(onPassportTaskList), 0);
+        MsgManager.Instance.addEventListener(MSG.PassportGradeGet, new VelvitroEvent(onPassportGradeGet), 0);
         initPassport();
         show();
     }

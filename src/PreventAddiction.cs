@@ -23,9 +23,9 @@ public class PreventAddiction : MonoBehaviour
 
 	private void Start()
 	{
-		MsgManager.Instance.addEventListener(MSG.Login, new GluffyEvent(this.onLogin), 0);
-		MsgManager.Instance.addEventListener(MSG.ChenMiOffline, new GluffyEvent(this.onChenMiOffline), 0);
-		MsgManager.Instance.addEventListener(MSG.OnlineDuration, new GluffyEvent(this.onOnlineDuration), 0);
+		MsgManager.Instance.addEventListener(MSG.Login, new VelvitroEvent(this.onLogin), 0);
+		MsgManager.Instance.addEventListener(MSG.ChenMiOffline, new VelvitroEvent(this.onChenMiOffline), 0);
+		MsgManager.Instance.addEventListener(MSG.OnlineDuration, new VelvitroEvent(this.onOnlineDuration), 0);
 	}
 
 	private void onLogin(GameEventArgs e)

@@ -11,7 +11,7 @@ public class ProjectTipProxy : UIProxy<ProjectTipView>
     protected override void init()
     {
         base.init();
-        MsgManager.Instance.addEventListener(MSG.FCMSet, new GluffyEvent(onFCMSet));
+        MsgManager.Instance.addEventListener(MSG.FCMSet, new VelvitroEvent(onFCMSet));
     }
 
     public void onFCMSet(GameEventArgs e)

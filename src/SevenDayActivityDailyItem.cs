@@ -146,12 +146,12 @@ public class SevenDayActivityDailyItem : BaseItemRender
     private void OnEnable()
     {
         // Subscribed while enabled only, so pooled or hidden rows stop counting down.
-        Model.eventManager.addEventListener(BaseEvent.Timing, new GluffyEvent(this.onTiming), 0);
+        Model.eventManager.addEventListener(BaseEvent.Timing, new VelvitroEvent(this.onTiming), 0);
     }
 
     private void OnDisable()
     {
-        Model.eventManager.removeEventListener(BaseEvent.Timing, new GluffyEvent(this.onTiming));
+        Model.eventManager.removeEventListener(BaseEvent.Timing, new VelvitroEvent(this.onTiming));
     }
 
     /// <summary>

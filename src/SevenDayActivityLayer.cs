@@ -86,12 +86,12 @@ public class SevenDayActivityLayer : UIBaseView
 
     private void OnDisable()
     {
-        Model.eventManager.removeEventListener(BaseEvent.Timing, new GluffyEvent(this.onTiming));
+        Model.eventManager.removeEventListener(BaseEvent.Timing, new VelvitroEvent(this.onTiming));
     }
 
     private void OnEnable()
     {
-        Model.eventManager.addEventListener(BaseEvent.Timing, new GluffyEvent(this.onTiming), 0);
+        Model.eventManager.addEventListener(BaseEvent.Timing, new VelvitroEvent(this.onTiming), 0);
     }
 
     private void onTiming(GameEventArgs e)

@@ -19,9 +19,9 @@ public class SevenDayActivityProxy : UIProxy<SevenDayActivityLayer>
     public SevenDayActivityProxy() : base()
     {
         base.init();
-        MsgManager.Instance.addEventListener(MSG.EventNoviceInfo, new GluffyEvent(this.onEventNoviceInfo), 0);
-        MsgManager.Instance.addEventListener(MSG.EventNoviceAward, new GluffyEvent(this.onEventNoviceAward), 0);
-        MsgManager.Instance.addEventListener(MSG.Login, new GluffyEvent(this.onLogin), 0);
+        MsgManager.Instance.addEventListener(MSG.EventNoviceInfo, new VelvitroEvent(this.onEventNoviceInfo), 0);
+        MsgManager.Instance.addEventListener(MSG.EventNoviceAward, new VelvitroEvent(this.onEventNoviceAward), 0);
+        MsgManager.Instance.addEventListener(MSG.Login, new VelvitroEvent(this.onLogin), 0);
     }
 
     /// <summary>

@@ -15,8 +15,8 @@ public class SpringLuckBagProxy : UIProxy<SpringLuckBagView>
     {
 
         init();
-        MsgManager.Instance.addEventListener(MSG.GrabRedPacketInfo, new GluffyEvent(onGrabRedPacketInfo));
-        MsgManager.Instance.addEventListener(MSG.GrabRedPacket, new GluffyEvent(onGrabRedPacket));
+        MsgManager.Instance.addEventListener(MSG.GrabRedPacketInfo, new VelvitroEvent(onGrabRedPacketInfo));
+        MsgManager.Instance.addEventListener(MSG.GrabRedPacket, new VelvitroEvent(onGrabRedPacket));
     }
 
     /// <summary>

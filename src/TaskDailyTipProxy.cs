@@ -23,9 +23,9 @@ public class TaskDailyTipProxy : UIProxy<TaskDailyTipView>
     protected override void init()
     {
         base.init();
-        MsgManager.Instance.addEventListener(MSG.TaskDailyList, new GluffyEvent(onTaskDailyListGet));
-        MsgManager.Instance.addEventListener(MSG.TaskDailyReward, new GluffyEvent(onTaskDailyRewardGet));
-        MsgManager.Instance.addEventListener(MSG.TaskWeeklyAcReward, new GluffyEvent(onTaskWeeklyAcRewardGet));
+        MsgManager.Instance.addEventListener(MSG.TaskDailyList, new VelvitroEvent(onTaskDailyListGet));
+        MsgManager.Instance.addEventListener(MSG.TaskDailyReward, new VelvitroEvent(onTaskDailyRewardGet));
+        MsgManager.Instance.addEventListener(MSG.TaskWeeklyAcReward, new VelvitroEvent(onTaskWeeklyAcRewardGet));
 
     }
 

@@ -38,14 +38,14 @@ public class WolveDocDiceProxy : UIProxy<WolveDocDiceLayer> {
 				TotalCellNum ++;
 			}
 		}
-		MsgManager.Instance.addEventListener (MSG.EventDataInfo, new GluffyEvent (onEventDataInfo));
-		MsgManager.Instance.addEventListener (MSG.EventTaskTake, new GluffyEvent (onEventTaskTake));
+		MsgManager.Instance.addEventListener (MSG.EventDataInfo, new VelvitroEvent (onEventDataInfo));
+		MsgManager.Instance.addEventListener (MSG.EventTaskTake, new VelvitroEvent (onEventTaskTake));
 
-		MsgManager.Instance.addEventListener (MSG.EventDraw, new GluffyEvent (onEventDraw));
-		MsgManager.Instance.addEventListener (MSG.EventNoticeLog, new GluffyEvent(onEventNoticeLog));
+		MsgManager.Instance.addEventListener (MSG.EventDraw, new VelvitroEvent (onEventDraw));
+		MsgManager.Instance.addEventListener (MSG.EventNoticeLog, new VelvitroEvent(onEventNoticeLog));
 
-		Model.eventManager.addEventListener (BaseEvent.FeatureTime, new GluffyEvent (onFeatureTime));
-		Model.eventManager.addEventListener (BaseEvent.ExchangeFinish, new GluffyEvent (onExchange));
+		Model.eventManager.addEventListener (BaseEvent.FeatureTime, new VelvitroEvent (onFeatureTime));
+		Model.eventManager.addEventListener (BaseEvent.ExchangeFinish, new VelvitroEvent (onExchange));
 
 		probabilityArr = Utils.getDropProbabilityStrArr(31);
 	}

@@ -23,9 +23,9 @@ public class ScreenTimeProxy : UIProxy<ScreenTimeLayer>
     {
         init();
 
-        MsgManager.Instance.addEventListener(protocol.MSG.FCMSet, new GluffyEvent(onFCMSet));
-        MsgManager.Instance.addEventListener(protocol.MSG.ChenMiGiftAward, new GluffyEvent(onChenMiGiftAward));
-        MsgManager.Instance.addEventListener(protocol.MSG.Login, new GluffyEvent(onLogin));
+        MsgManager.Instance.addEventListener(protocol.MSG.FCMSet, new VelvitroEvent(onFCMSet));
+        MsgManager.Instance.addEventListener(protocol.MSG.ChenMiGiftAward, new VelvitroEvent(onChenMiGiftAward));
+        MsgManager.Instance.addEventListener(protocol.MSG.Login, new VelvitroEvent(onLogin));
     }
 
     public void onFCMSet(GameEventArgs e)

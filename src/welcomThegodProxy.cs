@@ -27,15 +27,15 @@ public class WelcomThegodProxy : UIProxy<WelcomThegodLayer> {
 	
 	 public WelcomThegodProxy() {
 		init();
-		MsgManager.Instance.addEventListener (MSG.EventDataInfo, new GluffyEvent (onEventDataInfo));
+		MsgManager.Instance.addEventListener (MSG.EventDataInfo, new VelvitroEvent (onEventDataInfo));
 
-		MsgManager.Instance.addEventListener (MSG.EventDraw, new GluffyEvent (onEventDraw));
+		MsgManager.Instance.addEventListener (MSG.EventDraw, new VelvitroEvent (onEventDraw));
 
-		Model.eventManager.addEventListener (BaseEvent.FeatureTime, new GluffyEvent (onFeatureTime));
+		Model.eventManager.addEventListener (BaseEvent.FeatureTime, new VelvitroEvent (onFeatureTime));
 
-		MsgManager.Instance.addEventListener (MSG.EventTaskTake, new GluffyEvent (onEventTaskTake));
-		Model.eventManager.addEventListener (BaseEvent.ExchangeFinish, new GluffyEvent (onExchange));
-		MsgManager.Instance.addEventListener (MSG.EventNoticeLog, new GluffyEvent(onEventNoticeLog));
+		MsgManager.Instance.addEventListener (MSG.EventTaskTake, new VelvitroEvent (onEventTaskTake));
+		Model.eventManager.addEventListener (BaseEvent.ExchangeFinish, new VelvitroEvent (onExchange));
+		MsgManager.Instance.addEventListener (MSG.EventNoticeLog, new VelvitroEvent(onEventNoticeLog));
 
 		TotalValue = BaseData.DropBaseMap[174].SpecialParam;
 
