@@ -86,12 +86,12 @@ public class HeroBuyInfo : MonoBehaviour {
         if (Proxy.lookForPersonV2Proxy.HadContainSkinIdArr.Contains(skinIdBaseVo.Id)) {
             var idFlag = false;
             if (Model.featureVo.isFeatureOpen(FEATURE_TIME_KEY.SEARCH_NOTICE)
-                && (Proxy.indexSceneProxy.checkIfLimitActivityHadGetItem(27) != 2)) {
+                && (Proxy.indexSceneProxy.checkIfLimitActivityHadGetItem((int)FEATURE_TIME_KEY.SEARCH_NOTICE) != 2)) {
                 new EventDataInfoRqst(FEATURE_TIME_KEY.SEARCH_NOTICE).send();
                 idFlag = true;
             }
             if (Model.featureVo.isFeatureOpen(FEATURE_TIME_KEY.SEARCH_NOTICE_v2)
-                && (Proxy.indexSceneProxy.checkIfLimitActivityHadGetItem(58) != 2)) {
+                && (Proxy.indexSceneProxy.checkIfLimitActivityHadGetItem((int)FEATURE_TIME_KEY.SEARCH_NOTICE_v2) != 2)) {
                 new EventDataInfoRqst(FEATURE_TIME_KEY.SEARCH_NOTICE_v2).send();
                 idFlag = true;
             }

@@ -162,8 +162,8 @@ public class LuckyActivityView : UIBaseView
                 if(Proxy.indexSceneProxy.bLimitActivityMeetOpenLv(FEATURE_TIME_KEY.SEARCH_NOTICE)
                 || Proxy.indexSceneProxy.bLimitActivityMeetOpenLv(FEATURE_TIME_KEY.SEARCH_NOTICE_v2))
                 {
-                    if((Model.featureVo.isFeatureOpen(FEATURE_TIME_KEY.SEARCH_NOTICE) && Proxy.indexSceneProxy.checkIfLimitActivityHadGetItem((int)27) != 2) ||
-                    (Model.featureVo.isFeatureOpen(FEATURE_TIME_KEY.SEARCH_NOTICE_v2) && Proxy.indexSceneProxy.checkIfLimitActivityHadGetItem((int)58) != 2))
+                    if((Model.featureVo.isFeatureOpen(FEATURE_TIME_KEY.SEARCH_NOTICE) && Proxy.indexSceneProxy.checkIfLimitActivityHadGetItem((int)FEATURE_TIME_KEY.SEARCH_NOTICE) != 2) ||
+                    (Model.featureVo.isFeatureOpen(FEATURE_TIME_KEY.SEARCH_NOTICE_v2) && Proxy.indexSceneProxy.checkIfLimitActivityHadGetItem((int)FEATURE_TIME_KEY.SEARCH_NOTICE_v2) != 2))
                     {
                         LuckyActivityLimitAct luckyLimitAct = new LuckyActivityLimitAct();
                         luckyLimitAct.Id = FEATURE_TIME_KEY.SEARCH_NOTICE;
