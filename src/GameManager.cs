@@ -1359,11 +1359,11 @@ public class GameManager
         foreach (HeroController hc in HeroManger.Instance.heroMaps.Values)
         {
 			//复合录入数据
-            tempSyncVal += (int)Mathf.FloorToInt(hc.getAttrManager().CurHp);
-            tempSyncVal += (int)Mathf.FloorToInt(hc.getAttrManager().Damage);
-            tempSyncVal += (int)Mathf.FloorToInt(hc.getAttrManager().ApDamage);
-            tempSyncVal += (int)Mathf.FloorToInt(hc.getAttrManager().AdDamage);
-            tempHp += (int)Mathf.FloorToInt(hc.getAttrManager().CurHp);
+            tempSyncVal += Mathf.FloorToInt(hc.getAttrManager().CurHp);
+            tempSyncVal += Mathf.FloorToInt(hc.getAttrManager().Damage);
+            tempSyncVal += Mathf.FloorToInt(hc.getAttrManager().ApDamage);
+            tempSyncVal += Mathf.FloorToInt(hc.getAttrManager().AdDamage);
+            tempHp += Mathf.FloorToInt(hc.getAttrManager().CurHp);
 			
         }
         foreach (ObscuredInt score in gameScore.Values)
@@ -1438,20 +1438,20 @@ public class GameManager
 		foreach (HeroController hc in HeroManger.Instance.heroMaps.Values)
 		{
 		//复合录入数据
-		tempSyncVal += (int)Mathf.FloorToInt(hc.getAttrManager().CurHp);
-		tempSyncVal += (int)Mathf.FloorToInt(hc.getAttrManager().Damage);
-		tempSyncVal += (int)Mathf.FloorToInt(hc.getAttrManager().ApDamage);
-		tempSyncVal += (int)Mathf.FloorToInt(hc.getAttrManager().AdDamage);
-		tempSyncVal += (int)Mathf.FloorToInt(hc.getAttrManager().AdPen);
-		tempSyncVal += (int)Mathf.FloorToInt(hc.getAttrManager().ApPen);
-		tempSyncVal += (int)Mathf.FloorToInt(hc.getAttrManager().AdDef);
-		tempSyncVal += (int)Mathf.FloorToInt(hc.getAttrManager().ApDef);
-		tempSyncVal += (int)Mathf.FloorToInt(hc.getAttrManager().Crit);
-		tempSyncVal += (int)Mathf.FloorToInt(hc.getAttrManager().CritDef);
-		tempSyncVal += (int)Mathf.FloorToInt(hc.getAttrManager().Accuracy);
-		tempSyncVal += (int)Mathf.FloorToInt(hc.getAttrManager().ShootDelay);
-		tempSyncVal += (int)Mathf.FloorToInt(hc.getAttrManager().BulletSpeed);
-		tempSyncVal += (int)Mathf.FloorToInt(hc.getAttrManager().BulletTime);
+		tempSyncVal += Mathf.FloorToInt(hc.getAttrManager().CurHp);
+		tempSyncVal += Mathf.FloorToInt(hc.getAttrManager().Damage);
+		tempSyncVal += Mathf.FloorToInt(hc.getAttrManager().ApDamage);
+		tempSyncVal += Mathf.FloorToInt(hc.getAttrManager().AdDamage);
+		tempSyncVal += Mathf.FloorToInt(hc.getAttrManager().AdPen);
+		tempSyncVal += Mathf.FloorToInt(hc.getAttrManager().ApPen);
+		tempSyncVal += Mathf.FloorToInt(hc.getAttrManager().AdDef);
+		tempSyncVal += Mathf.FloorToInt(hc.getAttrManager().ApDef);
+		tempSyncVal += Mathf.FloorToInt(hc.getAttrManager().Crit);
+		tempSyncVal += Mathf.FloorToInt(hc.getAttrManager().CritDef);
+		tempSyncVal += Mathf.FloorToInt(hc.getAttrManager().Accuracy);
+		tempSyncVal += Mathf.FloorToInt(hc.getAttrManager().ShootDelay);
+		tempSyncVal += Mathf.FloorToInt(hc.getAttrManager().BulletSpeed);
+		tempSyncVal += Mathf.FloorToInt(hc.getAttrManager().BulletTime);
 			
 		}
 
