@@ -12,9 +12,9 @@ public class HuaMulanSkillFactory
 		public static BuffBase createHuaMulanSkillBuff (BuffParam param, HeroBase toHero, HeroBase fromHero, float val = 0)
 		{
 			BuffBase buff = new BuffBase ();
-			buff.Effect = (float)1;
-			buff.Type = (int)118301;
-			buff.Time = (float)0;
+			buff.Effect = 1f;
+			buff.Type = 118301;
+			buff.Time = 0f;
 			// The buff does nothing for its own duration and only waits this delay, so the falcon
 			// and tornado sequence starts once the wind-up animation has played.
 			buff.DelayTime = BaseData.SubBuffBaseMap [183] [118313].Time;
@@ -518,10 +518,10 @@ public class HuaMulanSkillFactory
 		{
 			BuffBase huaMulanBeSkillBuff = new BuffBase ();
 
-			huaMulanBeSkillBuff.Type = (int)118499;
-			huaMulanBeSkillBuff.Effect = (float)1;
-			huaMulanBeSkillBuff.EffectTime = (float)0.1;
-			huaMulanBeSkillBuff.CurVal = (float)0;
+			huaMulanBeSkillBuff.Type = 118499;
+			huaMulanBeSkillBuff.Effect = 1f;
+			huaMulanBeSkillBuff.EffectTime = 0.1f;
+			huaMulanBeSkillBuff.CurVal = 0f;
 			huaMulanBeSkillBuff.startFunc = () => {
 				HeroController hcLocal = toHero as HeroController;
 				if (hcLocal) {
@@ -544,7 +544,7 @@ public class HuaMulanSkillFactory
 				huaMulanBeSkillBuff.CurVal += (float)huaMulanBeSkillBuff.EffectTime;
 				// CurVal gains 0.1 per tick, so this fires every 2 s; 200 / 100 is integer 2.
 				if ((float)huaMulanBeSkillBuff.CurVal >= 200 / 100) {
-					huaMulanBeSkillBuff.CurVal = (float)0;
+					huaMulanBeSkillBuff.CurVal = 0f;
 					List<HeroBase> heroArr = SingtonMgr.gameManager.getAllBadHeroArr (toHero);
 					for (int i = 0; i < heroArr.Count; i++) {
 						// The reveal lasts 2.1 s, just over the 2 s interval, so there is no gap
