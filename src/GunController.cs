@@ -585,8 +585,8 @@ public class GunController : MonoBehaviour {
 			zgl_Bullets.StartPos = new Vector2(px, py);
 			if (heroCtrl.Jumping)
 			{
-				zgl_Bullets.AddAdPenPer = (float)0.4;
-				zgl_Bullets.AddApPenPer = (float)0.4;
+				zgl_Bullets.AddAdPenPer = 0.4f;
+				zgl_Bullets.AddApPenPer = 0.4f;
 			}
         }
 		else {
