@@ -175,12 +175,12 @@ public class LookForPersonV2Layer : UIBaseView
     /// </summary>
     void OnEnable()
     {
-        Model.eventManager.addEventListener(BaseEvent.Timing, new GluffyEvent(onTiming), 0);
+        Model.eventManager.addEventListener(BaseEvent.Timing, new VelvitroEvent(onTiming), 0);
     }
 
     void OnDisable()
     {
-        Model.eventManager.removeEventListener(BaseEvent.Timing, new GluffyEvent(onTiming));
+        Model.eventManager.removeEventListener(BaseEvent.Timing, new VelvitroEvent(onTiming));
     }
 
     void onTiming(GameEventArgs e)

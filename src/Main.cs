@@ -40,14 +40,14 @@ public class Main : MonoBehaviour
         // active.
         UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
          MsgManager.Instance.init(this);
-        Model.eventManager.addEventListener(BaseEvent.H5Logined, new GluffyEvent(this.onH5Logined), 0);
-        Model.eventManager.addEventListener(BaseEvent.WdLogined, new GluffyEvent(this.onWdLogined), 0);
-        Model.eventManager.addEventListener(BaseEvent.ConfigLoaded, new GluffyEvent(this.onConfigLoaded), 0);
-        Model.eventManager.addEventListener(BaseEvent.ResouceUpdated, new GluffyEvent(this.onResouceUpdated), 0);
-        Model.eventManager.addEventListener(BaseEvent.DataLoaded, new GluffyEvent(this.onBaseDataLoaded), 0);
+        Model.eventManager.addEventListener(BaseEvent.H5Logined, new VelvitroEvent(this.onH5Logined), 0);
+        Model.eventManager.addEventListener(BaseEvent.WdLogined, new VelvitroEvent(this.onWdLogined), 0);
+        Model.eventManager.addEventListener(BaseEvent.ConfigLoaded, new VelvitroEvent(this.onConfigLoaded), 0);
+        Model.eventManager.addEventListener(BaseEvent.ResouceUpdated, new VelvitroEvent(this.onResouceUpdated), 0);
+        Model.eventManager.addEventListener(BaseEvent.DataLoaded, new VelvitroEvent(this.onBaseDataLoaded), 0);
 
-        MsgManager.Instance.addEventListener(protocol.MSG.Login, new GluffyEvent(this.onLogin), 0);
-        MsgManager.Instance.addEventListener(protocol.MSG.KickByRepeatLogin, new GluffyEvent(this.onKickByRepeatLogin), 0);
+        MsgManager.Instance.addEventListener(protocol.MSG.Login, new VelvitroEvent(this.onLogin), 0);
+        MsgManager.Instance.addEventListener(protocol.MSG.KickByRepeatLogin, new VelvitroEvent(this.onKickByRepeatLogin), 0);
 
         //测试代码
         this.testWebSocket();
