@@ -514,7 +514,7 @@ public partial class HeroController : HeroBase, IPhysicsEvent
             }
         }
         // B_14 gives a flat 50% reduction while HP is at or above 80%.
-        if (getBuffManager().getBuffEffect((int)(BuffType.B_14)) != 0 && attrManager.getHpPercent() >= (float)80)
+        if (getBuffManager().getBuffEffect((int)(BuffType.B_14)) != 0 && attrManager.getHpPercent() >= 80f)
         {
             subDamagePer+= 50f;
         }

@@ -352,14 +352,14 @@ public class LanternFestivalLayer : UIBaseView {
         }
         // Each delay grows by 1.12 / tmpSlowNum. With 10 steps, the first wait is 0.08 + 0.224 =
         // 0.304 s and each later wait adds 0.112 s. No wait follows the final cell.
-        tmpTime = 0.08f + (float)1.12f / tmpSlowNum;
+        tmpTime = 0.08f + 1.12f / tmpSlowNum;
         for (int j = 0; j < tmpSlowNum; j++) {
             if (indexNum >= 14) {
                 indexNum = indexNum - 14;
             }
             bgShow.gameObject.transform.position = new Vector3(turnItemPos[indexNum].x, turnItemPos[indexNum].y, 0f);
             indexNum++;
-            tmpTime = tmpTime + (float)1.12f / tmpSlowNum;
+            tmpTime = tmpTime + 1.12f / tmpSlowNum;
             if (j != tmpSlowNum - 1) {
                 yield return new WaitForSeconds(tmpTime);
             }

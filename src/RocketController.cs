@@ -301,7 +301,7 @@ public class RocketController : AttackController, IPhysicsEvent
 				// With buff effect 54 active, the owner gains buff 10010 lasting one second per
 				// target hit, e.g. 3 hits give 3 seconds.
 				if (hitHumanCount > 0 && owner.buffManager.getBuffEffect(54) != 0) {
-					owner.buffManager.addBuff(SkillFactory.createBuff(new BuffParam(10010, 1f, (float)1f * hitHumanCount, 0f, null), owner, null, 0));
+					owner.buffManager.addBuff(SkillFactory.createBuff(new BuffParam(10010, 1f, 1f * hitHumanCount, 0f, null), owner, null, 0));
 				}
 			}
 		}

@@ -222,7 +222,7 @@ partial class SkillFactory
         {
             CommonSkillFactory.SubBloodPerBuffTypeTb.Add(buff.Type);
         }
-        float superTime = (float)4f;
+        float superTime = 4f;
         if (hitHc_.getAttrManager().getHpPercent() < 80)
         {
             // Extra whole seconds for each 20% of the caster's missing health below 80%. Example:

@@ -262,7 +262,7 @@ public class TurnTableView : ModuleBaseView
     /// </summary>
     public float getTheSpeedDown(float time, int i)
     {
-        return (float)System.Math.Round(((float)2 * (1 - time * i) / (i * i)), 4);
+        return (float)System.Math.Round((2f * (1 - time * i) / (i * i)), 4);
     }
 
     /// <summary>
