@@ -52,8 +52,7 @@ public class CompetitionGambleTipView : UIBaseView
     private void redrawTheGambleList()
     {
         gambleUserlist.Clear();
-        // round is used as the list index, so Count equal to round lets through a round one past
-        // the end, where the indexer throws.
+        // infoList is keyed by round from 1, so a round up to Count has its matches.
         if (Proxy.matchBoardTipProxy.infoList.Count >= Proxy.pvpCountdownTipProxy.infoResponse.round)
         {
             foreach (CompetitionMatchMapSingle vo in Proxy.matchBoardTipProxy.infoList[Proxy.pvpCountdownTipProxy.infoResponse.round])

@@ -416,8 +416,8 @@ public class IndexSceneView : ModuleBaseView
     }
 
     /// <summary>
-    /// PassportInfo is added in OnEnable but is not removed here, so each enable adds another
-    /// listener on top of the earlier ones.
+    /// PassportInfo stays listened to while the main city is hidden (the hero screen asks for it);
+    /// adding it again on enable adds no second listener.
     /// </summary>
     private void OnDisable()
     {

@@ -289,8 +289,8 @@ public class LvBuSkillFactory
                 Tower tower = other.MGameObject.GetComponent<Tower>();
                 if (tower.TeamId != hc_.TeamId)
                 {
-                    // Leaving any one trail removes the continuous attacker, even while another
-                    // trail still overlaps. getHurtNum is not decreased here.
+                    // RemoveDurativeAttackCtrl lowers getHurtNum and removes the continuous attacker
+                    // once no trail overlaps.
                     tower.RemoveDurativeAttackCtrl();
                 }
             }

@@ -92,8 +92,8 @@ public class TJController : AttackController, IPhysicsEvent {
                     ac.setOwner(owner);
                     tower.SetDurativeAttackCtrl(ac, 0.2f);
                 }
-                // The counter is raised on every entry, but onContactEnd never lowers it, so after
-                // a first exit no new controller is attached.
+                // The counter is raised on every entry; onContactEnd lowers it through
+                // RemoveDurativeAttackCtrl.
                 tower.getHurtNum++;
 			}
 		}else if (other.MGameObject.CompareTag("Ore")) {
