@@ -414,9 +414,10 @@ public class Utils
         //如果是字符串或值类型则直接返回
         if (obj is string || obj.GetType().IsValueType) return obj;
 
-        if (obj is Array && (obj as Array).Rank == 1)
+        Array source = obj as Array;
+        if (source != null && source.Rank == 1)
         {
-            Array arr = (Array)(obj as Array).Clone();
+            Array arr = (Array)source.Clone();
             for (int i = 0; i < arr.Length; i++)
             {
                 if (arr.GetValue(i) != null) arr.SetValue(DeepCopyByReflection<object>(arr.GetValue(i)), i);
