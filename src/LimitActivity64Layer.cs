@@ -182,7 +182,8 @@ public class LimitActivity64Layer : LimitActivityBaseLayer
 
     void tryMoveChess()
     {
-        // Arrival: re-enables the buttons, plays the reward effect and clears the step markers.
+        // Arrival: re-enables the buttons and closing, plays the reward effect and clears the step
+        // markers.
         if (currentId == targetId)
         {
             heroModelItem.getGeneralidle();
@@ -191,6 +192,7 @@ public class LimitActivity64Layer : LimitActivityBaseLayer
             Btn_draw.isEnabled = true;
             Btn_drawTen.isEnabled = true;
             Btn_drawNeedProp.isEnabled = true;
+            bCanCloseWhenDraw = true;
             playRewardCellEffect(currentId);
             for (int i = 0; i < _imgStepArr.Count; i++)
             {
@@ -269,7 +271,7 @@ public class LimitActivity64Layer : LimitActivityBaseLayer
     
     public virtual void PlayCellOverTurn()
     {
-        // Closing is blocked until the coroutine's first step runs and sets the flag back.
+        // Closing is blocked until the piece arrives on its cell (tryMoveChess sets the flag back).
         bCanCloseWhenDraw = false;
         Btn_draw.isEnabled = true;
         StartCoroutine(onBtnShowRepeat());
@@ -277,7 +279,6 @@ public class LimitActivity64Layer : LimitActivityBaseLayer
 
     IEnumerator onBtnShowRepeat()
     {
-        bCanCloseWhenDraw = true;
         while (true)
         {
             // Endlessly cycles the six markers at 0.15 s each; startScrollIndex records where the

@@ -137,6 +137,31 @@ public class SeasonalTests
         city.Home();
     }
 
+    [Fact]
+    public void TheDiceBoardStaysOpenWhileARollRunsAndClosesOnceThePieceHasLanded()
+    {
+        city.Errors.Clear();
+        // XIAO_YAO_YOU (64): LimitActivity64Layer; the first press rolls, the second stops the highlight and the piece walks
+        city.Click(Camera + "IndexSceneView/activityBtnGrid/activityBtn64");
+        Assert.True(city.RunUntil(() => board() != null, 3000), string.Join("\n", city.Errors));
+        city.Click(Camera + "LimitActivity64Layer/Btn_draw");
+        Assert.True(city.RunUntil(() => city.Find(Camera + "LimitActivity64Layer/Btn_draw").GetComponent<UIButton>().isEnabled, 3000), string.Join("\n", city.Errors));
+        // a close while the highlight runs, and while the piece walks, is ignored
+        city.Click(Camera + "LimitActivity64Layer/Btn_close");
+        Assert.NotNull(board());
+        city.Click(Camera + "LimitActivity64Layer/Btn_draw");
+        TweenPosition chess = city.Find(Camera + "LimitActivity64Layer/chess").GetComponent<TweenPosition>();
+        Assert.True(city.RunUntil(() => chess.enabled, 3000));
+        city.Click(Camera + "LimitActivity64Layer/Btn_close");
+        Assert.NotNull(board());
+        // once it has landed the board closes
+        Assert.True(city.RunUntil(() => city.Find(Camera + "LimitActivity64Layer/Btn_draw/Txt_start").activeInHierarchy, 3000));
+        city.Click(Camera + "LimitActivity64Layer/Btn_close");
+        Assert.Null(board());
+        Assert.Empty(city.Errors);
+        city.Home();
+    }
+
     // A label's text under the camera, null while it is not shown.
     string label(string path)
     {
@@ -149,6 +174,13 @@ public class SeasonalTests
     {
         NewPassportView view = Proxy.newPassportProxy.view;
         return view == null || !view.gameObject.activeInHierarchy ? null : view.passportRewardPanel.labLevel.text;
+    }
+
+    // The dice board, null while it is not shown.
+    static LimitActivity64Layer board()
+    {
+        LimitActivity64Layer view = Proxy.limitActivity64Proxy.view;
+        return view == null || !view.gameObject.activeInHierarchy ? null : view;
     }
 
     // The draw item count LuoZiWuHuiLayer shows.
