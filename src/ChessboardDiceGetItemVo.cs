@@ -12,16 +12,17 @@ public class ChessboardDiceGetItemVo
 	public ChessboardDiceGetItemVo(int id)
 	{
 		ChessboardDiceBaseVo chessboardDiceBaseVo = BaseData.ChessboardDiceBaseMap[id];
-		// This can be null before the info response arrives, which makes the lines using it throw.
+		// Null before the info response arrives or for an id the server does not list; the row then
+		// shows no progress (0, go).
 		protocol.CommonChessboardDiceInfo commonChessboardDiceInfo = Proxy.chessboardDiceProxy.getCommonChessboardDiceInfo(id);
 		this.id = id;
 		this.gainType = chessboardDiceBaseVo.GainType;
 		// Gain type 1 shows the intro text as it is; other types format the current progress count
 		// into it.
-		this.labTitle = ((chessboardDiceBaseVo.GainType == 1) ? chessboardDiceBaseVo.Intro : string.Format(chessboardDiceBaseVo.Intro, commonChessboardDiceInfo.GainNum));
+		this.labTitle = ((chessboardDiceBaseVo.GainType == 1) ? chessboardDiceBaseVo.Intro : string.Format(chessboardDiceBaseVo.Intro, (commonChessboardDiceInfo != null) ? commonChessboardDiceInfo.GainNum : 0));
 		this.labCount = chessboardDiceBaseVo.DiceNum.ToString();
-		// Below the target count it is go; at or above the target it is canGet until taken, then
-		// geted.
-		this.currentState = ((commonChessboardDiceInfo.GainNum < chessboardDiceBaseVo.GainParameter) ? ChessboardDiceGetItemState.go : ((!commonChessboardDiceInfo.IsTake) ? ChessboardDiceGetItemState.canGet : ChessboardDiceGetItemState.geted));
+		// Without progress or below the target count it is go; at or above the target it is canGet
+		// until taken, then geted.
+		this.currentState = ((commonChessboardDiceInfo == null || commonChessboardDiceInfo.GainNum < chessboardDiceBaseVo.GainParameter) ? ChessboardDiceGetItemState.go : ((!commonChessboardDiceInfo.IsTake) ? ChessboardDiceGetItemState.canGet : ChessboardDiceGetItemState.geted));
 	}
 }
