@@ -205,14 +205,17 @@ public class LimitActivityUtils
         Model.userVo.update(response.commonUpdate);
         if (SeriesLimitActivityBaseDataDic.ContainsKey(request.featureTimeKey))
         {
+            // The drawn event is the series' event of the request's drop type; with none (drop type
+            // 0 on a one-event screen) every entry takes the value.
+            EventTypeBaseVo drawnEventType = BaseData.EventTypeBaseMap.Values.FirstOrDefault(t => t.param == (int)request.featureTimeKey && t.DropType == request.dropType);
             for (int i = 0; i < SeriesLimitActivityBaseDataDic[request.featureTimeKey].LimitActivityBaseDataArr.Count; i++)
             {
                 foreach (KeyValuePair<int, EventTypeBaseVo> j in BaseData.EventTypeBaseMap)
                 {
-                    if (SeriesLimitActivityBaseDataDic[request.featureTimeKey].LimitActivityBaseDataArr[i].EventTypeId == j.Value.Id)
+                    if (SeriesLimitActivityBaseDataDic[request.featureTimeKey].LimitActivityBaseDataArr[i].EventTypeId == j.Value.Id && (drawnEventType == null || j.Value.SpecialGroup == drawnEventType.SpecialGroup))
                     {
-                        // Every entry whose event type still exists gets the same special value
-                        // from the reply.
+                        // Every entry of the drawn event's special group (as OnEventDataInfo shares
+                        // the values) gets the special value from the reply.
                         SeriesLimitActivityBaseDataDic[request.featureTimeKey].LimitActivityBaseDataArr[i].SpecialValue = response.specialValue;
                         break;
                     }
