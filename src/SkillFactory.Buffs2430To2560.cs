@@ -624,14 +624,17 @@ partial class SkillFactory
 				if (pb.MGameObject.tag == "Hero")
 				{
 					HeroBase target = pb.MGameObject.GetComponent<HeroBase>();
-					GameObject go1 = new GameObject();
-					AttackController ac1 = go1.AddComponent<AttackController>();
-					ac1.setOwner(hc_);
-					// Damage multiplier is Effect as a percentage, e.g. Effect 250 gives 2.5; this
-					// shape hits every hero in the 6-unit radius with no team check.
-					ac1.DamageMult = buffData.Effect / 100f;
-					target.getHurt(ac1, (int)DmgDetail.DmgType.SKILL);
-					UnityEngine.Object.Destroy(go1);
+					if(target.TeamId != hc_.TeamId)
+					{
+						GameObject go1 = new GameObject();
+						AttackController ac1 = go1.AddComponent<AttackController>();
+						ac1.setOwner(hc_);
+						// Damage multiplier is Effect as a percentage, e.g. Effect 250 gives 2.5; this
+						// shape hits every enemy hero in the 6-unit radius.
+						ac1.DamageMult = buffData.Effect / 100f;
+						target.getHurt(ac1, (int)DmgDetail.DmgType.SKILL);
+						UnityEngine.Object.Destroy(go1);
+					}
 				}
 			};
 

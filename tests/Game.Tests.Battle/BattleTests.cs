@@ -153,6 +153,15 @@ public class BattleTests
             EngineLoop.RunUntil(() => false, 4);
             Assert.True(bullet.transform.position.x != from, "the bullet flies");
 
+            // the boss slam (2541) around its caster, past its delay: the caster in its own circle takes no hit
+            BuffBase slam = (BuffBase)typeof(HeroBase).Assembly.GetType("SkillFactory").GetMethod("createBuff2540")
+                .Invoke(null, new object[] { hero, new BuffBaseVo { Id = 2541, Effect = 250 } });
+            float hp = (float)hero.getAttrManager().CurHp;
+            slam.startFunc();
+            EngineLoop.RunUntil(() => false, 4);
+            slam.endFunc();
+            Assert.Equal(hp, (float)hero.getAttrManager().CurHp);
+
             // the end: BattleEnd's reply (level, gains) on the result screen, then the stats screen
             Assert.True(EngineLoop.RunUntil(() => SingtonMgr.gameManager.GameState == GameState.result, 600), string.Join("\n", errors));
             Assert.True(EngineLoop.RunUntil(() => Proxy.battleRewardProxy.view != null && Proxy.battleRewardProxy.view.gameObject.activeInHierarchy
