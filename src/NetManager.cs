@@ -743,8 +743,8 @@ public class NetManager {
                     }
                 }
             }
+            tempMsgList.Clear();
         }
-        tempMsgList.Clear();
         // Clearing this last sends new frames back to msgQue only after the buffered frames have
         // been replayed.
         stopBattleMsg = false;
