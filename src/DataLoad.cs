@@ -107,7 +107,7 @@ public class DataLoad
 	/// <summary>
 	/// Same grouping by Type and Id, but the target field ends in "DetailMap".
 	/// </summary>
-	public static IEnumerable readDropMapList<Tkey, Tvalue>(Type type) where Tvalue : new() {
+	public static IEnumerator readDropMapList<Tkey, Tvalue>(Type type) where Tvalue : new() {
 		string voName = typeof(Tvalue).Name;
 		yield return new WaitForEndOfFrame();
 		allDataBytes.stream.Position = FilePosMap[voName];

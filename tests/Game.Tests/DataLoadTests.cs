@@ -77,6 +77,23 @@ public class DataLoadTests
         Assert.Equal(100, BaseData.ExpBaseMap[1].Exp);
     }
 
+    public static class DropTables
+    {
+        public static Dictionary<int, Dictionary<int, DropBaseVo>> DropBaseDetailMap;
+    }
+
+    [Fact]
+    public void ADropTableRunsAsACoroutineIntoItsDetailMapGroupedByType()
+    {
+        string tables = tablesDir("DropBaseVo", File.ReadAllText(Path.Combine(GameReset.DataDir(), "tables", "DropBaseVo.txt")));
+        Main main = startMain(DataPacker.Pack(tables));
+
+        main.StartCoroutine(load(main, DataLoad.readDropMapList<int, DropBaseVo>(typeof(DropTables))));
+
+        Assert.True(EngineLoop.RunUntil(() => DropTables.DropBaseDetailMap != null, 100));
+        Assert.Equal("金币", DropTables.DropBaseDetailMap[28][224].Name);
+    }
+
     /// <summary>
     /// Writes data.tbl where AssetBundleManager.loadStream reads it (the res folder beside the
     /// player's data folder) and starts the start scene's Main, which the coroutines run on.
