@@ -66,12 +66,12 @@ public class TurnTableItem : BaseItemRender
 			hero.gameObject.SetActive(true);
 			herpBg.spriteName = Proxy.userProxy.getItemIcon(vo.commonItem);
 
-			// The material and atlas are cloned before updateItem, giving this sprite its own
-			// atlas. Each update clones them again.
+			// The atlas and then its material are cloned before updateItem, giving this sprite its
+			// own atlas and material; the shared atlas keeps its own. Each update clones them again.
 			if(herpBg.gameObject.GetComponent<ScaleTexcoord>() != null)
 			{
-				herpBg.atlas.spriteMaterial = Instantiate(herpBg.atlas.spriteMaterial) as Material;
 				herpBg.atlas = Instantiate(herpBg.atlas) as UIAtlas;
+				herpBg.atlas.spriteMaterial = Instantiate(herpBg.atlas.spriteMaterial) as Material;
 				herpBg.gameObject.GetComponent<ScaleTexcoord>().updateItem();
 			}
 
