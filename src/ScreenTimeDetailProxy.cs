@@ -14,6 +14,8 @@ public class ScreenTimeDetailProxy : UIProxy<ScreenTimeDetailLayer>
 	private string token = string.Empty;
 	
 	private int interval = 0;
+	// The service's last interval: a heartbeat that failed is sent again after it.
+	private int heartbeatInterval = 0;
 	private int time_remaining = 0;
 	private int playtime = 0;
 	
@@ -94,6 +96,7 @@ public class ScreenTimeDetailProxy : UIProxy<ScreenTimeDetailLayer>
 		if(jsonData["result"].Keys.Contains("interval"))
 		{
 			interval = int.Parse(jsonData["result"]["interval"].ToString());
+			heartbeatInterval = interval;
 		}
 		
 		if(jsonData["result"].Keys.Contains("token"))
@@ -301,6 +304,9 @@ public class ScreenTimeDetailProxy : UIProxy<ScreenTimeDetailLayer>
 		yield return getData;
 		if (getData.error != null) {
 			Debug.Log(getData.error);
+			// Sent when the interval ran out, it would leave none running: the next is counted from the last interval.
+			if(interval == 0)
+				interval = heartbeatInterval;
 		} else {
 			Debug.Log("ReceiveChenMiDetailData:" + getData.text);
 			

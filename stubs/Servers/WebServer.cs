@@ -27,6 +27,8 @@ public class WebServer
     readonly Dictionary<string, string> tokens = new Dictionary<string, string>();
 
     public int Port { get; private set; }
+    /// <summary>The playtime service out of reach (tests): a heartbeat gets no answer (404).</summary>
+    public static volatile bool heartbeatDown;
 
     public WebServer(int port, GameServer game, string dataDir)
     {
@@ -88,7 +90,7 @@ public class WebServer
             else if (path == "/online/heartbeat")
             {
                 Console.WriteLine("web: {0}{1}", path, query);
-                body = Encoding.UTF8.GetBytes(heartbeat(context.Request.QueryString));
+                body = heartbeatDown ? null : Encoding.UTF8.GetBytes(heartbeat(context.Request.QueryString));
             }
             else
             {

@@ -23,12 +23,32 @@ public class AddictionTests
         ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll") + " user=10000105 banshu=1");
         start.RedirectStandardInput = start.RedirectStandardOutput = true;
         start.Environment["UNITY_DATA_PATH"] = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"), "Data")).FullName;
+        // heartbeats every 2 s, so that one which finds the service out of reach is followed by the next
+        int interval = (int)GameServer.playtime["result"]["interval"];
+        GameServer.playtime["result"]["interval"] = 2;
         using Process player = Process.Start(start);
         using CancellationTokenSource timeout = new CancellationTokenSource(TimeSpan.FromMinutes(2));
         timeout.Token.Register(() => player.Kill());
         string line;
-        while ((line = player.StandardOutput.ReadLine()) != null && !line.StartsWith("ReceiveChenMiDetailData"))
+        try
         {
+            while ((line = player.StandardOutput.ReadLine()) != null && !line.StartsWith("ReceiveChenMiDetailData"))
+            {
+            }
+            WebServer.heartbeatDown = true;
+            while ((line = player.StandardOutput.ReadLine()) != null && !line.StartsWith("404"))
+            {
+            }
+            WebServer.heartbeatDown = false;
+            while ((line = player.StandardOutput.ReadLine()) != null && !line.StartsWith("ReceiveChenMiDetailData"))
+            {
+            }
+            Assert.NotNull(line);
+        }
+        finally
+        {
+            WebServer.heartbeatDown = false;
+            GameServer.playtime["result"]["interval"] = interval;
         }
         // the heartbeat came with the main city's start, after the login
         player.StandardInput.Write("wait 15\ndump Main/UIRoot(Clone)/Camera/IndexSceneView/labOnlineDuration\ndump Main/UIRoot(Clone)/Camera/ScreenTimeDetailLayer/Txt_title\nquit\n");
