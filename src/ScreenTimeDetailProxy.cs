@@ -330,14 +330,15 @@ public class ScreenTimeDetailProxy : UIProxy<ScreenTimeDetailLayer>
 					}
 				}
 			}
-			
-			if(bFirstCheckPopView == false)
+		}
+		
+		// The city's pop-up queue waits on the first heartbeat, answered or not.
+		if(bFirstCheckPopView == false)
+		{
+			bFirstCheckPopView=true;
+			if (view == null || view.gameObject.activeInHierarchy == false)
 			{
-				bFirstCheckPopView=true;
-				if (view == null || view.gameObject.activeInHierarchy == false)
-				{
-					PopViewManager.Instance.tryPopView ();
-				}
+				PopViewManager.Instance.tryPopView ();
 			}
 		}
 	}

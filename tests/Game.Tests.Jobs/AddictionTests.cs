@@ -63,4 +63,32 @@ public class AddictionTests
         Assert.True(seconds >= PlayerData.Of<OnlineDurationResponse>(MSG.OnlineDuration).onlineDuration + 12, dumped);
         Assert.Contains((string)GameServer.playtime["result"]["pop_config"][0]["title"], dumped);
     }
+
+    [Fact]
+    public void AFirstHeartbeatThatGetsNoAnswerStillLetsTheCitysNextPopUpOpen()
+    {
+        ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll") + " user=10000106 banshu=1");
+        start.RedirectStandardInput = start.RedirectStandardOutput = true;
+        start.Environment["UNITY_DATA_PATH"] = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"), "Data")).FullName;
+        WebServer.heartbeatDown = true;
+        try
+        {
+            using Process player = Process.Start(start);
+            using CancellationTokenSource timeout = new CancellationTokenSource(TimeSpan.FromMinutes(2));
+            timeout.Token.Register(() => player.Kill());
+            string line;
+            while ((line = player.StandardOutput.ReadLine()) != null && !line.StartsWith("404"))
+            {
+            }
+            // the seven-day activity comes after the heartbeat in the city's queue
+            player.StandardInput.Write("wait 5\ndump Main/UIRoot(Clone)/Camera/SevenDayActivityLayer\nquit\n");
+            player.StandardInput.Flush();
+            string dumped = player.StandardOutput.ReadToEnd();
+            Assert.Contains("SevenDayActivityLayer at", dumped);
+        }
+        finally
+        {
+            WebServer.heartbeatDown = false;
+        }
+    }
 }
