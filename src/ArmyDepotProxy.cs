@@ -37,9 +37,10 @@ public class ArmyDepotProxy : UIProxy<ArmyDepotView>
 		Model.userVo.update(armyWarehouseRetrieveResponse.commonUpdate);
 		Proxy.rewardTipProxy.updateReward(armyWarehouseRetrieveResponse.commonUpdate);
 		Proxy.rewardTipProxy.show();
-		// The reply does not say which item was retrieved, so the current selectedId is used.
-		// Changing the selection before the reply arrives would remove the wrong item.
-		CommonWarehouseItem item = this.armyWarehouseListResponse.commonWarehouseItemList.Find((CommonWarehouseItem a) => a.id == this.selectedId);
+		// The reply does not say which item was retrieved, so the id of the retrieve request sent is
+		// used: a selection changed before the reply arrives does not move the removal.
+		int retrievedId = NetManager.Instance.getRqstMessage(MSG.ArmyWarehouseRetrieve).request.armyWarehouseRetrieveRequest.id;
+		CommonWarehouseItem item = this.armyWarehouseListResponse.commonWarehouseItemList.Find((CommonWarehouseItem a) => a.id == retrievedId);
 		this.armyWarehouseListResponse.commonWarehouseItemList.Remove(item);
 		this.selectedId = 0;
 		if (base.view.gameObject.activeInHierarchy)

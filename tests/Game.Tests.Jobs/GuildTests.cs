@@ -2,7 +2,8 @@ extern alias Player;
 using Xunit;
 
 /// <summary>
-/// The guild from the main city's "army" button: the guild list, and a guild made there shown on its overview.
+/// The guild from the main city's "army" button: the guild list, and a guild made there shown on its overview and
+/// its warehouse.
 /// </summary>
 [Collection("MainCity")]
 public class GuildTests
@@ -42,6 +43,29 @@ public class GuildTests
         string damage = Proxy.armyNewProxy.view.armyNewPanel.armyBossPanel.attrList[2].labName;
         Assert.StartsWith("伤害:", damage);
         Assert.Equal(100 + 50 * (1 + 10 / 110f) + 100 + 20 * (1 + 10 / 110f), float.Parse(damage.Substring(3)), 2);
+
+        // the supplies' first box gives the retrieve tokens; two boxes given to the warehouse, the first taken out and
+        // the second selected before the reply: the first goes, the second stays
+        city.Click(Camera + "ArmyNewView/armyNewPanel/tab/tabGrid/item(Clone)#4");
+        Assert.True(city.RunUntil(() => Proxy.armyNewProxy.view.armyNewPanel.armyGoodPanel.gameObject.activeInHierarchy, 3000));
+        city.Click(Camera + "ArmyNewView/armyNewPanel/armyGoodPanel/tabBoxGroup/item");
+        Assert.True(city.RunUntil(() => Model.userVo.getItemValue(protocol.ITEM_TYPE.ITEM, 18) >= 10, 3000));
+        city.Click(Camera + "RewardTipView");
+        city.Click(Camera + "ArmyNewView/armyNewPanel/tab/tabGrid/item");
+        city.Click(Camera + "ArmyNewView/armyNewPanel/armySurveyPanel/btnGrid/item(Clone)#2");
+        string depot = Camera + "ArmyDepotView/armyDepotPanel/depotItems/depotGrid/";
+        city.Click(Camera + "ArmyDepotView/armyDepotPanel/btnIn");
+        city.Click(Camera + "ArmyDepotView/armyDepotListPanel/depotItems/depotGrid/item/btnSure");
+        city.Click(Camera + "ArmyDepotView/armyDepotListPanel/depotItems/depotGrid/item(Clone)/btnSure");
+        city.Click(Camera + "ArmyDepotView/armyDepotListPanel/btnClose");
+        Assert.True(city.RunUntil(() => Proxy.armyDepotProxy.view.armyDepotPanel.depotList.Count == 2, 3000));
+        city.Click(depot + "item");
+        Player::Program.Run("click " + Camera + "ArmyDepotView/armyDepotPanel/btnOut", 0);
+        city.Find(depot + "item(Clone)").SendMessage("OnClick");
+        Assert.True(city.RunUntil(() => Proxy.armyDepotProxy.view.armyDepotPanel.depotList.Count == 1, 3000));
+        Assert.Equal("银币箱", city.Find(depot + "item/labName").GetComponent<UILabel>().text);
+        city.Click(Camera + "RewardTipView");
+        city.Click(Camera + "ArmyDepotView/btnBack");
         Assert.Empty(city.Errors);
         city.Click(Camera + "ArmyNewView/btnBack");   // back to the main city, as the player leaves it
     }
