@@ -127,12 +127,13 @@ public class UserHeadPanel : MonoBehaviour {
         headList.Clear();
         switch (Proxy.userProxy.selectedHeadTab) {
             case UserHeadTabEnum.normal:
-                // The account portrait id is the channel user name when it parses as a long, and
-                // 10000 otherwise. A parse failure is swallowed and keeps 10000.
+                // The account portrait id is the channel user name when it parses as a long of
+                // 10000 or more (below that the ids are heroes and icons), and 10000 otherwise. A
+                // parse failure is swallowed and keeps 10000.
                 long platformId = 10000;
                 if (!string.IsNullOrEmpty(Model.serverChannelVo.userName)) {
                     try {
-                        platformId = long.Parse(Model.serverChannelVo.userName);
+                        platformId = Math.Max(10000, long.Parse(Model.serverChannelVo.userName));
                     } catch (Exception) {}
                 }
                 headList.Add(new UserHeadItemVo(platformId));

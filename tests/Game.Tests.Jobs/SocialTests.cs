@@ -83,6 +83,13 @@ public class SocialTests
         Assert.True(city.RunUntil(() => Model.userVo.commonUser.name == "新名字" && Shows(Camera + "/UserView/userDataPanel", "新名字"), 3000), string.Join("\n", city.Errors));
         Rename(name);   // back to the name the other tests know
         Assert.True(city.RunUntil(() => Model.userVo.commonUser.name == name, 3000));
+        // a channel user name below 10000 (a hero's or an icon's id) gives the account portrait 10000
+        string userName = Model.serverChannelVo.userName;
+        Model.serverChannelVo.userName = "123";
+        city.Click(Camera + "/UserView/userDataPanel/btn/btnHead");
+        Model.serverChannelVo.userName = userName;
+        Assert.Equal(10000, View.userView.userDataPanel.userHeadPanel.headList[0].headImage);
+        city.Click(Camera + "/UserView/userDataPanel/userHeadPanel/btnClose");
         city.Click(Camera + "/UserView/btnBack");
 
         city.Click(Index + "/normalBtnGrid/rank");
