@@ -398,6 +398,20 @@ public partial class GameServer
                     reply.response.userInfoBaseResponse.level = asked.level;
                 }
                 break;
+            case MSG.UserInfoBattleRecord:   // a recent battle's record: the asked player's line of the data file's list on team 1, a robot on team 2
+                UserInfoBattleRecordRequest recordAsked = msg.request.userInfoBattleRecordRequest;
+                CommonBattleRecord line = PlayerData.Of<UserInfoBattleResponse>(MSG.UserInfoBattle).list.Find(b => b.id == recordAsked.id);
+                if (line != null)
+                {
+                    GamePlayer owner = find(recordAsked.uid);
+                    BattleRecord record = reply.response.userInfoBattleRecordResponse.record;
+                    record.winTeam = line.isWin ? 1 : 2;
+                    record.battleRecordUserList.Add(new BattleRecordUser { uid = recordAsked.uid, tid = 1, skinId = line.equipSkinId,
+                        name = owner != null ? owner.name : recordAsked.uid, level = owner != null ? owner.level : 1,
+                        killNum = line.killNum, deadNum = line.deadNum, assistNum = line.assistNum });
+                    record.battleRecordUserList.Add(new BattleRecordUser { uid = "robot", tid = 2, skinId = line.equipSkinId, isRobot = true, name = "robot", level = 1 });
+                }
+                break;
         }
         return list;
     }

@@ -90,6 +90,13 @@ public class SocialTests
         Model.serverChannelVo.userName = userName;
         Assert.Equal(10000, View.userView.userDataPanel.userHeadPanel.headList[0].headImage);
         city.Click(Camera + "/UserView/userDataPanel/userHeadPanel/btnClose");
+        // a recent battle of the history tab opens its record with the player's line
+        city.Click(Camera + "/UserView/tab/tabGrid/item(Clone)#2");
+        city.Click(Camera + "/UserView/tab/tabGrid/item(Clone)#2/subGrid/item(Clone)");
+        Assert.True(city.RunUntil(() => Shows(Camera + "/UserView/userBattlePanel/userBattleHistoryPanel", "3/4/9"), 3000), string.Join("\n", city.Errors));
+        city.Click(Camera + "/UserView/userBattlePanel/userBattleHistoryPanel/recentItems/recentGrid/item(Clone)");
+        Assert.True(city.RunUntil(() => Shows(Camera + "/BattleDataView/teamGrid", name), 3000), string.Join("\n", city.Errors));
+        city.Click(Camera + "/BattleDataView/btnBackPanel");
         city.Click(Camera + "/UserView/btnBack");
 
         city.Click(Index + "/normalBtnGrid/rank");
