@@ -20,30 +20,19 @@ public class AddictionTests
     [Fact]
     public void ARegulatedAccountsMainCityGetsTheOnlineDurationAndThePlaytimeServicesNotice()
     {
-        ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll") + " user=10000105 banshu=1");
-        start.RedirectStandardInput = start.RedirectStandardOutput = true;
-        start.Environment["UNITY_DATA_PATH"] = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"), "Data")).FullName;
         // heartbeats every 2 s, so that one which finds the service out of reach is followed by the next
         int interval = (int)GameServer.playtime["result"]["interval"];
         GameServer.playtime["result"]["interval"] = 2;
-        using Process player = Process.Start(start);
+        using Process player = startPlayer("10000105");
         using CancellationTokenSource timeout = new CancellationTokenSource(TimeSpan.FromMinutes(2));
         timeout.Token.Register(() => player.Kill());
-        string line;
         try
         {
-            while ((line = player.StandardOutput.ReadLine()) != null && !line.StartsWith("ReceiveChenMiDetailData"))
-            {
-            }
+            readUntil(player, "ReceiveChenMiDetailData");
             WebServer.heartbeatDown = true;
-            while ((line = player.StandardOutput.ReadLine()) != null && !line.StartsWith("404"))
-            {
-            }
+            readUntil(player, "404");
             WebServer.heartbeatDown = false;
-            while ((line = player.StandardOutput.ReadLine()) != null && !line.StartsWith("ReceiveChenMiDetailData"))
-            {
-            }
-            Assert.NotNull(line);
+            Assert.NotNull(readUntil(player, "ReceiveChenMiDetailData"));
         }
         finally
         {
@@ -67,19 +56,13 @@ public class AddictionTests
     [Fact]
     public void AFirstHeartbeatThatGetsNoAnswerStillLetsTheCitysNextPopUpOpen()
     {
-        ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll") + " user=10000106 banshu=1");
-        start.RedirectStandardInput = start.RedirectStandardOutput = true;
-        start.Environment["UNITY_DATA_PATH"] = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"), "Data")).FullName;
         WebServer.heartbeatDown = true;
         try
         {
-            using Process player = Process.Start(start);
+            using Process player = startPlayer("10000106");
             using CancellationTokenSource timeout = new CancellationTokenSource(TimeSpan.FromMinutes(2));
             timeout.Token.Register(() => player.Kill());
-            string line;
-            while ((line = player.StandardOutput.ReadLine()) != null && !line.StartsWith("404"))
-            {
-            }
+            readUntil(player, "404");
             // the seven-day activity comes after the heartbeat in the city's queue
             player.StandardInput.Write("wait 5\ndump Main/UIRoot(Clone)/Camera/SevenDayActivityLayer\nquit\n");
             player.StandardInput.Flush();
@@ -90,5 +73,24 @@ public class AddictionTests
         {
             WebServer.heartbeatDown = false;
         }
+    }
+
+    // A Player of its own for a regulated account, as README starts it.
+    static Process startPlayer(string user)
+    {
+        ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Player.dll") + " user=" + user + " banshu=1");
+        start.RedirectStandardInput = start.RedirectStandardOutput = true;
+        start.Environment["UNITY_DATA_PATH"] = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N"), "Data")).FullName;
+        return Process.Start(start);
+    }
+
+    // Reads the Player's output up to the first line that starts so; null when the output ended first.
+    static string readUntil(Process player, string start)
+    {
+        string line;
+        while ((line = player.StandardOutput.ReadLine()) != null && !line.StartsWith(start))
+        {
+        }
+        return line;
     }
 }
