@@ -67,7 +67,7 @@ public class QQActivityRewardItem:BaseItemRender
 	{
 
 		// selectedSubId is set before sending. The proxy's reply handler uses it to find the
-		// condition to mark TAKE. BlueSwitch is true only when the proxy saw QQBlueRoom.
+		// condition to mark TAKE. BlueSwitch is true only when the proxy saw QQBlueVip.
 		Proxy.qqBlueProxy.selectedSubId = vo.commonQqAwardCondition.Id;
 		//发送领取
 		new QQAwardReceiveRqst (Proxy.qqBlueProxy.selectedSubId,Proxy.qqBlueProxy.BlueSwitch).send ();
@@ -146,7 +146,7 @@ public class QQActivityRewardItem:BaseItemRender
 	{
 
 
-			// The title depends only on vo, not on the argument. In QQBlueRoom, non-level rows use
+			// The title depends only on vo, not on the argument. In QQBlueVip, non-level rows use
 			// Id as the switchLabel key. In QQGameCenter they use fixed keys: 6 for daily and 5
 			// for everything else. Any other qqBlue value gives an empty title.
 			if(Proxy.qqBlueProxy.qqBlue == QQBlue.QQBlueVip)//蓝钻服务器

@@ -101,7 +101,7 @@ public class QQBlueView : UIBaseView
 	
 	public  void showWhatNeedToShow()
 	{
-		// Only QQBlueRoom shows the three purchase buttons; every other value gets the hall
+		// Only QQBlueVip shows the three purchase buttons; every other value gets the hall
 		// layout.
 		if(qqBlue == QQBlue.QQBlueVip)
 		{
